@@ -1,0 +1,10 @@
+namespace rennenex.business.bi
+{
+    public struct FlowObject_FileEnColumn
+    {
+		public const string FLOWOBJECT_FILEID = "flowobject_fileid";
+		public const string FLOWOBJECTID = "flowobjectid";
+		public const string FILEID = "fileid";
+		public static readonly string[] Columns={FLOWOBJECT_FILEID,FLOWOBJECTID,FILEID};
+    }
+}

@@ -1,0 +1,14 @@
+namespace rennenex.business.bi
+{
+    public struct LoginInfoCnColumn
+    {
+		public const string LOGININFOID = "logininfoid";
+		public const string USERID = "userid";
+		public const string USERNAME = "username";
+		public const string VERSIONNO = "versionno";
+		public const string LOGINTIME = "logintime";
+		public const string UPDATETIME = "updatetime";
+		public const string DESCRIPTION = "description";
+		public static readonly string[] Columns={LOGININFOID,USERID,USERNAME,VERSIONNO,LOGINTIME,UPDATETIME,DESCRIPTION};
+    }
+}

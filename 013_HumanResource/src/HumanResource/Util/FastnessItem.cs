@@ -1,0 +1,36 @@
+namespace HumanResource.Util
+{
+    /// <summary>
+    /// 活动名称
+    /// </summary>
+    public class ActivityNames
+    {
+        public const string DELETE = "删除";
+        public const string APPLY = "申请";
+        public const string AUDIT = "审核";
+        public const string EXECUTE = "执行";
+    }
+
+    public struct FastnessItem
+    {
+        public const string PartyMember = "党员";
+        public const string Member = "团员";
+        public const string Mass = "群众";
+        public const string Other = "其他";
+
+        public const string Matrimony = "已婚";
+        public const string Discoverture = "未婚";
+
+		public const string WrokNo="工序号";
+		public const string WrokName="工序名称";
+
+
+        /// <summary>
+        /// The display order of these lists comes from the array order, not from the order of the
+        /// constants above.
+        /// </summary>
+        public static readonly string[] Wedlock = { Matrimony, Discoverture };
+        public static readonly string[] Politics = { PartyMember, Member, Mass, Other };
+		public static readonly string[] WrokQuerys={WrokNo,WrokName};
+    }
+}

@@ -1,0 +1,33 @@
+namespace humanresource.business.bi
+{
+	///<summary>
+	/// 数据表T_BuMenCn的Cn定义，包括字段作为的Cn对照
+	///</summary>
+	public struct BuMenCnColumn
+	{
+		/// <summary>
+		/// The captions equal the column names because the columns are already named in Chinese.
+		/// </summary>
+		public const string ID = "ID";// ID
+		public const string 上级 = "上级";// 上级
+		public const string 部门编号 = "部门编号";// 部门编号
+		public const string 部门名称 = "部门名称";// 部门名称
+		public const string 部门级别 = "部门级别";// 部门级别
+		public const string 序号 = "序号";// 序号
+	
+		/// <summary>
+		/// 返回数据表的所有字段中文名
+		/// </summary>
+		public static readonly string[] Columns = 
+		{
+			"ID",
+			"上级",
+			"部门编号",
+			"部门名称",
+			"部门级别",
+			"序号"
+		};
+	}
+
+
+}

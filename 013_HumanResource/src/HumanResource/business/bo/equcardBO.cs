@@ -1,0 +1,15 @@
+namespace humanresource.business.bo
+{
+    using ABusinessFactory;
+    using humanresource.business;
+    using humanresource.business.bi;
+    using rennenex.business.bi;
+    using rennenex.business.common;
+    using rennenex.business.util;
+    using rennenex.db;
+    using rennenex.util;
+
+    public class EquCardBO : DefaultEquCardBO, EquCardBI
+    {
+    }
+}

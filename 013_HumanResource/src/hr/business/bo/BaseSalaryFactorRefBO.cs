@@ -1,0 +1,11 @@
+using hr.business.bi;
+
+namespace hr.business.bo
+{
+	public class BaseSalaryFactorRefBO : DefaultBaseSalaryFactorRefBO, BaseSalaryFactorRefBI
+	{
+		public BaseSalaryFactorRefBO()
+		{
+		}
+	}
+}
