@@ -139,9 +139,12 @@ namespace DBConverter
                     System.Net.WebRequest webReq = System.Net.WebRequest.Create(_url);
                     System.Net.WebResponse webResp = webReq.GetResponse();
                     long totalByte = (webResp.ContentLength);
+                    this.Invoke((MethodInvoker)delegate
+                    {
                     progressBar1.Maximum = (int)(totalByte / 1000);
                     progressBar1.Step = 1;
                     txtFileSize.Text = (totalByte / 1000).ToString();
+                    });
                     webResp.Close();
                     //get the steam of the file
                     System.IO.Stream stream = wc.OpenRead(_url);
@@ -168,17 +171,23 @@ namespace DBConverter
                             fs.Write(buf, 0, bytes);
                             offset += bytes;
                             totalByte -= bytes;
-                            //update progress bar
-                            progressBar1.Value += bytes / 1000;
+                            //update progress bar (the controls belong to the form's thread)
+                            this.Invoke((MethodInvoker)delegate
+                            {
+                            progressBar1.Value = (int)(offset / 1000);
                             txtRecieved.Text = (offset / 1000).ToString();
                             txtRemain.Text = (totalByte / 1000).ToString();
+                            });
                         }
                     }
                     stream.Close();
+                    this.Invoke((MethodInvoker)delegate
+                    {
                     //set the value of progress bar
                     progressBar1.Value = progressBar1.Maximum;
                     //close the dialog
                     DialogResult = DialogResult.OK;
+                    });
                 }
                 catch (Exception exp)
                 {
