@@ -1,5 +1,6 @@
 namespace MelroDor
 {
+    using System.CodeDom.Compiler;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     
@@ -106,6 +107,8 @@ namespace MelroDor
     {
     }
     
+    // the events interface is built from MelroDor.dll.cs, the fuller copy, with its sink and provider
+#if false
     [GeneratedCodeAttribute("TlbImp", "23.0.0.0")]
     [TypeLibTypeAttribute(((short)(4176)))]
     [InterfaceTypeAttribute(((short)(1)))]
@@ -113,6 +116,7 @@ namespace MelroDor
     public interface IMelroDorFormEvents
     {
     }
+#endif
     
     [GeneratedCodeAttribute("TlbImp", "23.0.0.0")]
     [ComEventInterfaceAttribute(typeof(IMelroDorFormEvents), typeof(MelroDorFormClass))]

@@ -571,6 +571,8 @@ namespace MelroDor
         }
     }
 
+    // IMelroDorForm is built from MelroDor.cs, the fuller copy, which MelroDorFormClass implements
+#if false
     /// <summary>
     /// With ComImport the member order below fixes the vtable slots of this dual interface, so
     /// members must not be reordered, inserted or removed. Late-bound callers go by the DispIds
@@ -629,6 +631,7 @@ namespace MelroDor
         bool InputRepDataAtNewExcelCOM([In, MarshalAs(UnmanagedType.BStr)] string sRepName, [In, MarshalAs(UnmanagedType.BStr)] string sInputFieldData);
     }
 
+#endif
     /// <summary>
     /// This is a dispatch-only event interface. The source calls these members by DispId, so the
     /// ids 0xc9 to 0xd0 must match the ids the component raises.

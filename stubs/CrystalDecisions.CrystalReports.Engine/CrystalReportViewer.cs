@@ -99,6 +99,7 @@ namespace CrystalDecisions.Windows.Forms
 				grid.AllowUserToAddRows = false;
 				grid.AllowUserToDeleteRows = false;
 				grid.RowHeadersVisible = false;
+				grid.BackgroundColor = Color.White;
 				grid.DataSource = report.DataSource;
 				grid.Location = new Point(0, y + 4);
 				grid.Width = width;

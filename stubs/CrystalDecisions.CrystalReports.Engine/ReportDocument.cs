@@ -74,8 +74,14 @@ namespace CrystalDecisions.CrystalReports.Engine
 			get { return _name; }
 		}
 
+		/// <summary>Reads a report file; a Windows path's backslashes are read as directory
+		/// separators where those are slashes.</summary>
 		public void Load(string filename)
 		{
+			if (!File.Exists(filename) && Path.DirectorySeparatorChar == '/')
+			{
+				filename = filename.Replace('\\', '/');
+			}
 			XmlDocument doc = new XmlDocument();
 			doc.Load(filename);
 			_fileName = filename;

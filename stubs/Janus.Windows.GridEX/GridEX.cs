@@ -1,0 +1,1222 @@
+// Stand-in for the Janus GridEX library (Janus.Windows.GridEX), a commercial Windows Forms grid that
+// no package registry serves. This GridEX is built on Windows Forms' own DataGridView: it binds a
+// DataView or DataTable, shows, edits, adds and deletes its rows, raises the grid events the forms
+// handle, and shows a total row, column-set captions and a record navigator when asked to.
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Janus.Windows.GridEX
+{
+	public class GridEX : UserControl, ISupportInitialize
+	{
+		/// <summary>The DataGridView that shows the rows; it turns Enter into Tab when asked to.</summary>
+		internal class View : DataGridView
+		{
+			internal GridEX owner;
+
+			protected override bool ProcessDialogKey(Keys keyData)
+			{
+				if ((keyData & Keys.KeyCode) == Keys.Enter && owner.enterKeyBehavior == EnterKeyBehavior.NextCell)
+					return ProcessTabKey(Keys.Tab);
+				return base.ProcessDialogKey(keyData);
+			}
+
+			protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+			{
+				if (e.KeyCode == Keys.Enter && owner.enterKeyBehavior == EnterKeyBehavior.NextCell)
+					return ProcessTabKey(Keys.Tab);
+				return base.ProcessDataGridViewKey(e);
+			}
+		}
+
+		internal readonly View grid;
+		private readonly Panel totalBar;
+		private readonly Panel navigator;
+		private readonly Label navigatorLabel;
+
+		private object dataSource;
+		private IBindingList boundList;
+		private GridEXTable rootTable;
+		private bool structureDirty;
+		private bool rebuildPosted;
+		private bool building;
+		private bool initializing;
+		private bool writing;
+		private bool validating;
+		private int codeDirtyRow = -1;
+		private object editStartValue;
+		private ComboBox hookedCombo;
+		private string lastSelection;
+		private bool selectionPosted;
+		private DataGridViewCell pendingCell;
+		private object pendingValue;
+
+		private InheritableBoolean allowEdit = InheritableBoolean.Default;
+		private InheritableBoolean allowAddNew = InheritableBoolean.Default;
+		private InheritableBoolean allowDelete = InheritableBoolean.Default;
+		private InheritableBoolean rowHeaders = InheritableBoolean.Default;
+		private InheritableBoolean totalRow = InheritableBoolean.Default;
+		private InheritableBoolean hideColumnsWhenGrouped = InheritableBoolean.Default;
+		private BorderStyle borderStyle = BorderStyle.Sunken;
+		private SelectionMode selectionMode = SelectionMode.SingleSelection;
+		private NewRowPosition newRowPosition = NewRowPosition.BottomRow;
+		private GroupTotals groupTotals = GroupTotals.Never;
+		private GroupMode groupMode = GroupMode.Default;
+		private ThemedArea themedAreas = ThemedArea.None;
+		private EnterKeyBehavior enterKeyBehavior = EnterKeyBehavior.None;
+		private bool alternatingColors;
+		private bool acceptsEscape = true;
+		private bool recordNavigator;
+		private string recordNavigatorText = "Record:|of";
+		private bool groupByBoxVisible = true;
+		private string groupByBoxInfoText = "";
+		private Color gridLineColor = SystemColors.ControlDark;
+		private GridEXFormatStyle headerFormatStyle = new GridEXFormatStyle();
+		private GridEXFormatStyle alternatingRowFormatStyle = new GridEXFormatStyle();
+		private GridEXFormatStyle groupByBoxFormatStyle = new GridEXFormatStyle();
+		private GridEXFormatStyle groupByBoxInfoFormatStyle = new GridEXFormatStyle();
+		private GridEXFormatStyle groupRowFormatStyle = new GridEXFormatStyle();
+		private GridEXFormatStyle cardColumnHeaderFormatStyle = new GridEXFormatStyle();
+		private GridEXControlStyle controlStyle = new GridEXControlStyle();
+		private GridEXControlStyle editorsControlStyle = new GridEXControlStyle();
+
+		public event UpdatingCellEventHandler UpdatingCell;
+		public event EditingCellEventHandler EditingCell;
+		public event CancelEventHandler UpdatingRecord;
+		public event CancelEventHandler AddingRecord;
+		public event EventHandler SelectionChanged;
+		public event EventHandler CurrentCellChanged;
+		public event RowActionEventHandler RowDoubleClick;
+
+		public GridEX()
+		{
+			grid = new View();
+			grid.owner = this;
+			grid.Dock = DockStyle.Fill;
+			grid.BorderStyle = System.Windows.Forms.BorderStyle.None;
+			grid.AutoGenerateColumns = false;
+			grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+			grid.AllowUserToResizeRows = false;
+			grid.EnableHeadersVisualStyles = false;
+			grid.RowHeadersWidth = 24;
+			grid.CurrentCellChanged += new EventHandler(Grid_CurrentCellChanged);
+			grid.SelectionChanged += new EventHandler(Grid_SelectionChanged);
+			grid.CellBeginEdit += new DataGridViewCellCancelEventHandler(Grid_CellBeginEdit);
+			grid.CellValidating += new DataGridViewCellValidatingEventHandler(Grid_CellValidating);
+			grid.CellValueChanged += new DataGridViewCellEventHandler(Grid_CellValueChanged);
+			grid.RowValidating += new DataGridViewCellCancelEventHandler(Grid_RowValidating);
+			grid.DefaultValuesNeeded += new DataGridViewRowEventHandler(Grid_DefaultValuesNeeded);
+			grid.DataError += new DataGridViewDataErrorEventHandler(Grid_DataError);
+			grid.CellDoubleClick += new DataGridViewCellEventHandler(Grid_CellDoubleClick);
+			grid.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(Grid_EditingControlShowing);
+			grid.CellPainting += new DataGridViewCellPaintingEventHandler(Grid_CellPainting);
+			grid.Paint += new PaintEventHandler(Grid_Paint);
+			grid.Scroll += new ScrollEventHandler(Grid_LayoutChanged);
+			grid.ColumnWidthChanged += new DataGridViewColumnEventHandler(Grid_LayoutChanged);
+			grid.RowHeadersWidthChanged += new EventHandler(Grid_LayoutChanged);
+			grid.Click += new EventHandler(Grid_Click);
+			grid.DoubleClick += new EventHandler(Grid_DoubleClick);
+			grid.MouseDown += new MouseEventHandler(Grid_MouseDown);
+			grid.MouseUp += new MouseEventHandler(Grid_MouseUp);
+			grid.KeyDown += new KeyEventHandler(Grid_KeyDown);
+			grid.KeyUp += new KeyEventHandler(Grid_KeyUp);
+			grid.KeyPress += new KeyPressEventHandler(Grid_KeyPress);
+
+			totalBar = new Panel();
+			totalBar.Dock = DockStyle.Bottom;
+			totalBar.Height = 22;
+			totalBar.Visible = false;
+			totalBar.Paint += new PaintEventHandler(TotalBar_Paint);
+
+			navigator = new Panel();
+			navigator.Dock = DockStyle.Bottom;
+			navigator.Height = 24;
+			navigator.Visible = false;
+			navigatorLabel = new Label();
+			navigatorLabel.AutoSize = false;
+			navigatorLabel.TextAlign = ContentAlignment.MiddleLeft;
+			navigatorLabel.SetBounds(104, 2, 200, 20);
+			navigator.Controls.Add(navigatorLabel);
+			AddNavigatorButton("|<", 2, new EventHandler(First_Click));
+			AddNavigatorButton("<", 27, new EventHandler(Previous_Click));
+			AddNavigatorButton(">", 52, new EventHandler(Next_Click));
+			AddNavigatorButton(">|", 77, new EventHandler(Last_Click));
+
+			// docking takes the last added first: the navigator at the very bottom, the totals above it
+			Controls.Add(grid);
+			Controls.Add(totalBar);
+			Controls.Add(navigator);
+			base.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+
+			headerFormatStyle.Changed += new EventHandler(Style_Changed);
+			alternatingRowFormatStyle.Changed += new EventHandler(Style_Changed);
+			ApplyBehaviour();
+			ApplyStyles();
+		}
+
+		private void AddNavigatorButton(string text, int left, EventHandler click)
+		{
+			Button b = new Button();
+			b.Text = text;
+			b.FlatStyle = FlatStyle.Flat;
+			b.Font = new Font(FontFamily.GenericSansSerif, 7f);
+			b.Padding = Padding.Empty;
+			b.SetBounds(left, 2, 24, 20);
+			b.TabStop = false;
+			b.Click += click;
+			navigator.Controls.Add(b);
+		}
+
+		#region data binding and structure
+
+		/// <summary>A DataView or DataTable (any list works); setting it binds the rows. With no
+		/// RootTable yet, the structure is taken from the source.</summary>
+		[DefaultValue(null)]
+		public object DataSource
+		{
+			get { return dataSource; }
+			set
+			{
+				if (boundList != null) boundList.ListChanged -= new ListChangedEventHandler(List_ListChanged);
+				dataSource = value;
+				boundList = value == null ? null : ListBindingHelper.GetList(value) as IBindingList;
+				if (boundList != null) boundList.ListChanged += new ListChangedEventHandler(List_ListChanged);
+				if (value != null && rootTable == null)
+					RootTable = BuildTable(value);
+				Rebuild(true);
+			}
+		}
+
+		/// <summary>The layout of the grid's columns; null until a structure is retrieved.</summary>
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public GridEXTable RootTable
+		{
+			get { return rootTable; }
+			set
+			{
+				if (rootTable != null) rootTable.grid = null;
+				rootTable = value;
+				if (rootTable != null) rootTable.grid = this;
+				OnStructureChanged();
+			}
+		}
+
+		/// <summary>The grid's tables; the root table is the only one.</summary>
+		[Browsable(false)]
+		public GridEXTable[] Tables
+		{
+			get { return rootTable == null ? new GridEXTable[0] : new GridEXTable[] { rootTable }; }
+		}
+
+		/// <summary>Builds a new RootTable with one column per field of the DataSource.</summary>
+		public void RetrieveStructure()
+		{
+			RootTable = dataSource == null ? null : BuildTable(dataSource);
+			Rebuild(true);
+		}
+
+		public void RetrieveStructure(bool retrieveAllTables)
+		{
+			RetrieveStructure();
+		}
+
+		internal static GridEXTable BuildTable(object source)
+		{
+			GridEXTable table = new GridEXTable();
+			foreach (PropertyDescriptor pd in ListBindingHelper.GetListItemProperties(source))
+			{
+				GridEXColumn column = table.Columns.Add(pd.Name);
+				column.DataMember = pd.Name;
+				column.Caption = pd.DisplayName;
+				column.Type = pd.PropertyType;
+			}
+			return table;
+		}
+
+		internal void OnStructureChanged()
+		{
+			structureDirty = true;
+			if (!rebuildPosted && IsHandleCreated && !building)
+			{
+				rebuildPosted = true;
+				BeginInvoke(new MethodInvoker(PostedRebuild));
+			}
+		}
+
+		private void PostedRebuild()
+		{
+			rebuildPosted = false;
+			EnsureStructure();
+		}
+
+		private void EnsureStructure()
+		{
+			if (structureDirty && !initializing) Rebuild(false);
+		}
+
+		/// <summary>Makes the DataGridView's columns from the RootTable and binds the rows again,
+		/// keeping the current row. A new binding raises SelectionChanged once.</summary>
+		private void Rebuild(bool newBinding)
+		{
+			if (initializing) { structureDirty = true; return; }
+			structureDirty = false;
+			if (building) return;
+			building = true;
+			int row = grid.CurrentCell == null ? -1 : grid.CurrentCell.RowIndex;
+			int col = grid.CurrentCell == null ? -1 : grid.CurrentCell.ColumnIndex;
+			try
+			{
+				if (grid.IsCurrentCellInEditMode) grid.EndEdit();
+				grid.DataSource = null;
+				foreach (DataGridViewColumn v in grid.Columns)
+					if (v.Tag is GridEXColumn) ((GridEXColumn)v.Tag).view = null;
+				grid.Columns.Clear();
+				bool setHeaders = false;
+				if (rootTable != null)
+				{
+					foreach (GridEXColumn c in rootTable.Columns)
+						grid.Columns.Add(BuildView(c));
+					if (rootTable.UsesColumnSets)
+					{
+						// only the columns placed in sets show, set after set
+						foreach (DataGridViewColumn v in grid.Columns) v.Visible = false;
+						int display = 0;
+						for (int i = 0; i < rootTable.ColumnSets.Count; i++)
+							foreach (GridEXColumn c in rootTable.ColumnSets[i].OrderedColumns())
+								if (c.view != null)
+								{
+									c.view.Visible = c.Visible;
+									c.view.DisplayIndex = Math.Min(display++, grid.Columns.Count - 1);
+								}
+						setHeaders = rootTable.ColumnSetHeaders != InheritableBoolean.False;
+					}
+				}
+				if (setHeaders)
+				{
+					grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+					grid.ColumnHeadersHeight = 2 * (Font.Height + 9);
+				}
+				else
+				{
+					grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+					grid.ColumnHeadersHeight = Font.Height + 9;
+				}
+				if (dataSource != null && grid.Columns.Count > 0) grid.DataSource = dataSource;
+				if (!newBinding && row >= 0 && row < grid.Rows.Count && col >= 0 && col < grid.Columns.Count && grid.Columns[col].Visible)
+					grid.CurrentCell = grid[col, row];
+			}
+			finally
+			{
+				building = false;
+			}
+			totalBar.Invalidate();
+			UpdateNavigator();
+			if (newBinding) lastSelection = null;
+			if (newBinding && grid.CurrentRow != null) RaiseSelectionChanged();
+		}
+
+		private DataGridViewColumn BuildView(GridEXColumn c)
+		{
+			DataGridViewColumn v;
+			if (c.DropDown != null && c.DropDown.List != null)
+			{
+				DataGridViewComboBoxColumn combo = NewCombo();
+				combo.DataSource = c.DropDown.List;
+				combo.ValueMember = c.DropDown.ValueMember;
+				combo.DisplayMember = c.DropDown.DisplayMember != null && c.DropDown.DisplayMember.Length > 0 ? c.DropDown.DisplayMember : c.DropDown.ValueMember;
+				v = combo;
+			}
+			else if (c.EditType != EditType.TextBox && (c.HasValueList || c.ValueList.Count > 0))
+			{
+				ArrayList items = new ArrayList(c.ValueList);
+				if (c.EditType == EditType.Combo)
+					AddFreeValues(c, items);
+				DataGridViewComboBoxColumn combo = NewCombo();
+				combo.DataSource = items;
+				combo.ValueMember = "Value";
+				combo.DisplayMember = "Text";
+				v = combo;
+			}
+			else if (c.Type == typeof(bool))
+				v = new DataGridViewCheckBoxColumn();
+			else
+			{
+				v = new DataGridViewTextBoxColumn();
+				v.CellTemplate = new TextCell();
+			}
+			v.Name = c.Key;
+			v.DataPropertyName = c.DataMember == null ? "" : c.DataMember;
+			v.HeaderText = c.Caption;
+			v.Width = Math.Max(c.InitialWidth, v.MinimumWidth);
+			v.ReadOnly = !c.Selectable;
+			v.Visible = c.Visible;
+			v.DefaultCellStyle.Format = c.FormatString;
+			v.SortMode = DataGridViewColumnSortMode.Automatic;
+			v.Tag = c;
+			c.view = v;
+			return v;
+		}
+
+		private static DataGridViewComboBoxColumn NewCombo()
+		{
+			DataGridViewComboBoxColumn combo = new DataGridViewComboBoxColumn();
+			combo.CellTemplate = new ComboCell();
+			combo.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
+			combo.DisplayStyleForCurrentCellOnly = true;
+			combo.FlatStyle = FlatStyle.Flat;
+			return combo;
+		}
+
+		/// <summary>A Combo column also takes values typed before: the values the rows already hold
+		/// stay choosable beside the value list.</summary>
+		private void AddFreeValues(GridEXColumn c, ArrayList items)
+		{
+			IList list = dataSource == null ? null : ListBindingHelper.GetList(dataSource) as IList;
+			PropertyDescriptor pd = FindProperty(c.DataMember);
+			if (list == null || pd == null) return;
+			foreach (object item in list)
+			{
+				object value = pd.GetValue(item);
+				if (value == null || value == DBNull.Value) continue;
+				bool found = false;
+				foreach (GridEXValueListItem existing in items)
+					if (SameValue(existing.Value, value)) { found = true; break; }
+				if (!found) items.Add(new GridEXValueListItem(value, value.ToString()));
+			}
+		}
+
+		private PropertyDescriptor FindProperty(string name)
+		{
+			if (dataSource == null || name == null || name.Length == 0) return null;
+			return ListBindingHelper.GetListItemProperties(dataSource).Find(name, true);
+		}
+
+		private void List_ListChanged(object sender, ListChangedEventArgs e)
+		{
+			totalBar.Invalidate();
+			UpdateNavigator();
+		}
+
+		#endregion
+
+		#region rows and values
+
+		/// <summary>The index of the current row, -1 when there is none.</summary>
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public int Row
+		{
+			get
+			{
+				EnsureStructure();
+				return grid.CurrentCell == null ? -1 : grid.CurrentCell.RowIndex;
+			}
+			set
+			{
+				EnsureStructure();
+				if (value < 0 || value >= grid.Rows.Count) return;
+				int col = grid.CurrentCell != null ? grid.CurrentCell.ColumnIndex : FirstVisibleColumn();
+				if (col >= 0) grid.CurrentCell = grid[col, value];
+			}
+		}
+
+		/// <summary>The index in RootTable.Columns of the current column, -1 when there is none.</summary>
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public int Col
+		{
+			get
+			{
+				GridEXColumn c = CurrentColumn;
+				return c == null ? -1 : c.Index;
+			}
+			set
+			{
+				EnsureStructure();
+				if (rootTable == null || value < 0 || value >= rootTable.Columns.Count) return;
+				DataGridViewColumn v = rootTable.Columns[value].view;
+				if (v == null || !v.Visible || grid.CurrentCell == null) return;
+				if (validating)
+				{
+					// the grid can't move its current cell while it validates one; move right after
+					int column = v.Index;
+					BeginInvoke(new MethodInvoker(delegate { MoveToColumn(column); }));
+				}
+				else
+					MoveToColumn(v.Index);
+			}
+		}
+
+		private void MoveToColumn(int column)
+		{
+			if (grid.CurrentCell != null && column < grid.Columns.Count)
+				grid.CurrentCell = grid[column, grid.CurrentCell.RowIndex];
+		}
+
+		private int FirstVisibleColumn()
+		{
+			DataGridViewColumn v = grid.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+			return v == null ? -1 : v.Index;
+		}
+
+		[Browsable(false)]
+		public GridEXColumn CurrentColumn
+		{
+			get
+			{
+				EnsureStructure();
+				return grid.CurrentCell == null ? null : grid.CurrentCell.OwningColumn.Tag as GridEXColumn;
+			}
+		}
+
+		/// <summary>The number of data rows (the new-record row not counted).</summary>
+		[Browsable(false)]
+		public int RowCount
+		{
+			get
+			{
+				EnsureStructure();
+				int count = grid.Rows.Count;
+				if (count > 0 && grid.Rows[count - 1].IsNewRow) count--;
+				return count;
+			}
+		}
+
+		/// <summary>The current row, null when there is none.</summary>
+		public GridEXRow GetRow()
+		{
+			EnsureStructure();
+			return grid.CurrentRow == null ? null : new GridEXRow(this, grid.CurrentRow);
+		}
+
+		public GridEXRow GetRow(int position)
+		{
+			EnsureStructure();
+			return position < 0 || position >= grid.Rows.Count ? null : new GridEXRow(this, grid.Rows[position]);
+		}
+
+		/// <summary>The value of the current row in the column at this index of RootTable.Columns.</summary>
+		public object GetValue(int columnIndex)
+		{
+			EnsureStructure();
+			if (grid.CurrentRow == null) return null;
+			return ReadCell(grid.CurrentRow, rootTable.Columns[columnIndex]);
+		}
+
+		public object GetValue(string columnKey)
+		{
+			EnsureStructure();
+			if (grid.CurrentRow == null) return null;
+			return ReadCell(grid.CurrentRow, ColumnOrField(columnKey));
+		}
+
+		public object GetValue(GridEXColumn column)
+		{
+			EnsureStructure();
+			return grid.CurrentRow == null ? null : ReadCell(grid.CurrentRow, column);
+		}
+
+		/// <summary>Writes a value into the current row; on the new-record row this starts a new record.</summary>
+		public void SetValue(string columnKey, object value)
+		{
+			EnsureStructure();
+			if (grid.CurrentRow == null) return;
+			WriteCell(grid.CurrentRow, ColumnOrField(columnKey), value);
+		}
+
+		public void SetValue(GridEXColumn column, object value)
+		{
+			EnsureStructure();
+			if (grid.CurrentRow == null) return;
+			WriteCell(grid.CurrentRow, column, value);
+		}
+
+		/// <summary>A RootTable column, or a loose column for a field of the source the table doesn't show.</summary>
+		private GridEXColumn ColumnOrField(string key)
+		{
+			GridEXColumn column = rootTable == null ? null : rootTable.Columns[key];
+			if (column != null) return column;
+			if (FindProperty(key) == null) throw new ArgumentException("没有这个列: " + key, "columnKey");
+			column = new GridEXColumn(key);
+			column.DataMember = key;
+			return column;
+		}
+
+		internal object ReadCell(DataGridViewRow row, GridEXColumn column)
+		{
+			if (column == null) throw new ArgumentNullException("column");
+			if (column.view != null && column.view.DataGridView == grid)
+			{
+				DataGridViewCell cell = row.Cells[column.view.Index];
+				if (grid.IsCurrentCellInEditMode && grid.CurrentCell == cell && grid.EditingControl != null)
+				{
+					try { return cell.ParseFormattedValue(((IDataGridViewEditingControl)grid.EditingControl).EditingControlFormattedValue, cell.InheritedStyle, null, null); }
+					catch (Exception) { }
+				}
+				return cell.Value;
+			}
+			PropertyDescriptor pd = FindProperty(column.DataMember);
+			if (pd == null || row.IsNewRow || row.DataBoundItem == null) return null;
+			return pd.GetValue(row.DataBoundItem);
+		}
+
+		internal void WriteCell(DataGridViewRow row, GridEXColumn column, object value)
+		{
+			if (column == null) throw new ArgumentNullException("column");
+			if (row.IsNewRow && row == grid.CurrentRow)
+			{
+				// the new-record row becomes a record as soon as something is written into it
+				if (!grid.IsCurrentCellInEditMode) grid.BeginEdit(false);
+				grid.NotifyCurrentCellDirty(true);
+				row = grid.CurrentRow;
+			}
+			if (value == null) value = DBNull.Value;
+			writing = true;
+			try
+			{
+				if (column.view != null && column.view.DataGridView == grid)
+				{
+					DataGridViewCell cell = row.Cells[column.view.Index];
+					if (grid.IsCurrentCellInEditMode && grid.CurrentCell == cell && grid.EditingControl != null)
+						SetEditorValue(cell, value);
+					else
+						cell.Value = value;
+				}
+				else
+				{
+					PropertyDescriptor pd = FindProperty(column.DataMember);
+					if (pd != null && row.DataBoundItem != null) pd.SetValue(row.DataBoundItem, value);
+				}
+				if (row == grid.CurrentRow) codeDirtyRow = row.Index;
+			}
+			finally
+			{
+				writing = false;
+			}
+			totalBar.Invalidate();
+		}
+
+		internal string CellText(DataGridViewRow row, GridEXColumn column)
+		{
+			if (column.view != null && column.view.DataGridView == grid)
+			{
+				object formatted = row.Cells[column.view.Index].FormattedValue;
+				return formatted == null ? "" : formatted.ToString();
+			}
+			object value = ReadCell(row, column);
+			return value == null ? "" : value.ToString();
+		}
+
+		private void SetEditorValue(DataGridViewCell cell, object value)
+		{
+			IDataGridViewEditingControl editor = (IDataGridViewEditingControl)grid.EditingControl;
+			ComboBox combo = grid.EditingControl as ComboBox;
+			if (combo != null && combo.DataSource != null)
+			{
+				combo.SelectedValue = value;
+				if (combo.SelectedIndex < 0) combo.Text = value == DBNull.Value ? "" : Convert.ToString(value);
+			}
+			else
+				editor.EditingControlFormattedValue = value == DBNull.Value ? "" : Convert.ToString(value);
+			grid.NotifyCurrentCellDirty(true);
+		}
+
+		/// <summary>The selected rows, in grid order (the current row when none is selected).</summary>
+		[Browsable(false)]
+		public GridEXSelectedItemCollection SelectedItems
+		{
+			get
+			{
+				EnsureStructure();
+				ArrayList rows = new ArrayList();
+				foreach (DataGridViewRow r in grid.SelectedRows) rows.Add(r);
+				if (rows.Count == 0 && grid.CurrentRow != null) rows.Add(grid.CurrentRow);
+				rows.Sort(new RowIndexComparer());
+				ArrayList items = new ArrayList();
+				foreach (DataGridViewRow r in rows) items.Add(new GridEXSelectedItem(new GridEXRow(this, r)));
+				return new GridEXSelectedItemCollection(items);
+			}
+		}
+
+		private class RowIndexComparer : IComparer
+		{
+			public int Compare(object x, object y)
+			{
+				return ((DataGridViewRow)x).Index.CompareTo(((DataGridViewRow)y).Index);
+			}
+		}
+
+		/// <summary>Ends the edit of the current cell and writes the current record to the data source.</summary>
+		public void UpdateData()
+		{
+			EnsureStructure();
+			if (grid.IsCurrentCellInEditMode && !grid.EndEdit()) return;
+			DataGridViewRow row = grid.CurrentRow;
+			if (row == null || row.IsNewRow) return;
+			if (grid.IsCurrentRowDirty || codeDirtyRow == row.Index)
+			{
+				if (!RaiseRecordEvent(row)) return;
+			}
+			CurrencyManager cm = grid.BindingContext == null || dataSource == null ? null : grid.BindingContext[dataSource] as CurrencyManager;
+			if (cm != null) cm.EndCurrentEdit();
+			else if (row.DataBoundItem is IEditableObject) ((IEditableObject)row.DataBoundItem).EndEdit();
+			codeDirtyRow = -1;
+			totalBar.Invalidate();
+		}
+
+		/// <summary>Deletes the selected records from the data source.</summary>
+		public void Delete()
+		{
+			EnsureStructure();
+			ArrayList items = new ArrayList();
+			foreach (GridEXSelectedItem item in SelectedItems)
+				if (item.RowType == RowType.Record && item.GetRow().DataRow != null) items.Add(item.GetRow().DataRow);
+			if (items.Count == 0) return;
+			if (grid.IsCurrentCellInEditMode) grid.CancelEdit();
+			IList list = ListBindingHelper.GetList(dataSource) as IList;
+			foreach (object item in items)
+			{
+				if (item is DataRowView) ((DataRowView)item).Delete();
+				else if (list != null) list.Remove(item);
+			}
+			codeDirtyRow = -1;
+			totalBar.Invalidate();
+			UpdateNavigator();
+		}
+
+		#endregion
+
+		#region grid events
+
+		private void Grid_CurrentCellChanged(object sender, EventArgs e)
+		{
+			if (building) return;
+			UpdateNavigator();
+			OnCurrentCellChanged(e);
+		}
+
+		/// <summary>Raised once per change of the current row or of the selected rows.</summary>
+		private void Grid_SelectionChanged(object sender, EventArgs e)
+		{
+			if (building || grid.CurrentRow == null) return;
+			if (!IsHandleCreated) { RaiseSelectionChanged(); return; }
+			// the grid changes its selection in steps; the handlers see the end of them once
+			if (selectionPosted) return;
+			selectionPosted = true;
+			BeginInvoke(new MethodInvoker(PostedSelectionChanged));
+		}
+
+		private void PostedSelectionChanged()
+		{
+			selectionPosted = false;
+			if (!building && grid.CurrentRow != null) RaiseSelectionChanged();
+		}
+
+		private void RaiseSelectionChanged()
+		{
+			string selection = grid.CurrentRow.Index + ":" + grid.SelectedRows.Count + ":" + (grid.CurrentRow.IsNewRow ? "new" : "");
+			foreach (DataGridViewRow r in grid.SelectedRows) selection += "," + r.Index;
+			if (selection == lastSelection) return;
+			lastSelection = selection;
+			OnSelectionChanged(EventArgs.Empty);
+		}
+
+		private void Grid_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+		{
+			DataGridViewCell cell = grid[e.ColumnIndex, e.RowIndex];
+			GridEXColumn column = cell.OwningColumn.Tag as GridEXColumn;
+			if (column != null)
+			{
+				EditingCellEventArgs args = new EditingCellEventArgs(column, cell.Value);
+				OnEditingCell(args);
+				if (args.Cancel) { e.Cancel = true; return; }
+			}
+			editStartValue = cell.Value;
+			pendingCell = null;
+		}
+
+		/// <summary>Raises UpdatingCell before an edited value is written: Cancel puts the old value
+		/// back, a changed Value is written instead (both right after the grid has written the cell).</summary>
+		private void Grid_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+		{
+			if (building || writing || !grid.IsCurrentCellInEditMode) return;
+			DataGridViewCell cell = grid[e.ColumnIndex, e.RowIndex];
+			GridEXColumn column = cell.OwningColumn.Tag as GridEXColumn;
+			if (column == null) return;
+			// Mono's grid hands over the value already parsed, .NET's the text shown in the editor
+			object value = e.FormattedValue;
+			if (!ParsedBeforeValidating)
+			{
+				try { value = cell.ParseFormattedValue(e.FormattedValue, cell.InheritedStyle, null, null); }
+				catch (Exception) { return; } // a value that doesn't parse goes to DataError
+			}
+			if (SameValue(value, editStartValue)) return;
+			UpdatingCellEventArgs args = new UpdatingCellEventArgs(column, editStartValue, value);
+			validating = true;
+			try { OnUpdatingCell(args); }
+			finally { validating = false; }
+			if (args.Cancel)
+				pendingValue = editStartValue == null ? DBNull.Value : editStartValue;
+			else if (!SameValue(args.Value, value))
+				pendingValue = args.Value == null ? DBNull.Value : args.Value;
+			else
+				return;
+			pendingCell = cell;
+		}
+
+		private static readonly bool ParsedBeforeValidating = Type.GetType("Mono.Runtime") != null;
+
+		private void Grid_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+		{
+			if (pendingCell == null || writing) return;
+			DataGridViewCell cell = pendingCell;
+			pendingCell = null;
+			if (cell.RowIndex != e.RowIndex || cell.ColumnIndex != e.ColumnIndex) return;
+			writing = true;
+			try { cell.Value = pendingValue; }
+			finally { writing = false; }
+		}
+
+		/// <summary>An emptied cell holds no value (DBNull), whatever the column's type.</summary>
+		internal static bool IsEmptyText(object formatted)
+		{
+			return formatted == null || (formatted is string && ((string)formatted).Trim().Length == 0);
+		}
+
+		/// <summary>A text cell that reads emptied text as no value.</summary>
+		internal class TextCell : DataGridViewTextBoxCell
+		{
+			public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+			{
+				if (IsEmptyText(formattedValue)) return DBNull.Value;
+				return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+			}
+		}
+
+		/// <summary>A combo cell that reads an emptied choice as no value.</summary>
+		internal class ComboCell : DataGridViewComboBoxCell
+		{
+			public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+			{
+				if (IsEmptyText(formattedValue)) return DBNull.Value;
+				return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+			}
+		}
+
+		private void Grid_RowValidating(object sender, DataGridViewCellCancelEventArgs e)
+		{
+			if (building || e.RowIndex < 0 || e.RowIndex >= grid.Rows.Count) return;
+			DataGridViewRow row = grid.Rows[e.RowIndex];
+			if (row.IsNewRow) return;
+			if (!grid.IsCurrentRowDirty && codeDirtyRow != e.RowIndex) return;
+			if (!RaiseRecordEvent(row)) e.Cancel = true;
+		}
+
+		/// <summary>AddingRecord for a record not yet in the source, else UpdatingRecord; false when cancelled.</summary>
+		private bool RaiseRecordEvent(DataGridViewRow row)
+		{
+			DataRowView drv = row.DataBoundItem as DataRowView;
+			CancelEventArgs args = new CancelEventArgs();
+			validating = true;
+			try
+			{
+				if (drv != null && drv.IsNew) OnAddingRecord(args);
+				else OnUpdatingRecord(args);
+			}
+			finally { validating = false; }
+			if (!args.Cancel) codeDirtyRow = -1;
+			return !args.Cancel;
+		}
+
+		private void Grid_DefaultValuesNeeded(object sender, DataGridViewRowEventArgs e)
+		{
+			foreach (DataGridViewColumn v in grid.Columns)
+			{
+				GridEXColumn column = v.Tag as GridEXColumn;
+				if (column != null && column.DefaultValue != null)
+					e.Row.Cells[v.Index].Value = column.DefaultValue;
+			}
+		}
+
+		private void Grid_DataError(object sender, DataGridViewDataErrorEventArgs e)
+		{
+			e.ThrowException = false;
+			if ((e.Context & (DataGridViewDataErrorContexts.Commit | DataGridViewDataErrorContexts.Parsing)) != 0 && e.Exception != null)
+			{
+				MessageBox.Show(this, e.Exception.Message, "输入错误", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				e.Cancel = true;
+			}
+		}
+
+		private void Grid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+		{
+			if (e.RowIndex >= 0 && e.RowIndex < grid.Rows.Count)
+				OnRowDoubleClick(new RowActionEventArgs(new GridEXRow(this, grid.Rows[e.RowIndex])));
+		}
+
+		/// <summary>A drop-down column hands the picked row to its GridEXDropDown, which raises SelectionChanged.</summary>
+		private void Grid_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+		{
+			if (hookedCombo != null) hookedCombo.SelectionChangeCommitted -= new EventHandler(Combo_SelectionChangeCommitted);
+			hookedCombo = null;
+			GridEXColumn column = grid.CurrentCell == null ? null : grid.CurrentCell.OwningColumn.Tag as GridEXColumn;
+			if (column != null && column.DropDown != null && e.Control is ComboBox)
+			{
+				hookedCombo = (ComboBox)e.Control;
+				hookedCombo.SelectionChangeCommitted += new EventHandler(Combo_SelectionChangeCommitted);
+			}
+		}
+
+		private void Combo_SelectionChangeCommitted(object sender, EventArgs e)
+		{
+			GridEXColumn column = grid.CurrentCell == null ? null : grid.CurrentCell.OwningColumn.Tag as GridEXColumn;
+			ComboBox combo = (ComboBox)sender;
+			if (column == null || column.DropDown == null || writing) return;
+			grid.NotifyCurrentCellDirty(true);
+			column.DropDown.SelectPosition(combo.SelectedIndex);
+		}
+
+		private void Grid_Click(object sender, EventArgs e) { OnClick(e); }
+		private void Grid_DoubleClick(object sender, EventArgs e) { OnDoubleClick(e); }
+		private void Grid_MouseDown(object sender, MouseEventArgs e) { OnMouseDown(e); }
+		private void Grid_MouseUp(object sender, MouseEventArgs e) { OnMouseUp(e); }
+		private void Grid_KeyDown(object sender, KeyEventArgs e) { OnKeyDown(e); }
+		private void Grid_KeyUp(object sender, KeyEventArgs e) { OnKeyUp(e); }
+		private void Grid_KeyPress(object sender, KeyPressEventArgs e) { OnKeyPress(e); }
+
+		protected virtual void OnUpdatingCell(UpdatingCellEventArgs e) { if (UpdatingCell != null) UpdatingCell(this, e); }
+		protected virtual void OnEditingCell(EditingCellEventArgs e) { if (EditingCell != null) EditingCell(this, e); }
+		protected virtual void OnUpdatingRecord(CancelEventArgs e) { if (UpdatingRecord != null) UpdatingRecord(this, e); }
+		protected virtual void OnAddingRecord(CancelEventArgs e) { if (AddingRecord != null) AddingRecord(this, e); }
+		protected virtual void OnSelectionChanged(EventArgs e) { if (SelectionChanged != null) SelectionChanged(this, e); }
+		protected virtual void OnCurrentCellChanged(EventArgs e) { if (CurrentCellChanged != null) CurrentCellChanged(this, e); }
+		protected virtual void OnRowDoubleClick(RowActionEventArgs e) { if (RowDoubleClick != null) RowDoubleClick(this, e); }
+
+		internal static bool SameValue(object a, object b)
+		{
+			if (a == DBNull.Value) a = null;
+			if (b == DBNull.Value) b = null;
+			if (a is string && ((string)a).Length == 0) a = null;
+			if (b is string && ((string)b).Length == 0) b = null;
+			if (a == null || b == null) return a == null && b == null;
+			return a.Equals(b) || a.ToString() == b.ToString();
+		}
+
+		#endregion
+
+		#region totals, column sets, navigator
+
+		internal void InvalidateTotals()
+		{
+			totalBar.Invalidate();
+		}
+
+		/// <summary>The aggregate of a column over all data rows, as text ("" without an aggregate).</summary>
+		internal string TotalText(GridEXColumn column)
+		{
+			if (column.AggregateFunction == AggregateFunction.None) return "";
+			IList list = dataSource == null ? null : ListBindingHelper.GetList(dataSource) as IList;
+			PropertyDescriptor pd = FindProperty(column.DataMember);
+			if (list == null || pd == null) return "";
+			decimal sum = 0;
+			int count = 0;
+			foreach (object item in list)
+			{
+				if (item is DataRowView && ((DataRowView)item).IsNew) continue;
+				object value = pd.GetValue(item);
+				if (value == null || value == DBNull.Value || value.ToString().Length == 0) continue;
+				count++;
+				if (column.AggregateFunction == AggregateFunction.Sum)
+				{
+					try { sum += Convert.ToDecimal(value); }
+					catch (Exception) { }
+				}
+			}
+			if (column.AggregateFunction == AggregateFunction.Count) return count.ToString();
+			return column.FormatString != null && column.FormatString.Length > 0 ? sum.ToString(column.FormatString) : sum.ToString();
+		}
+
+		private void TotalBar_Paint(object sender, PaintEventArgs e)
+		{
+			Graphics g = e.Graphics;
+			Color back = headerFormatStyle.BackColor.IsEmpty ? SystemColors.Control : headerFormatStyle.BackColor;
+			using (Brush brush = new SolidBrush(back)) g.FillRectangle(brush, totalBar.ClientRectangle);
+			using (Pen pen = new Pen(gridLineColor)) g.DrawLine(pen, 0, 0, totalBar.Width, 0);
+			if (rootTable == null) return;
+			foreach (DataGridViewColumn v in grid.Columns)
+			{
+				GridEXColumn column = v.Tag as GridEXColumn;
+				if (!v.Visible || column == null || column.AggregateFunction == AggregateFunction.None) continue;
+				Rectangle r = grid.GetColumnDisplayRectangle(v.Index, false);
+				if (r.Width <= 0) continue;
+				Rectangle cellRect = new Rectangle(r.Left + 2, 2, r.Width - 4, totalBar.Height - 4);
+				TextRenderer.DrawText(g, TotalText(column), Font, cellRect, SystemColors.ControlText,
+					TextFormatFlags.Right | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+			}
+		}
+
+		private bool ShowsSetHeaders
+		{
+			get { return rootTable != null && rootTable.UsesColumnSets && rootTable.ColumnSetHeaders != InheritableBoolean.False; }
+		}
+
+		/// <summary>With column-set captions the header cells show their caption in their lower half.</summary>
+		private void Grid_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+		{
+			if (e.RowIndex != -1 || e.ColumnIndex < 0 || !ShowsSetHeaders) return;
+			e.PaintBackground(e.CellBounds, false);
+			Rectangle lower = new Rectangle(e.CellBounds.Left, e.CellBounds.Top + e.CellBounds.Height / 2, e.CellBounds.Width, e.CellBounds.Height - e.CellBounds.Height / 2);
+			TextRenderer.DrawText(e.Graphics, Convert.ToString(e.FormattedValue), e.CellStyle.Font, lower, e.CellStyle.ForeColor,
+				TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+			e.Handled = true;
+		}
+
+		/// <summary>Draws each column set's caption across the upper half of its columns' headers.</summary>
+		private void Grid_Paint(object sender, PaintEventArgs e)
+		{
+			if (!ShowsSetHeaders) return;
+			int half = grid.ColumnHeadersHeight / 2;
+			Color back = grid.ColumnHeadersDefaultCellStyle.BackColor;
+			Color fore = grid.ColumnHeadersDefaultCellStyle.ForeColor.IsEmpty ? SystemColors.ControlText : grid.ColumnHeadersDefaultCellStyle.ForeColor;
+			Font font = grid.ColumnHeadersDefaultCellStyle.Font != null ? grid.ColumnHeadersDefaultCellStyle.Font : Font;
+			int left = grid.RowHeadersVisible ? grid.RowHeadersWidth : 0;
+			e.Graphics.SetClip(new Rectangle(left, 0, grid.Width - left, half + 1));
+			for (int i = 0; i < rootTable.ColumnSets.Count; i++)
+			{
+				Rectangle span = Rectangle.Empty;
+				foreach (GridEXColumn c in rootTable.ColumnSets[i].OrderedColumns())
+				{
+					if (c.view == null || !c.view.Visible) continue;
+					Rectangle r = grid.GetCellDisplayRectangle(c.view.Index, -1, false);
+					if (r.Width <= 0) continue;
+					span = span.IsEmpty ? r : Rectangle.Union(span, r);
+				}
+				if (span.IsEmpty) continue;
+				Rectangle upper = new Rectangle(span.Left, 0, span.Width - 1, half);
+				using (Brush brush = new SolidBrush(back.IsEmpty ? SystemColors.Control : back)) e.Graphics.FillRectangle(brush, upper);
+				using (Pen pen = new Pen(gridLineColor))
+				{
+					e.Graphics.DrawLine(pen, upper.Left, upper.Bottom, upper.Right, upper.Bottom);
+					e.Graphics.DrawLine(pen, upper.Right, upper.Top, upper.Right, upper.Bottom);
+				}
+				TextRenderer.DrawText(e.Graphics, rootTable.ColumnSets[i].Caption, font, upper, fore,
+					TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+			}
+			e.Graphics.ResetClip();
+		}
+
+		private void Grid_LayoutChanged(object sender, EventArgs e)
+		{
+			totalBar.Invalidate();
+			if (ShowsSetHeaders) grid.Invalidate();
+		}
+
+		private void UpdateNavigator()
+		{
+			if (!recordNavigator) return;
+			string text = recordNavigatorText == null ? "" : recordNavigatorText;
+			int bar = text.IndexOf('|');
+			string before = bar >= 0 ? text.Substring(0, bar) : text;
+			string between = bar >= 0 ? text.Substring(bar + 1) : "/";
+			int row = grid.CurrentCell == null ? 0 : grid.CurrentCell.RowIndex + 1;
+			navigatorLabel.Text = before + " " + row + " " + between + " " + RowCount;
+		}
+
+		private void MoveTo(int row)
+		{
+			if (grid.Rows.Count == 0) return;
+			Row = Math.Max(0, Math.Min(row, grid.Rows.Count - 1));
+			grid.Focus();
+		}
+
+		private void First_Click(object sender, EventArgs e) { MoveTo(0); }
+		private void Previous_Click(object sender, EventArgs e) { MoveTo(Row - 1); }
+		private void Next_Click(object sender, EventArgs e) { MoveTo(Row + 1); }
+		private void Last_Click(object sender, EventArgs e) { MoveTo(RowCount - 1); }
+
+		#endregion
+
+		#region behaviour and look
+
+		private void ApplyBehaviour()
+		{
+			grid.ReadOnly = allowEdit == InheritableBoolean.False;
+			grid.AllowUserToAddRows = allowAddNew == InheritableBoolean.True;
+			grid.AllowUserToDeleteRows = allowDelete == InheritableBoolean.True;
+			grid.RowHeadersVisible = rowHeaders == InheritableBoolean.True;
+			grid.MultiSelect = selectionMode == SelectionMode.MultipleSelection;
+			totalBar.Visible = totalRow == InheritableBoolean.True;
+			navigator.Visible = recordNavigator;
+			UpdateNavigator();
+		}
+
+		private void Style_Changed(object sender, EventArgs e)
+		{
+			ApplyStyles();
+		}
+
+		private void ApplyStyles()
+		{
+			DataGridViewCellStyle header = grid.ColumnHeadersDefaultCellStyle;
+			if (!headerFormatStyle.BackColor.IsEmpty)
+			{
+				header.BackColor = headerFormatStyle.BackColor;
+				grid.RowHeadersDefaultCellStyle.BackColor = headerFormatStyle.BackColor;
+			}
+			if (!headerFormatStyle.ForeColor.IsEmpty) header.ForeColor = headerFormatStyle.ForeColor;
+			Font font = headerFormatStyle.Font;
+			if (headerFormatStyle.FontBold == TriState.True) font = new Font(font != null ? font : Font, FontStyle.Bold);
+			if (font != null) header.Font = font;
+			switch (headerFormatStyle.TextAlignment)
+			{
+				case TextAlignment.Near: header.Alignment = DataGridViewContentAlignment.MiddleLeft; break;
+				case TextAlignment.Center: header.Alignment = DataGridViewContentAlignment.MiddleCenter; break;
+				case TextAlignment.Far: header.Alignment = DataGridViewContentAlignment.MiddleRight; break;
+			}
+			grid.AlternatingRowsDefaultCellStyle.BackColor = alternatingColors && !alternatingRowFormatStyle.BackColor.IsEmpty
+				? alternatingRowFormatStyle.BackColor : Color.Empty;
+			grid.DefaultCellStyle.BackColor = BackColor;
+			grid.BackgroundColor = BackColor;
+			grid.GridColor = gridLineColor;
+		}
+
+		protected override void OnBackColorChanged(EventArgs e)
+		{
+			base.OnBackColorChanged(e);
+			ApplyStyles();
+		}
+
+		protected override void OnFontChanged(EventArgs e)
+		{
+			base.OnFontChanged(e);
+			ApplyStyles();
+			OnStructureChanged();
+		}
+
+		protected override void OnContextMenuChanged(EventArgs e)
+		{
+			base.OnContextMenuChanged(e);
+			grid.ContextMenu = ContextMenu;
+		}
+
+		protected override void OnContextMenuStripChanged(EventArgs e)
+		{
+			base.OnContextMenuStripChanged(e);
+			grid.ContextMenuStrip = ContextMenuStrip;
+		}
+
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			EnsureStructure();
+		}
+
+		protected override void OnEnter(EventArgs e)
+		{
+			base.OnEnter(e);
+			grid.Focus();
+		}
+
+		public void BeginInit()
+		{
+			initializing = true;
+		}
+
+		public void EndInit()
+		{
+			initializing = false;
+			EnsureStructure();
+		}
+
+		[DefaultValue(InheritableBoolean.Default)]
+		public InheritableBoolean AllowEdit { get { return allowEdit; } set { allowEdit = value; ApplyBehaviour(); } }
+		[DefaultValue(InheritableBoolean.Default)]
+		public InheritableBoolean AllowAddNew { get { return allowAddNew; } set { allowAddNew = value; ApplyBehaviour(); } }
+		[DefaultValue(InheritableBoolean.Default)]
+		public InheritableBoolean AllowDelete { get { return allowDelete; } set { allowDelete = value; ApplyBehaviour(); } }
+		[DefaultValue(InheritableBoolean.Default)]
+		public InheritableBoolean RowHeaders { get { return rowHeaders; } set { rowHeaders = value; ApplyBehaviour(); } }
+		/// <summary>Shows a row under the records with the columns' aggregates.</summary>
+		[DefaultValue(InheritableBoolean.Default)]
+		public InheritableBoolean TotalRow { get { return totalRow; } set { totalRow = value; ApplyBehaviour(); } }
+		[DefaultValue(SelectionMode.SingleSelection)]
+		public SelectionMode SelectionMode { get { return selectionMode; } set { selectionMode = value; ApplyBehaviour(); } }
+		/// <summary>Shows a bar under the grid with first/previous/next/last buttons and "record n of m".</summary>
+		[DefaultValue(false)]
+		public bool RecordNavigator { get { return recordNavigator; } set { recordNavigator = value; ApplyBehaviour(); } }
+		/// <summary>The navigator's words, before and after '|' ("Record:|of").</summary>
+		public string RecordNavigatorText { get { return recordNavigatorText; } set { recordNavigatorText = value; UpdateNavigator(); } }
+		public EnterKeyBehavior EnterKeyBehavior { get { return enterKeyBehavior; } set { enterKeyBehavior = value; } }
+
+		public new BorderStyle BorderStyle
+		{
+			get { return borderStyle; }
+			set
+			{
+				borderStyle = value;
+				base.BorderStyle = value == BorderStyle.Sunken ? System.Windows.Forms.BorderStyle.Fixed3D : System.Windows.Forms.BorderStyle.FixedSingle;
+			}
+		}
+
+		public bool AlternatingColors { get { return alternatingColors; } set { alternatingColors = value; ApplyStyles(); } }
+		public Color GridLineColor { get { return gridLineColor; } set { gridLineColor = value; ApplyStyles(); } }
+
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public GridEXFormatStyle HeaderFormatStyle { get { return headerFormatStyle; } }
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public GridEXFormatStyle AlternatingRowFormatStyle { get { return alternatingRowFormatStyle; } }
+
+		// The settings below belong to grouping, card view and themes, which this stand-in doesn't
+		// draw; they are kept as set.
+		public NewRowPosition NewRowPosition { get { return newRowPosition; } set { newRowPosition = value; } }
+		public GroupTotals GroupTotals { get { return groupTotals; } set { groupTotals = value; } }
+		public GroupMode GroupMode { get { return groupMode; } set { groupMode = value; } }
+		public InheritableBoolean HideColumnsWhenGrouped { get { return hideColumnsWhenGrouped; } set { hideColumnsWhenGrouped = value; } }
+		public ThemedArea ThemedAreas { get { return themedAreas; } set { themedAreas = value; } }
+		public bool AcceptsEscape { get { return acceptsEscape; } set { acceptsEscape = value; } }
+		public bool GroupByBoxVisible { get { return groupByBoxVisible; } set { groupByBoxVisible = value; } }
+		public string GroupByBoxInfoText { get { return groupByBoxInfoText; } set { groupByBoxInfoText = value; } }
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public GridEXFormatStyle GroupByBoxFormatStyle { get { return groupByBoxFormatStyle; } }
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public GridEXFormatStyle GroupByBoxInfoFormatStyle { get { return groupByBoxInfoFormatStyle; } }
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public GridEXFormatStyle GroupRowFormatStyle { get { return groupRowFormatStyle; } }
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public GridEXFormatStyle CardColumnHeaderFormatStyle { get { return cardColumnHeaderFormatStyle; } }
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public GridEXControlStyle ControlStyle { get { return controlStyle; } }
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		public GridEXControlStyle EditorsControlStyle { get { return editorsControlStyle; } }
+
+		#endregion
+
+		#region printing support
+
+		/// <summary>The shown columns in display order.</summary>
+		internal DataGridViewColumn[] VisibleViews()
+		{
+			EnsureStructure();
+			ArrayList list = new ArrayList();
+			DataGridViewColumn v = grid.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+			while (v != null)
+			{
+				list.Add(v);
+				v = grid.Columns.GetNextColumn(v, DataGridViewElementStates.Visible, DataGridViewElementStates.None);
+			}
+			return (DataGridViewColumn[])list.ToArray(typeof(DataGridViewColumn));
+		}
+
+		internal DataGridViewRow ViewRow(int index)
+		{
+			return grid.Rows[index];
+		}
+
+		#endregion
+	}
+}
