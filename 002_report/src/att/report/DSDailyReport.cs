@@ -15,7 +15,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAxADMAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAxADMAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -35,7 +35,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAxADQAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAxADQAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -55,7 +55,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAxADUAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAxADUAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -75,7 +75,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAxADYAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAxADYAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -95,7 +95,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode(""), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode(""), e);
 					}
 				}
 				set
@@ -115,7 +115,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode(""), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode(""), e);
 					}
 				}
 				set
@@ -135,7 +135,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode(""), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode(""), e);
 					}
 				}
 				set
@@ -155,7 +155,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAyADAAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAyADAAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -175,7 +175,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAyADEAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAyADEAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -195,7 +195,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAyADIAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAyADIAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -215,7 +215,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAyADMAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAyADMAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -235,7 +235,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAyADQAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAyADQAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -255,7 +255,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAyADUAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAyADUAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -275,7 +275,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAyADYAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAyADYAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -295,7 +295,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode(""), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode(""), e);
 					}
 				}
 				set
@@ -315,7 +315,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode(""), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode(""), e);
 					}
 				}
 				set
@@ -335,7 +335,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode(""), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode(""), e);
 					}
 				}
 				set
@@ -355,7 +355,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAzADAAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAzADAAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -375,7 +375,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAzADEAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAzADEAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -395,7 +395,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAzADIAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAzADIAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -415,7 +415,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAzADMAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAzADMAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -435,7 +435,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAzADQAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAzADQAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -455,7 +455,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAzADUAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAzADUAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -475,7 +475,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAzADYAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAAzADYAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -495,7 +495,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode(""), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode(""), e);
 					}
 				}
 				set
@@ -515,7 +515,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode(""), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode(""), e);
 					}
 				}
 				set
@@ -535,7 +535,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode(""), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode(""), e);
 					}
 				}
 				set
@@ -555,7 +555,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAA0ADAAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAA0ADAAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -575,7 +575,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAA0ADEAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAA0ADEAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -595,7 +595,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAA0ADIAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAA0ADIAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -615,7 +615,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAA0ADMAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAA0ADMAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -635,7 +635,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAA0ADQAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAA0ADQAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -655,7 +655,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAA0ADUAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAA0ADUAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -675,7 +675,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAA0ADYAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAA0ADYAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -695,7 +695,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAA0ADcAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAA0ADcAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -715,7 +715,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAA0ADgAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAA0ADgAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -735,7 +735,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAA0ADkAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdAA0ADkAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -755,7 +755,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdABzAHQAcgBpAG4AZwAwADAAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdABzAHQAcgBpAG4AZwAwADAAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -775,7 +775,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdABzAHQAcgBpAG4AZwAwADEAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdABzAHQAcgBpAG4AZwAwADEAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -795,7 +795,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdABzAHQAcgBpAG4AZwAwADIAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdABzAHQAcgBpAG4AZwAwADIAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -815,7 +815,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdABzAHQAcgBpAG4AZwAwADMAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdABzAHQAcgBpAG4AZwAwADMAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -835,7 +835,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdABzAHQAcgBpAG4AZwAwADQAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdABzAHQAcgBpAG4AZwAwADQAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -855,7 +855,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdABzAHQAcgBpAG4AZwAwADUAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdABzAHQAcgBpAG4AZwAwADUAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -875,7 +875,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdABzAHQAcgBpAG4AZwAwADYAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode("aIgcIHYAXwBhAHQAdABkAGEAaQBsAHkAcgBlAHAAbwByAHQAHSAtThdSHCBhAHQAdABzAHQAcgBpAG4AZwAwADYAHSCEdjxQOk4gAEQAQgBOAHUAbABsAAIw"), e);
 					}
 				}
 				set
@@ -895,7 +895,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode(""), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode(""), e);
 					}
 				}
 				set
@@ -915,7 +915,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode(""), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode(""), e);
 					}
 				}
 				set
@@ -935,7 +935,7 @@ namespace att.report
 					}
 					catch (System.InvalidCastException e)
 					{
-						throw new System.Data.StrongTypingException(StringDecoder.Decode(""), e);
+						throw new System.Data.StrongTypingException(StringDecoder.DecodeBase64Unicode(""), e);
 					}
 				}
 				set

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Data;
 
-using Excel;
 
 namespace rennenex.business.bi
 {

@@ -127,7 +127,7 @@ namespace rennenex.business.bo
 			{
 				if (newid == null)
 				{
-					IDataAccess ida = DBAccessFactory.GetDBAccess();
+					IDBAccess ida = DBAccessFactory.GetDBAccess();
 					return ida.GetNewId(CToE.c2e("51lbNO5P"));
 				}
 				else

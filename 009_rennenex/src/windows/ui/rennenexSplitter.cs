@@ -47,7 +47,7 @@ namespace rennenex.windows.ui
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			System.Resources.ComponentResourceManager resources = new System.Resources.ComponentResourceManager(typeof(rennenexSplitter));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(rennenexSplitter));
 			this.imageList = new System.Windows.Forms.ImageList(components);
 			this.arrowBox = new System.Windows.Forms.PictureBox();
 			((System.ComponentModel.ISupportInitialize)(this.arrowBox)).BeginInit();

@@ -1,0 +1,8 @@
+using rennenex.business.common;
+
+namespace rennenex.business.bi
+{
+	public interface RModuleParamsBI : DefaultRModuleParamsBI, BusinessInterface, BaseBI
+	{
+	}
+}

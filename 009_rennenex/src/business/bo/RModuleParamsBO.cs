@@ -1,0 +1,8 @@
+using rennenex.business.bi;
+
+namespace rennenex.business.bo
+{
+	public class RModuleParamsBO : DefaultRModuleParamsBO, RModuleParamsBI
+	{
+	}
+}

@@ -1,0 +1,4 @@
+namespace rennenex.flow
+{
+	public delegate void BeforeActivityEventHandler(object sender, BeforeActivityEventArgs e);
+}

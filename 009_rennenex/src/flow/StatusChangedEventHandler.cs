@@ -1,0 +1,4 @@
+namespace rennenex.flow
+{
+	public delegate void StatusChangedEventHandler(object sender, StatusChangedEventArgs e);
+}
