@@ -2,6 +2,9 @@
 // no package registry serves. This GridEX is built on Windows Forms' own DataGridView: it binds a
 // DataView or DataTable, shows, edits, adds and deletes its rows, raises the grid events the forms
 // handle, and shows a total row, column-set captions and a record navigator when asked to.
+// The DataGridView is filled row by row and every edit is written back to the bound list item
+// (BeginEdit while the row is edited, EndEdit when the record is left), because Mono's
+// DataGridView fails on its new-record row when it is bound to the list itself.
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -39,7 +42,10 @@ namespace Janus.Windows.GridEX
 		private readonly Label navigatorLabel;
 
 		private object dataSource;
+		private IList list;
 		private IBindingList boundList;
+		private PropertyDescriptorCollection properties;
+		private bool syncing;
 		private GridEXTable rootTable;
 		private bool structureDirty;
 		private bool rebuildPosted;
@@ -47,7 +53,7 @@ namespace Janus.Windows.GridEX
 		private bool initializing;
 		private bool writing;
 		private bool validating;
-		private int codeDirtyRow = -1;
+		private int dirtyRow = -1;
 		private object editStartValue;
 		private ComboBox hookedCombo;
 		private string lastSelection;
@@ -109,6 +115,8 @@ namespace Janus.Windows.GridEX
 			grid.CellValidating += new DataGridViewCellValidatingEventHandler(Grid_CellValidating);
 			grid.CellValueChanged += new DataGridViewCellEventHandler(Grid_CellValueChanged);
 			grid.RowValidating += new DataGridViewCellCancelEventHandler(Grid_RowValidating);
+			grid.RowValidated += new DataGridViewCellEventHandler(Grid_RowValidated);
+			grid.UserDeletingRow += new DataGridViewRowCancelEventHandler(Grid_UserDeletingRow);
 			grid.DefaultValuesNeeded += new DataGridViewRowEventHandler(Grid_DefaultValuesNeeded);
 			grid.DataError += new DataGridViewDataErrorEventHandler(Grid_DataError);
 			grid.CellDoubleClick += new DataGridViewCellEventHandler(Grid_CellDoubleClick);
@@ -183,7 +191,8 @@ namespace Janus.Windows.GridEX
 			{
 				if (boundList != null) boundList.ListChanged -= new ListChangedEventHandler(List_ListChanged);
 				dataSource = value;
-				boundList = value == null ? null : ListBindingHelper.GetList(value) as IBindingList;
+				list = value == null ? null : ListBindingHelper.GetList(value) as IList;
+				boundList = list as IBindingList;
 				if (boundList != null) boundList.ListChanged += new ListChangedEventHandler(List_ListChanged);
 				if (value != null && rootTable == null)
 					RootTable = BuildTable(value);
@@ -272,7 +281,9 @@ namespace Janus.Windows.GridEX
 			try
 			{
 				if (grid.IsCurrentCellInEditMode) grid.EndEdit();
-				grid.DataSource = null;
+				CommitRow(false);
+				grid.Rows.Clear();
+				properties = dataSource == null ? null : ListBindingHelper.GetListItemProperties(dataSource);
 				foreach (DataGridViewColumn v in grid.Columns)
 					if (v.Tag is GridEXColumn) ((GridEXColumn)v.Tag).view = null;
 				grid.Columns.Clear();
@@ -306,9 +317,11 @@ namespace Janus.Windows.GridEX
 					grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
 					grid.ColumnHeadersHeight = Font.Height + 9;
 				}
-				if (dataSource != null && grid.Columns.Count > 0) grid.DataSource = dataSource;
+				FillRows();
 				if (!newBinding && row >= 0 && row < grid.Rows.Count && col >= 0 && col < grid.Columns.Count && grid.Columns[col].Visible)
 					grid.CurrentCell = grid[col, row];
+				else if (grid.CurrentCell == null && RowCount > 0 && FirstVisibleColumn() >= 0)
+					grid.CurrentCell = grid[FirstVisibleColumn(), 0];
 			}
 			finally
 			{
@@ -318,6 +331,35 @@ namespace Janus.Windows.GridEX
 			UpdateNavigator();
 			if (newBinding) lastSelection = null;
 			if (newBinding && grid.CurrentRow != null) RaiseSelectionChanged();
+		}
+
+		/// <summary>One grid row per list item, the item kept in the row's Tag.</summary>
+		private void FillRows()
+		{
+			grid.Rows.Clear();
+			if (list == null || grid.Columns.Count == 0) return;
+			PropertyDescriptor[] pds = new PropertyDescriptor[grid.Columns.Count];
+			foreach (DataGridViewColumn v in grid.Columns)
+				pds[v.Index] = FindProperty(v.DataPropertyName);
+			foreach (object item in list)
+			{
+				object[] values = new object[pds.Length];
+				for (int i = 0; i < pds.Length; i++)
+					values[i] = pds[i] == null ? null : pds[i].GetValue(item);
+				int index = grid.Rows.Add(values);
+				grid.Rows[index].Tag = item;
+			}
+		}
+
+		/// <summary>Shows the item's values again in its row.</summary>
+		private void RefreshRow(DataGridViewRow row)
+		{
+			if (row.Tag == null) return;
+			foreach (DataGridViewColumn v in grid.Columns)
+			{
+				PropertyDescriptor pd = FindProperty(v.DataPropertyName);
+				if (pd != null) row.Cells[v.Index].Value = pd.GetValue(row.Tag);
+			}
 		}
 
 		private DataGridViewColumn BuildView(GridEXColumn c)
@@ -349,6 +391,7 @@ namespace Janus.Windows.GridEX
 				v = new DataGridViewTextBoxColumn();
 				v.CellTemplate = new TextCell();
 			}
+			if (v.ValueType == null || v is DataGridViewComboBoxColumn) v.ValueType = c.Type;
 			v.Name = c.Key;
 			v.DataPropertyName = c.DataMember == null ? "" : c.DataMember;
 			v.HeaderText = c.Caption;
@@ -376,7 +419,6 @@ namespace Janus.Windows.GridEX
 		/// stay choosable beside the value list.</summary>
 		private void AddFreeValues(GridEXColumn c, ArrayList items)
 		{
-			IList list = dataSource == null ? null : ListBindingHelper.GetList(dataSource) as IList;
 			PropertyDescriptor pd = FindProperty(c.DataMember);
 			if (list == null || pd == null) return;
 			foreach (object item in list)
@@ -393,11 +435,113 @@ namespace Janus.Windows.GridEX
 		private PropertyDescriptor FindProperty(string name)
 		{
 			if (dataSource == null || name == null || name.Length == 0) return null;
-			return ListBindingHelper.GetListItemProperties(dataSource).Find(name, true);
+			if (properties == null) properties = ListBindingHelper.GetListItemProperties(dataSource);
+			return properties.Find(name, true);
 		}
 
+		/// <summary>Changes made to the list by others show in the grid: a changed item in its row,
+		/// anything else by filling the rows again.</summary>
 		private void List_ListChanged(object sender, ListChangedEventArgs e)
 		{
+			if (!syncing && !building)
+			{
+				if (e.ListChangedType == ListChangedType.ItemChanged && e.NewIndex >= 0 && e.NewIndex < list.Count)
+				{
+					object item = list[e.NewIndex];
+					foreach (DataGridViewRow row in grid.Rows)
+						if (row.Tag == item) { if (row.Index != dirtyRow) RefreshRow(row); break; }
+				}
+				else
+				{
+					if (e.ListChangedType == ListChangedType.PropertyDescriptorAdded || e.ListChangedType == ListChangedType.PropertyDescriptorDeleted
+						|| e.ListChangedType == ListChangedType.PropertyDescriptorChanged)
+						properties = null;
+					Refill();
+				}
+			}
+			totalBar.Invalidate();
+			UpdateNavigator();
+		}
+
+		/// <summary>Fills the rows again, keeping the current row and column.</summary>
+		private void Refill()
+		{
+			if (grid.IsCurrentCellInEditMode) grid.CancelEdit();
+			int row = grid.CurrentCell == null ? -1 : grid.CurrentCell.RowIndex;
+			int col = grid.CurrentCell == null ? -1 : grid.CurrentCell.ColumnIndex;
+			building = true;
+			try
+			{
+				dirtyRow = -1;
+				FillRows();
+				if (row >= grid.Rows.Count) row = grid.Rows.Count - 1;
+				if (row >= 0 && col >= 0 && grid.Columns[col].Visible) grid.CurrentCell = grid[col, row];
+			}
+			finally
+			{
+				building = false;
+			}
+		}
+
+		/// <summary>The list item of a row; for a row typed into the new-record row it is added to the list now.</summary>
+		private object ItemOf(DataGridViewRow row)
+		{
+			if (row.Tag != null || row.IsNewRow || list == null) return row.Tag;
+			syncing = true;
+			try
+			{
+				object item = boundList != null ? boundList.AddNew() : null;
+				if (item == null) return null;
+				row.Tag = item;
+				// the values already in the row (defaults, earlier cells) go with it
+				foreach (DataGridViewColumn v in grid.Columns)
+				{
+					PropertyDescriptor pd = FindProperty(v.DataPropertyName);
+					object value = row.Cells[v.Index].Value;
+					if (pd != null && !pd.IsReadOnly && value != null && value != DBNull.Value) pd.SetValue(item, value);
+				}
+				return item;
+			}
+			finally
+			{
+				syncing = false;
+			}
+		}
+
+		/// <summary>Writes a cell's value to the row's item, which stays in edit until the record is left.</summary>
+		private void PushCell(DataGridViewRow row, DataGridViewColumn v)
+		{
+			PropertyDescriptor pd = FindProperty(v.DataPropertyName);
+			if (pd == null || pd.IsReadOnly) return;
+			bool created = row.Tag == null;
+			object item = ItemOf(row);
+			if (item == null) return;
+			syncing = true;
+			try
+			{
+				if (item is IEditableObject) ((IEditableObject)item).BeginEdit();
+				object value = row.Cells[v.Index].Value;
+				if (!created) pd.SetValue(item, value == null ? DBNull.Value : value);
+			}
+			finally
+			{
+				syncing = false;
+			}
+			dirtyRow = row.Index;
+		}
+
+		/// <summary>Ends the edit of the dirty row's item (the record is written to the list).</summary>
+		private void CommitRow(bool refresh)
+		{
+			if (dirtyRow < 0 || dirtyRow >= grid.Rows.Count) { dirtyRow = -1; return; }
+			DataGridViewRow row = grid.Rows[dirtyRow];
+			dirtyRow = -1;
+			if (row.Tag is IEditableObject)
+			{
+				syncing = true;
+				try { ((IEditableObject)row.Tag).EndEdit(); }
+				finally { syncing = false; }
+			}
 			totalBar.Invalidate();
 			UpdateNavigator();
 		}
@@ -558,11 +702,11 @@ namespace Janus.Windows.GridEX
 					try { return cell.ParseFormattedValue(((IDataGridViewEditingControl)grid.EditingControl).EditingControlFormattedValue, cell.InheritedStyle, null, null); }
 					catch (Exception) { }
 				}
-				return cell.Value;
+				if (row.Tag == null) return cell.Value;
 			}
 			PropertyDescriptor pd = FindProperty(column.DataMember);
-			if (pd == null || row.IsNewRow || row.DataBoundItem == null) return null;
-			return pd.GetValue(row.DataBoundItem);
+			if (pd == null || row.Tag == null) return null;
+			return pd.GetValue(row.Tag);
 		}
 
 		internal void WriteCell(DataGridViewRow row, GridEXColumn column, object value)
@@ -573,7 +717,9 @@ namespace Janus.Windows.GridEX
 				// the new-record row becomes a record as soon as something is written into it
 				if (!grid.IsCurrentCellInEditMode) grid.BeginEdit(false);
 				grid.NotifyCurrentCellDirty(true);
+				grid.EndEdit();
 				row = grid.CurrentRow;
+				if (row.IsNewRow) return;
 			}
 			if (value == null) value = DBNull.Value;
 			writing = true;
@@ -590,9 +736,19 @@ namespace Janus.Windows.GridEX
 				else
 				{
 					PropertyDescriptor pd = FindProperty(column.DataMember);
-					if (pd != null && row.DataBoundItem != null) pd.SetValue(row.DataBoundItem, value);
+					object item = ItemOf(row);
+					if (pd != null && item != null)
+					{
+						syncing = true;
+						try
+						{
+							if (item is IEditableObject) ((IEditableObject)item).BeginEdit();
+							pd.SetValue(item, value);
+						}
+						finally { syncing = false; }
+						dirtyRow = row.Index;
+					}
 				}
-				if (row == grid.CurrentRow) codeDirtyRow = row.Index;
 			}
 			finally
 			{
@@ -658,15 +814,9 @@ namespace Janus.Windows.GridEX
 			if (grid.IsCurrentCellInEditMode && !grid.EndEdit()) return;
 			DataGridViewRow row = grid.CurrentRow;
 			if (row == null || row.IsNewRow) return;
-			if (grid.IsCurrentRowDirty || codeDirtyRow == row.Index)
-			{
-				if (!RaiseRecordEvent(row)) return;
-			}
-			CurrencyManager cm = grid.BindingContext == null || dataSource == null ? null : grid.BindingContext[dataSource] as CurrencyManager;
-			if (cm != null) cm.EndCurrentEdit();
-			else if (row.DataBoundItem is IEditableObject) ((IEditableObject)row.DataBoundItem).EndEdit();
-			codeDirtyRow = -1;
-			totalBar.Invalidate();
+			if (dirtyRow != row.Index) return;
+			if (!RaiseRecordEvent(row)) return;
+			CommitRow(true);
 		}
 
 		/// <summary>Deletes the selected records from the data source.</summary>
@@ -678,15 +828,44 @@ namespace Janus.Windows.GridEX
 				if (item.RowType == RowType.Record && item.GetRow().DataRow != null) items.Add(item.GetRow().DataRow);
 			if (items.Count == 0) return;
 			if (grid.IsCurrentCellInEditMode) grid.CancelEdit();
-			IList list = ListBindingHelper.GetList(dataSource) as IList;
-			foreach (object item in items)
+			dirtyRow = -1;
+			DeleteItems(items);
+		}
+
+		private void DeleteItems(ArrayList items)
+		{
+			syncing = true;
+			try
 			{
-				if (item is DataRowView) ((DataRowView)item).Delete();
-				else if (list != null) list.Remove(item);
+				foreach (object item in items)
+				{
+					if (item is DataRowView) ((DataRowView)item).Delete();
+					else if (list != null) list.Remove(item);
+				}
 			}
-			codeDirtyRow = -1;
+			finally { syncing = false; }
+			building = true;
+			try
+			{
+				for (int i = grid.Rows.Count - 1; i >= 0; i--)
+					if (grid.Rows[i].Tag != null && items.Contains(grid.Rows[i].Tag)) grid.Rows.RemoveAt(i);
+			}
+			finally { building = false; }
 			totalBar.Invalidate();
 			UpdateNavigator();
+			if (grid.CurrentRow != null) RaiseSelectionChanged();
+		}
+
+		/// <summary>Rows deleted with the Delete key leave the list too.</summary>
+		private void Grid_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
+		{
+			e.Cancel = true;
+			if (e.Row.Tag == null) return;
+			if (e.Row.Index == dirtyRow) dirtyRow = -1;
+			ArrayList items = new ArrayList();
+			foreach (DataGridViewRow r in grid.SelectedRows) if (r.Tag != null) items.Add(r.Tag);
+			if (!items.Contains(e.Row.Tag)) items.Add(e.Row.Tag);
+			DeleteItems(items);
 		}
 
 		#endregion
@@ -773,13 +952,21 @@ namespace Janus.Windows.GridEX
 
 		private void Grid_CellValueChanged(object sender, DataGridViewCellEventArgs e)
 		{
-			if (pendingCell == null || writing) return;
-			DataGridViewCell cell = pendingCell;
-			pendingCell = null;
-			if (cell.RowIndex != e.RowIndex || cell.ColumnIndex != e.ColumnIndex) return;
-			writing = true;
-			try { cell.Value = pendingValue; }
-			finally { writing = false; }
+			if (building || e.RowIndex < 0 || e.ColumnIndex < 0) return;
+			DataGridViewRow row = grid.Rows[e.RowIndex];
+			if (pendingCell != null && !writing)
+			{
+				DataGridViewCell cell = pendingCell;
+				pendingCell = null;
+				if (cell.RowIndex == e.RowIndex && cell.ColumnIndex == e.ColumnIndex)
+				{
+					writing = true;
+					try { cell.Value = pendingValue; }
+					finally { writing = false; }
+				}
+			}
+			if (!row.IsNewRow) PushCell(row, grid.Columns[e.ColumnIndex]);
+			totalBar.Invalidate();
 		}
 
 		/// <summary>An emptied cell holds no value (DBNull), whatever the column's type.</summary>
@@ -812,15 +999,19 @@ namespace Janus.Windows.GridEX
 		{
 			if (building || e.RowIndex < 0 || e.RowIndex >= grid.Rows.Count) return;
 			DataGridViewRow row = grid.Rows[e.RowIndex];
-			if (row.IsNewRow) return;
-			if (!grid.IsCurrentRowDirty && codeDirtyRow != e.RowIndex) return;
+			if (row.IsNewRow || dirtyRow != e.RowIndex) return;
 			if (!RaiseRecordEvent(row)) e.Cancel = true;
+		}
+
+		private void Grid_RowValidated(object sender, DataGridViewCellEventArgs e)
+		{
+			if (!building && dirtyRow == e.RowIndex) CommitRow(true);
 		}
 
 		/// <summary>AddingRecord for a record not yet in the source, else UpdatingRecord; false when cancelled.</summary>
 		private bool RaiseRecordEvent(DataGridViewRow row)
 		{
-			DataRowView drv = row.DataBoundItem as DataRowView;
+			DataRowView drv = row.Tag as DataRowView;
 			CancelEventArgs args = new CancelEventArgs();
 			validating = true;
 			try
@@ -829,7 +1020,6 @@ namespace Janus.Windows.GridEX
 				else OnUpdatingRecord(args);
 			}
 			finally { validating = false; }
-			if (!args.Cancel) codeDirtyRow = -1;
 			return !args.Cancel;
 		}
 
@@ -920,7 +1110,6 @@ namespace Janus.Windows.GridEX
 		internal string TotalText(GridEXColumn column)
 		{
 			if (column.AggregateFunction == AggregateFunction.None) return "";
-			IList list = dataSource == null ? null : ListBindingHelper.GetList(dataSource) as IList;
 			PropertyDescriptor pd = FindProperty(column.DataMember);
 			if (list == null || pd == null) return "";
 			decimal sum = 0;

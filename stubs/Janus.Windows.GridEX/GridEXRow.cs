@@ -27,7 +27,7 @@ namespace Janus.Windows.GridEX
 		public RowType RowType { get { return view.IsNewRow ? RowType.NewRecord : RowType.Record; } }
 
 		/// <summary>The bound list item (a DataRowView for a DataView or DataTable source).</summary>
-		public object DataRow { get { return view.IsNewRow ? null : view.DataBoundItem; } }
+		public object DataRow { get { return view.Tag; } }
 
 		public int Position { get { return view.Index; } }
 

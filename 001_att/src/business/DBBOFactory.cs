@@ -201,27 +201,27 @@ namespace att.business
             {
                 if (machine.Vefify(machine.SERIALPORT, machine.DESCRIPTION))
                 {
-                    if (machine.SDKTYPE == b.p("LU6nYy0AQQA="))
+                    if (machine.SDKTYPE == StringDecoder.Decode("LU6nYy0AQQA="))
                     {
                         _machinecontrol = new ZKOldMachineControl();
                     }
-                    else if (machine.SDKTYPE == b.p("LU6nYy0AQgA="))
+                    else if (machine.SDKTYPE == StringDecoder.Decode("LU6nYy0AQgA="))
                     {
                         _machinecontrol = new ZKMachineControl();
                     }
-                    else if (machine.SDKTYPE == b.p("LU6nYy0AMQAwAA=="))
+                    else if (machine.SDKTYPE == StringDecoder.Decode("LU6nYy0AMQAwAA=="))
                     {
                         _machinecontrol = new ZK10MachineControl();
                     }
-                    else if (machine.SDKTYPE == b.p("") || machine.SDKTYPE == b.p(""))
+                    else if (machine.SDKTYPE == StringDecoder.Decode("") || machine.SDKTYPE == StringDecoder.Decode(""))
                     {
                         _machinecontrol = new RealandControl();
                     }
-                    else if (machine.SDKTYPE == b.p(""))
+                    else if (machine.SDKTYPE == StringDecoder.Decode(""))
                     {
                         _machinecontrol = new EastRiverAttControl();
                     }
-                    else if (machine.SDKTYPE == b.p(""))
+                    else if (machine.SDKTYPE == StringDecoder.Decode(""))
                     {
                         _machinecontrol = new FIRSAttControl();
                     }
@@ -246,27 +246,27 @@ namespace att.business
                 _machinecontrol.Disconnect();
             }
 
-            if (sdktype == b.p("LU6nYy0AQQA="))
+            if (sdktype == StringDecoder.Decode("LU6nYy0AQQA="))
             {
                 _machinecontrol = new ZKOldMachineControl();
             }
-            else if (sdktype == b.p("LU6nYy0AQgA="))
+            else if (sdktype == StringDecoder.Decode("LU6nYy0AQgA="))
             {
                 _machinecontrol = new ZKMachineControl();
             }
-            else if (sdktype == b.p("LU6nYy0AMQAwAA=="))
+            else if (sdktype == StringDecoder.Decode("LU6nYy0AMQAwAA=="))
             {
                 _machinecontrol = new ZK10MachineControl();
             }
-            else if (sdktype == b.p("") || sdktype == b.p(""))
+            else if (sdktype == StringDecoder.Decode("") || sdktype == StringDecoder.Decode(""))
             {
                 _machinecontrol = new RealandControl();
             }
-            else if (sdktype == b.p(""))
+            else if (sdktype == StringDecoder.Decode(""))
             {
                 _machinecontrol = new EastRiverAttControl();
             }
-            else if (sdktype == b.p(""))
+            else if (sdktype == StringDecoder.Decode(""))
             {
                 _machinecontrol = new FIRSAttControl();
             }
@@ -289,14 +289,14 @@ namespace att.business
             IIssueControl m_IssueControl = null;
             if (machine.Retrieve())
             {
-                if (machine.SDKTYPE == b.p(""))
+                if (machine.SDKTYPE == StringDecoder.Decode(""))
                 {
                     m_IssueControl = new EastRiverIssueControl();
                     m_IssueControl.MachineNumber = int.Parse(machine.MACHINENO);
                     m_IssueControl.ConnectType = machine.CONNECTTYPE;
                     m_IssueControl.IPAddress = machine.IPADDRESS;
                 }
-                else if (machine.SDKTYPE == b.p(""))
+                else if (machine.SDKTYPE == StringDecoder.Decode(""))
                 {
                     m_IssueControl = new KemiIssueControl();
                     m_IssueControl.MachineNumber = int.Parse(machine.MACHINENO);

@@ -181,7 +181,7 @@ namespace att.business.bo
 			get
 			{
 				if(newid==null)
-					return DBAccessFactory.GetDBAccess(null).GetNewId(base64.base64cs.p("dABfAGEAdAB0AHIAZQBjAG8AcgBkAA=="));
+					return DBAccessFactory.GetDBAccess(null).GetNewId(StringDecoder.Decode("dABfAGEAdAB0AHIAZQBjAG8AcgBkAA=="));
 				else
 				{
 					string strTemp = newid;
@@ -203,27 +203,27 @@ namespace att.business.bo
 
 			try
 			{
-				string strSQL = base64.base64cs.p("UwBFAEwARQBDAFQAIABhAHQAdAByAGUAYwBvAHIAZABpAGQALABhAHQAdABtAGEAYwBoAGkAbgBlAGkAZAAsAGUAbQBwAGwAbwB5AGUAZQBpAGQALABjAGEAcgBkAG4AbwAsAGMAaABlAGMAawBkAGEAdABlACwAYwBoAGUAYwBrAHQAaQBtAGUALABjAGgAZQBjAGsAdAB5AHAAZQAsAGQAZQBzAGMAcgBpAHAAdABpAG8AbgAgAEYAUgBPAE0AIAB0AF8AYQB0AHQAcgBlAGMAbwByAGQA");
+				string strSQL = StringDecoder.Decode("UwBFAEwARQBDAFQAIABhAHQAdAByAGUAYwBvAHIAZABpAGQALABhAHQAdABtAGEAYwBoAGkAbgBlAGkAZAAsAGUAbQBwAGwAbwB5AGUAZQBpAGQALABjAGEAcgBkAG4AbwAsAGMAaABlAGMAawBkAGEAdABlACwAYwBoAGUAYwBrAHQAaQBtAGUALABjAGgAZQBjAGsAdAB5AHAAZQAsAGQAZQBzAGMAcgBpAHAAdABpAG8AbgAgAEYAUgBPAE0AIAB0AF8AYQB0AHQAcgBlAGMAbwByAGQA");
 			
 				if(strWhere != null && strWhere.Length != 0)				
-					strSQL += base64.base64cs.p("IABXAEgARQBSAEUAIAA=") + strWhere;			
+					strSQL += StringDecoder.Decode("IABXAEgARQBSAEUAIAA=") + strWhere;			
 			
-				dvSet = DBAccessFactory.GetDBAccess(null).QueryDataView(strSQL,base64.base64cs.p("dABfAGEAdAB0AHIAZQBjAG8AcgBkAA=="));
+				dvSet = DBAccessFactory.GetDBAccess(null).QueryDataView(strSQL,StringDecoder.Decode("dABfAGEAdAB0AHIAZQBjAG8AcgBkAA=="));
 					if(this.IsShowChineseColumnName)
 					{
-						dvSet.Table.Columns[base64.base64cs.p("YQB0AHQAcgBlAGMAbwByAGQAaQBkAA==")].Caption=base64.base64cs.p("U2JhUxZ/91M=");
-						dvSet.Table.Columns[base64.base64cs.p("YQB0AHQAbQBhAGMAaABpAG4AZQBpAGQA")].Caption=base64.base64cs.p("");
-						dvSet.Table.Columns[base64.base64cs.p("ZQBtAHAAbABvAHkAZQBlAGkAZAA=")].Caption=base64.base64cs.p("WFTlXRZ/91M=");
-						dvSet.Table.Columns[base64.base64cs.p("YwBhAHIAZABuAG8A")].Caption=base64.base64cs.p("");
-						dvSet.Table.Columns[base64.base64cs.p("YwBoAGUAYwBrAGQAYQB0AGUA")].Caption=base64.base64cs.p("");
-						dvSet.Table.Columns[base64.base64cs.p("YwBoAGUAYwBrAHQAaQBtAGUA")].Caption=base64.base64cs.p("");
-						dvSet.Table.Columns[base64.base64cs.p("YwBoAGUAYwBrAHQAeQBwAGUA")].Caption=base64.base64cs.p("");
-						dvSet.Table.Columns[base64.base64cs.p("ZABlAHMAYwByAGkAcAB0AGkAbwBuAA==")].Caption=base64.base64cs.p("B1nobA==");
+						dvSet.Table.Columns[StringDecoder.Decode("YQB0AHQAcgBlAGMAbwByAGQAaQBkAA==")].Caption=StringDecoder.Decode("U2JhUxZ/91M=");
+						dvSet.Table.Columns[StringDecoder.Decode("YQB0AHQAbQBhAGMAaABpAG4AZQBpAGQA")].Caption=StringDecoder.Decode("");
+						dvSet.Table.Columns[StringDecoder.Decode("ZQBtAHAAbABvAHkAZQBlAGkAZAA=")].Caption=StringDecoder.Decode("WFTlXRZ/91M=");
+						dvSet.Table.Columns[StringDecoder.Decode("YwBhAHIAZABuAG8A")].Caption=StringDecoder.Decode("");
+						dvSet.Table.Columns[StringDecoder.Decode("YwBoAGUAYwBrAGQAYQB0AGUA")].Caption=StringDecoder.Decode("");
+						dvSet.Table.Columns[StringDecoder.Decode("YwBoAGUAYwBrAHQAaQBtAGUA")].Caption=StringDecoder.Decode("");
+						dvSet.Table.Columns[StringDecoder.Decode("YwBoAGUAYwBrAHQAeQBwAGUA")].Caption=StringDecoder.Decode("");
+						dvSet.Table.Columns[StringDecoder.Decode("ZABlAHMAYwByAGkAcAB0AGkAbwBuAA==")].Caption=StringDecoder.Decode("B1nobA==");
 					}
 			}
 			catch(Exception e)
 			{
-				ProcessException(base64.base64cs.p(""),e.Message);
+				ProcessException(StringDecoder.Decode(""),e.Message);
 			}
 			return dvSet;
 		}	
@@ -238,7 +238,7 @@ namespace att.business.bo
 			
 			try
 			{     
-				string strSQL = base64.base64cs.p("UwBFAEwARQBDAFQAIABhAHQAdAByAGUAYwBvAHIAZABpAGQALABhAHQAdABtAGEAYwBoAGkAbgBlAGkAZAAsAGUAbQBwAGwAbwB5AGUAZQBpAGQALABjAGEAcgBkAG4AbwAsAGMAaABlAGMAawBkAGEAdABlACwAYwBoAGUAYwBrAHQAaQBtAGUALABjAGgAZQBjAGsAdAB5AHAAZQAsAGQAZQBzAGMAcgBpAHAAdABpAG8AbgAgAEYAUgBPAE0AIAB0AF8AYQB0AHQAcgBlAGMAbwByAGQAIABXAEgARQBSAEUAIABhAHQAdAByAGUAYwBvAHIAZABpAGQAPQA=") + ATTRECORDID ;
+				string strSQL = StringDecoder.Decode("UwBFAEwARQBDAFQAIABhAHQAdAByAGUAYwBvAHIAZABpAGQALABhAHQAdABtAGEAYwBoAGkAbgBlAGkAZAAsAGUAbQBwAGwAbwB5AGUAZQBpAGQALABjAGEAcgBkAG4AbwAsAGMAaABlAGMAawBkAGEAdABlACwAYwBoAGUAYwBrAHQAaQBtAGUALABjAGgAZQBjAGsAdAB5AHAAZQAsAGQAZQBzAGMAcgBpAHAAdABpAG8AbgAgAEYAUgBPAE0AIAB0AF8AYQB0AHQAcgBlAGMAbwByAGQAIABXAEgARQBSAEUAIABhAHQAdAByAGUAYwBvAHIAZABpAGQAPQA=") + ATTRECORDID ;
 
 				Object[] objRecord = DBAccessFactory.GetDBAccess(null).QueryOneRecord(strSQL);
 										
@@ -258,7 +258,7 @@ namespace att.business.bo
 			}
 			catch(Exception e)
 			{
-				ProcessException(base64.base64cs.p(""),e.Message);
+				ProcessException(StringDecoder.Decode(""),e.Message);
 			}
 			return bRetrieved;
 		}
@@ -272,10 +272,10 @@ namespace att.business.bo
 		{
 			try
 			{
-				string strSQL = base64.base64cs.p("UwBFAEwARQBDAFQAIABDAE8AVQBOAFQAKAAqACkAIABGAFIATwBNACAAdABfAGEAdAB0AHIAZQBjAG8AcgBkAA==");
+				string strSQL = StringDecoder.Decode("UwBFAEwARQBDAFQAIABDAE8AVQBOAFQAKAAqACkAIABGAFIATwBNACAAdABfAGEAdAB0AHIAZQBjAG8AcgBkAA==");
 			
 				if(strWhere != null && strWhere.Length != 0)				
-					strSQL += base64.base64cs.p("IABXAEgARQBSAEUAIAA=") + strWhere;			
+					strSQL += StringDecoder.Decode("IABXAEgARQBSAEUAIAA=") + strWhere;			
 			
 				Object[] objCount = DBAccessFactory.GetDBAccess(null).QueryOneRecord(strSQL);
 				
@@ -284,7 +284,7 @@ namespace att.business.bo
 			}
 			catch(Exception e)
 			{
-				ProcessException(base64.base64cs.p(""),e.Message);
+				ProcessException(StringDecoder.Decode(""),e.Message);
 			}
 			return -1;
 		}
@@ -301,7 +301,7 @@ namespace att.business.bo
 			{
 				try
 				{
-					string strSQL = base64.base64cs.p("RABFAEwARQBUAEUAIABGAFIATwBNACAAdABfAGEAdAB0AHIAZQBjAG8AcgBkACAAVwBIAEUAUgBFACAAYQB0AHQAcgBlAGMAbwByAGQAaQBkAD0A") + ATTRECORDID;					
+					string strSQL = StringDecoder.Decode("RABFAEwARQBUAEUAIABGAFIATwBNACAAdABfAGEAdAB0AHIAZQBjAG8AcgBkACAAVwBIAEUAUgBFACAAYQB0AHQAcgBlAGMAbwByAGQAaQBkAD0A") + ATTRECORDID;					
 
 					DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSQL);
 
@@ -309,7 +309,7 @@ namespace att.business.bo
 				}
 				catch(Exception e)
 				{
-					ProcessException(base64.base64cs.p(""),e.Message);
+					ProcessException(StringDecoder.Decode(""),e.Message);
 				}
 			}
 			return bDeleted;
@@ -326,10 +326,10 @@ namespace att.business.bo
 			
 			try
 			{
-				string strSQL = base64.base64cs.p("RABFAEwARQBUAEUAIABGAFIATwBNACAAdABfAGEAdAB0AHIAZQBjAG8AcgBkAA==");
+				string strSQL = StringDecoder.Decode("RABFAEwARQBUAEUAIABGAFIATwBNACAAdABfAGEAdAB0AHIAZQBjAG8AcgBkAA==");
 			
 				if(strWhere != null && strWhere.Length != 0)				
-					strSQL += base64.base64cs.p("IABXAEgARQBSAEUAIAA=") + strWhere;			
+					strSQL += StringDecoder.Decode("IABXAEgARQBSAEUAIAA=") + strWhere;			
 			
 				DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSQL);
 				
@@ -338,7 +338,7 @@ namespace att.business.bo
 			}
 			catch(Exception e)
 			{
-				ProcessException(base64.base64cs.p(""),e.Message);
+				ProcessException(StringDecoder.Decode(""),e.Message);
 			}
 			return bDeleted;
 		}
@@ -353,26 +353,26 @@ namespace att.business.bo
             bool isUpdate = false;
 			if(ATTRECORDID!=null && ATTRECORDID.Trim().Length!=0)
 			{
-				string strSQL = base64.base64cs.p("VQBQAEQAQQBUAEUAIAB0AF8AYQB0AHQAcgBlAGMAbwByAGQAIABTAEUAVAAgAA==");
+				string strSQL = StringDecoder.Decode("VQBQAEQAQQBUAEUAIAB0AF8AYQB0AHQAcgBlAGMAbwByAGQAIABTAEUAVAAgAA==");
 
 				if(ATTRECORDID != null && ATTRECORDID.Trim().Length != 0)				
-					strSQL += base64.base64cs.p("YQB0AHQAcgBlAGMAbwByAGQAaQBkAD0A") + ATTRECORDID;
+					strSQL += StringDecoder.Decode("YQB0AHQAcgBlAGMAbwByAGQAaQBkAD0A") + ATTRECORDID;
 				if(ATTMACHINEID != null && ATTMACHINEID.Trim().Length != 0)				
-					strSQL += base64.base64cs.p("LAA=") + base64.base64cs.p("YQB0AHQAbQBhAGMAaABpAG4AZQBpAGQAPQA=") + ATTMACHINEID;
+					strSQL += StringDecoder.Decode("LAA=") + StringDecoder.Decode("YQB0AHQAbQBhAGMAaABpAG4AZQBpAGQAPQA=") + ATTMACHINEID;
 				if(EMPLOYEEID != null)				
-					strSQL += base64.base64cs.p("LAA=") + base64.base64cs.p("ZQBtAHAAbABvAHkAZQBlAGkAZAA9ACcA") + StringConvert.ToSqlString(EMPLOYEEID) + base64.base64cs.p("JwA=");
+					strSQL += StringDecoder.Decode("LAA=") + StringDecoder.Decode("ZQBtAHAAbABvAHkAZQBlAGkAZAA9ACcA") + StringConvert.ToSqlString(EMPLOYEEID) + StringDecoder.Decode("JwA=");
 				if(CARDNO != null)				
-					strSQL += base64.base64cs.p("LAA=") + base64.base64cs.p("YwBhAHIAZABuAG8APQAnAA==") + StringConvert.ToSqlString(CARDNO) + base64.base64cs.p("JwA=");
+					strSQL += StringDecoder.Decode("LAA=") + StringDecoder.Decode("YwBhAHIAZABuAG8APQAnAA==") + StringConvert.ToSqlString(CARDNO) + StringDecoder.Decode("JwA=");
 				if(CHECKDATE != null)				
-					strSQL += base64.base64cs.p("LAA=") + base64.base64cs.p("YwBoAGUAYwBrAGQAYQB0AGUAPQAnAA==") + StringConvert.ToSqlString(CHECKDATE) + base64.base64cs.p("JwA=");
+					strSQL += StringDecoder.Decode("LAA=") + StringDecoder.Decode("YwBoAGUAYwBrAGQAYQB0AGUAPQAnAA==") + StringConvert.ToSqlString(CHECKDATE) + StringDecoder.Decode("JwA=");
 				if(CHECKTIME != null)				
-					strSQL += base64.base64cs.p("LAA=") + base64.base64cs.p("YwBoAGUAYwBrAHQAaQBtAGUAPQAnAA==") + StringConvert.ToSqlString(CHECKTIME) + base64.base64cs.p("JwA=");
+					strSQL += StringDecoder.Decode("LAA=") + StringDecoder.Decode("YwBoAGUAYwBrAHQAaQBtAGUAPQAnAA==") + StringConvert.ToSqlString(CHECKTIME) + StringDecoder.Decode("JwA=");
 				if(CHECKTYPE != null)				
-					strSQL += base64.base64cs.p("LAA=") + base64.base64cs.p("YwBoAGUAYwBrAHQAeQBwAGUAPQAnAA==") + StringConvert.ToSqlString(CHECKTYPE) + base64.base64cs.p("JwA=");
+					strSQL += StringDecoder.Decode("LAA=") + StringDecoder.Decode("YwBoAGUAYwBrAHQAeQBwAGUAPQAnAA==") + StringConvert.ToSqlString(CHECKTYPE) + StringDecoder.Decode("JwA=");
 				if(DESCRIPTION != null)				
-					strSQL += base64.base64cs.p("LAA=") + base64.base64cs.p("ZABlAHMAYwByAGkAcAB0AGkAbwBuAD0AJwA=") + StringConvert.ToSqlString(DESCRIPTION) + base64.base64cs.p("JwA=");
+					strSQL += StringDecoder.Decode("LAA=") + StringDecoder.Decode("ZABlAHMAYwByAGkAcAB0AGkAbwBuAD0AJwA=") + StringConvert.ToSqlString(DESCRIPTION) + StringDecoder.Decode("JwA=");
 										
-				strSQL = strSQL + base64.base64cs.p("IABXAEgARQBSAEUAIABhAHQAdAByAGUAYwBvAHIAZABpAGQAPQA=") + ATTRECORDID;
+				strSQL = strSQL + StringDecoder.Decode("IABXAEgARQBSAEUAIABhAHQAdAByAGUAYwBvAHIAZABpAGQAPQA=") + ATTRECORDID;
 
 				try
 				{
@@ -381,7 +381,7 @@ namespace att.business.bo
 				}
 				catch(Exception e)
 				{
-					ProcessException(base64.base64cs.p("9GawZbCLVV8xWSWN"),e.Message);
+					ProcessException(StringDecoder.Decode("9GawZbCLVV8xWSWN"),e.Message);
 				}				
 			}
 			else
@@ -403,7 +403,7 @@ namespace att.business.bo
 				System.Collections.ArrayList arrColumnName=new System.Collections.ArrayList();
 				for(int i=0;i<att.business.bi.AttRecordEnColumn.Columns.Length;i++)
 				{
-					if(att.business.bi.AttRecordEnColumn.Columns[i] != base64.base64cs.p("YQB0AHQAcgBlAGMAbwByAGQAaQBkAA==") && dv.Table.Columns[att.business.bi.AttRecordEnColumn.Columns[i]]!=null)
+					if(att.business.bi.AttRecordEnColumn.Columns[i] != StringDecoder.Decode("YQB0AHQAcgBlAGMAbwByAGQAaQBkAA==") && dv.Table.Columns[att.business.bi.AttRecordEnColumn.Columns[i]]!=null)
 					{
 						arrColumnName.Add(att.business.bi.AttRecordEnColumn.Columns[i]);	
 					}
@@ -414,21 +414,21 @@ namespace att.business.bo
 				dv.RowStateFilter = DataViewRowState.ModifiedCurrent;
 				for(int i=0;i<dv.Count;i++)
 				{
-					if(dv[i][base64.base64cs.p("YQB0AHQAcgBlAGMAbwByAGQAaQBkAA==")].ToString().Trim().Length!=0)
+					if(dv[i][StringDecoder.Decode("YQB0AHQAcgBlAGMAbwByAGQAaQBkAA==")].ToString().Trim().Length!=0)
 					{
-						string strSQL=base64.base64cs.p("VQBQAEQAQQBUAEUAIAB0AF8AYQB0AHQAcgBlAGMAbwByAGQAIABTAEUAVAAgAA==");
+						string strSQL=StringDecoder.Decode("VQBQAEQAQQBUAEUAIAB0AF8AYQB0AHQAcgBlAGMAbwByAGQAIABTAEUAVAAgAA==");
 						for(int j=0;j<arrColumnName.Count;j++)
 						{
 							if(j>0)
 							{
-								strSQL+=base64.base64cs.p("LAA=");
+								strSQL+=StringDecoder.Decode("LAA=");
 							}
 							if(dv[i][arrColumnName[j].ToString()].ToString().Trim().Length==0)
-								strSQL+=arrColumnName[j] + base64.base64cs.p("PQBuAHUAbABsAA==");
+								strSQL+=arrColumnName[j] + StringDecoder.Decode("PQBuAHUAbABsAA==");
 							else
-								strSQL=strSQL+arrColumnName[j]+base64.base64cs.p("PQAnAA==")+StringConvert.ToSqlString(dv[i][arrColumnName[j].ToString()].ToString().Trim()) + base64.base64cs.p("JwA=");
+								strSQL=strSQL+arrColumnName[j]+StringDecoder.Decode("PQAnAA==")+StringConvert.ToSqlString(dv[i][arrColumnName[j].ToString()].ToString().Trim()) + StringDecoder.Decode("JwA=");
 						}
-						strSQL = strSQL + base64.base64cs.p("IABXAEgARQBSAEUAIABhAHQAdAByAGUAYwBvAHIAZABpAGQAPQAnAA==") + StringConvert.ToSqlString(dv[i][base64.base64cs.p("YQB0AHQAcgBlAGMAbwByAGQAaQBkAA==")].ToString()) + base64.base64cs.p("JwA=");
+						strSQL = strSQL + StringDecoder.Decode("IABXAEgARQBSAEUAIABhAHQAdAByAGUAYwBvAHIAZABpAGQAPQAnAA==") + StringConvert.ToSqlString(dv[i][StringDecoder.Decode("YQB0AHQAcgBlAGMAbwByAGQAaQBkAA==")].ToString()) + StringDecoder.Decode("JwA=");
 						DBAccessFactory.GetDBAccess(null).ExecNonQuery(strSQL);
 					}
 				}
@@ -437,30 +437,30 @@ namespace att.business.bo
 				dv.RowStateFilter = DataViewRowState.Added;
 				if(dv.Count>0)
 				{
-					string [] strIDS=DBAccessFactory.GetDBAccess(null).GetNewIds(base64.base64cs.p("dABfAGEAdAB0AHIAZQBjAG8AcgBkAA=="),dv.Count);
+					string [] strIDS=DBAccessFactory.GetDBAccess(null).GetNewIds(StringDecoder.Decode("dABfAGEAdAB0AHIAZQBjAG8AcgBkAA=="),dv.Count);
 				
 					
 					for(int i=0;i<dv.Count;i++)
 					{
-						string strInsertSQL = base64.base64cs.p("SQBOAFMARQBSAFQAIABJAE4AVABPACAAdABfAGEAdAB0AHIAZQBjAG8AcgBkACAAKABhAHQAdAByAGUAYwBvAHIAZABpAGQA");
+						string strInsertSQL = StringDecoder.Decode("SQBOAFMARQBSAFQAIABJAE4AVABPACAAdABfAGEAdAB0AHIAZQBjAG8AcgBkACAAKABhAHQAdAByAGUAYwBvAHIAZABpAGQA");
 						for(int j=0;j<arrColumnName.Count;j++)
 						{
-							strInsertSQL+=base64.base64cs.p("LAA=");
+							strInsertSQL+=StringDecoder.Decode("LAA=");
 							strInsertSQL+=arrColumnName[j];
 						}
-						if(dv[i][base64.base64cs.p("YQB0AHQAcgBlAGMAbwByAGQAaQBkAA==")].ToString().Length==0)
-							dv[i][base64.base64cs.p("YQB0AHQAcgBlAGMAbwByAGQAaQBkAA==")]=strIDS[i];
-						strInsertSQL+=base64.base64cs.p("KQAgAFYAQQBMAFUARQBTACAAKAAnAA==")+StringConvert.ToSqlString(dv[i][base64.base64cs.p("YQB0AHQAcgBlAGMAbwByAGQAaQBkAA==")].ToString())+base64.base64cs.p("JwA=");
+						if(dv[i][StringDecoder.Decode("YQB0AHQAcgBlAGMAbwByAGQAaQBkAA==")].ToString().Length==0)
+							dv[i][StringDecoder.Decode("YQB0AHQAcgBlAGMAbwByAGQAaQBkAA==")]=strIDS[i];
+						strInsertSQL+=StringDecoder.Decode("KQAgAFYAQQBMAFUARQBTACAAKAAnAA==")+StringConvert.ToSqlString(dv[i][StringDecoder.Decode("YQB0AHQAcgBlAGMAbwByAGQAaQBkAA==")].ToString())+StringDecoder.Decode("JwA=");
 						
 						for(int j=0;j<arrColumnName.Count;j++)
 						{
-							strInsertSQL+=base64.base64cs.p("LAA=");
+							strInsertSQL+=StringDecoder.Decode("LAA=");
 							if(dv[i][arrColumnName[j].ToString()].ToString().Trim().Length==0)
-								strInsertSQL+=base64.base64cs.p("");
+								strInsertSQL+=StringDecoder.Decode("");
 							else
-								strInsertSQL=strInsertSQL+base64.base64cs.p("JwA=")+StringConvert.ToSqlString(dv[i][arrColumnName[j].ToString()].ToString()) + base64.base64cs.p("JwA=");
+								strInsertSQL=strInsertSQL+StringDecoder.Decode("JwA=")+StringConvert.ToSqlString(dv[i][arrColumnName[j].ToString()].ToString()) + StringDecoder.Decode("JwA=");
 						}
-						strInsertSQL+=base64.base64cs.p("KQA=");
+						strInsertSQL+=StringDecoder.Decode("KQA=");
 						
 						DBAccessFactory.GetDBAccess(null).ExecNonQuery(strInsertSQL);
 					}
@@ -470,7 +470,7 @@ namespace att.business.bo
 				dv.RowStateFilter = DataViewRowState.Deleted;
 				for(int i=0;i<dv.Count;i++)
 				{
-					IDValue=dv[i][base64.base64cs.p("YQB0AHQAcgBlAGMAbwByAGQAaQBkAA==")].ToString();
+					IDValue=dv[i][StringDecoder.Decode("YQB0AHQAcgBlAGMAbwByAGQAaQBkAA==")].ToString();
 					Delete();
 				}
 
@@ -481,7 +481,7 @@ namespace att.business.bo
 			catch(Exception e)
 			{
 				DBAccessFactory.GetDBAccess(null).EndTransaction(false);
-				ProcessException(base64.base64cs.p(""),e.Message);
+				ProcessException(StringDecoder.Decode(""),e.Message);
 			}	
 			dv.RowStateFilter = DataViewRowState.CurrentRows;
 			return bUpdated;
@@ -499,65 +499,65 @@ namespace att.business.bo
 				//获取并设置新ID
 				ATTRECORDID=this.NewID;
 			
-			string strSQL = base64.base64cs.p("SQBOAFMARQBSAFQAIABJAE4AVABPACAAdABfAGEAdAB0AHIAZQBjAG8AcgBkACgA");
-			string strSQlValue = base64.base64cs.p("KQAgAFYAQQBMAFUARQBTACAAKAA=");
+			string strSQL = StringDecoder.Decode("SQBOAFMARQBSAFQAIABJAE4AVABPACAAdABfAGEAdAB0AHIAZQBjAG8AcgBkACgA");
+			string strSQlValue = StringDecoder.Decode("KQAgAFYAQQBMAFUARQBTACAAKAA=");
 
 			if(ATTRECORDID != null && ATTRECORDID.Trim().Length != 0)
 			{
-				strSQL += base64.base64cs.p("YQB0AHQAcgBlAGMAbwByAGQAaQBkAA==");				
+				strSQL += StringDecoder.Decode("YQB0AHQAcgBlAGMAbwByAGQAaQBkAA==");				
 				strSQlValue += ATTRECORDID;
 			}
 			if(ATTMACHINEID != null && ATTMACHINEID.Trim().Length != 0)
 			{
-				strSQL += base64.base64cs.p("LAA=");
-				strSQlValue += base64.base64cs.p("LAA=");
-				strSQL += base64.base64cs.p("YQB0AHQAbQBhAGMAaABpAG4AZQBpAGQA");				
+				strSQL += StringDecoder.Decode("LAA=");
+				strSQlValue += StringDecoder.Decode("LAA=");
+				strSQL += StringDecoder.Decode("YQB0AHQAbQBhAGMAaABpAG4AZQBpAGQA");				
 				strSQlValue += ATTMACHINEID;
 			}
 			if(EMPLOYEEID != null)
 			{
-				strSQL += base64.base64cs.p("LAA=");
-				strSQlValue += base64.base64cs.p("LAA=");
-				strSQL += base64.base64cs.p("ZQBtAHAAbABvAHkAZQBlAGkAZAA=");
-				strSQlValue = strSQlValue + base64.base64cs.p("JwA=") + StringConvert.ToSqlString(EMPLOYEEID) + base64.base64cs.p("JwA=");
+				strSQL += StringDecoder.Decode("LAA=");
+				strSQlValue += StringDecoder.Decode("LAA=");
+				strSQL += StringDecoder.Decode("ZQBtAHAAbABvAHkAZQBlAGkAZAA=");
+				strSQlValue = strSQlValue + StringDecoder.Decode("JwA=") + StringConvert.ToSqlString(EMPLOYEEID) + StringDecoder.Decode("JwA=");
 			}
 			if(CARDNO != null)
 			{
-				strSQL += base64.base64cs.p("LAA=");
-				strSQlValue += base64.base64cs.p("LAA=");
-				strSQL += base64.base64cs.p("YwBhAHIAZABuAG8A");				
-				strSQlValue = strSQlValue + base64.base64cs.p("JwA=") + StringConvert.ToSqlString(CARDNO) + base64.base64cs.p("JwA=");
+				strSQL += StringDecoder.Decode("LAA=");
+				strSQlValue += StringDecoder.Decode("LAA=");
+				strSQL += StringDecoder.Decode("YwBhAHIAZABuAG8A");				
+				strSQlValue = strSQlValue + StringDecoder.Decode("JwA=") + StringConvert.ToSqlString(CARDNO) + StringDecoder.Decode("JwA=");
 			}
 			if(CHECKDATE != null)
 			{
-				strSQL += base64.base64cs.p("LAA=");
-				strSQlValue += base64.base64cs.p("LAA=");
-				strSQL += base64.base64cs.p("YwBoAGUAYwBrAGQAYQB0AGUA");				
-				strSQlValue = strSQlValue + base64.base64cs.p("JwA=") + StringConvert.ToSqlString(CHECKDATE) + base64.base64cs.p("JwA=");
+				strSQL += StringDecoder.Decode("LAA=");
+				strSQlValue += StringDecoder.Decode("LAA=");
+				strSQL += StringDecoder.Decode("YwBoAGUAYwBrAGQAYQB0AGUA");				
+				strSQlValue = strSQlValue + StringDecoder.Decode("JwA=") + StringConvert.ToSqlString(CHECKDATE) + StringDecoder.Decode("JwA=");
 			}
 			if(CHECKTIME != null)
 			{
-				strSQL += base64.base64cs.p("LAA=");
-				strSQlValue += base64.base64cs.p("LAA=");
-				strSQL += base64.base64cs.p("YwBoAGUAYwBrAHQAaQBtAGUA");				
-				strSQlValue = strSQlValue + base64.base64cs.p("JwA=") + StringConvert.ToSqlString(CHECKTIME) + base64.base64cs.p("JwA=");
+				strSQL += StringDecoder.Decode("LAA=");
+				strSQlValue += StringDecoder.Decode("LAA=");
+				strSQL += StringDecoder.Decode("YwBoAGUAYwBrAHQAaQBtAGUA");				
+				strSQlValue = strSQlValue + StringDecoder.Decode("JwA=") + StringConvert.ToSqlString(CHECKTIME) + StringDecoder.Decode("JwA=");
 			}
 			if(CHECKTYPE != null)
 			{
-				strSQL += base64.base64cs.p("LAA=");
-				strSQlValue += base64.base64cs.p("LAA=");
-				strSQL += base64.base64cs.p("YwBoAGUAYwBrAHQAeQBwAGUA");				
-				strSQlValue = strSQlValue + base64.base64cs.p("JwA=") + StringConvert.ToSqlString(CHECKTYPE) + base64.base64cs.p("JwA=");
+				strSQL += StringDecoder.Decode("LAA=");
+				strSQlValue += StringDecoder.Decode("LAA=");
+				strSQL += StringDecoder.Decode("YwBoAGUAYwBrAHQAeQBwAGUA");				
+				strSQlValue = strSQlValue + StringDecoder.Decode("JwA=") + StringConvert.ToSqlString(CHECKTYPE) + StringDecoder.Decode("JwA=");
 			}
 			if(DESCRIPTION != null)
 			{
-				strSQL += base64.base64cs.p("LAA=");
-				strSQlValue += base64.base64cs.p("LAA=");
-				strSQL += base64.base64cs.p("ZABlAHMAYwByAGkAcAB0AGkAbwBuAA==");				
-				strSQlValue = strSQlValue + base64.base64cs.p("JwA=") + StringConvert.ToSqlString(DESCRIPTION) + base64.base64cs.p("JwA=");
+				strSQL += StringDecoder.Decode("LAA=");
+				strSQlValue += StringDecoder.Decode("LAA=");
+				strSQL += StringDecoder.Decode("ZABlAHMAYwByAGkAcAB0AGkAbwBuAA==");				
+				strSQlValue = strSQlValue + StringDecoder.Decode("JwA=") + StringConvert.ToSqlString(DESCRIPTION) + StringDecoder.Decode("JwA=");
 			}
 						
-			strSQL = strSQL + strSQlValue + base64.base64cs.p("KQA=");
+			strSQL = strSQL + strSQlValue + StringDecoder.Decode("KQA=");
 
 			try
 			{
@@ -567,7 +567,7 @@ namespace att.business.bo
 			}
 			catch(Exception e)
 			{
-				ProcessException(base64.base64cs.p("0mNlUbCLVV8xWSWN"),e.Message);
+				ProcessException(StringDecoder.Decode("0mNlUbCLVV8xWSWN"),e.Message);
 			}				
 			return bInserted;
 		}
@@ -585,7 +585,7 @@ namespace att.business.bo
 			try
 			{
 				System.Collections.ArrayList arrColumnName=new System.Collections.ArrayList();
-				string [] strIDS=DBAccessFactory.GetDBAccess(null).GetNewIds(base64.base64cs.p("dABfAGEAdAB0AHIAZQBjAG8AcgBkAA=="),dv.Count);
+				string [] strIDS=DBAccessFactory.GetDBAccess(null).GetNewIds(StringDecoder.Decode("dABfAGEAdAB0AHIAZQBjAG8AcgBkAA=="),dv.Count);
 				
 				for(int i=0;i<att.business.bi.AttRecordEnColumn.Columns.Length;i++)
 				{
@@ -598,31 +598,31 @@ namespace att.business.bo
 				string strInsertSQL;
 				for(int i=0;i<dv.Count;i++)
 				{
-      				strInsertSQL= base64.base64cs.p("SQBOAFMARQBSAFQAIABJAE4AVABPACAAdABfAGEAdAB0AHIAZQBjAG8AcgBkACAAKAA=");
+      				strInsertSQL= StringDecoder.Decode("SQBOAFMARQBSAFQAIABJAE4AVABPACAAdABfAGEAdAB0AHIAZQBjAG8AcgBkACAAKAA=");
 					for(int j=0;j<arrColumnName.Count;j++)
 					{
 						if(j>0)
 						{
-							strInsertSQL+=base64.base64cs.p("LAA=");
+							strInsertSQL+=StringDecoder.Decode("LAA=");
 						}
 						strInsertSQL+=arrColumnName[j];
 					}
-					strInsertSQL+=base64.base64cs.p("KQAgAFYAQQBMAFUARQBTACAAKAA=");
+					strInsertSQL+=StringDecoder.Decode("KQAgAFYAQQBMAFUARQBTACAAKAA=");
 					
-					if(dv[i][base64.base64cs.p("YQB0AHQAcgBlAGMAbwByAGQAaQBkAA==")]==null||dv[i][base64.base64cs.p("YQB0AHQAcgBlAGMAbwByAGQAaQBkAA==")].ToString().Length==0)
-						dv[i][base64.base64cs.p("YQB0AHQAcgBlAGMAbwByAGQAaQBkAA==")]=strIDS[i];
+					if(dv[i][StringDecoder.Decode("YQB0AHQAcgBlAGMAbwByAGQAaQBkAA==")]==null||dv[i][StringDecoder.Decode("YQB0AHQAcgBlAGMAbwByAGQAaQBkAA==")].ToString().Length==0)
+						dv[i][StringDecoder.Decode("YQB0AHQAcgBlAGMAbwByAGQAaQBkAA==")]=strIDS[i];
 					for(int j=0;j<arrColumnName.Count;j++)
 					{
 						if(j>0)
 						{
-							strInsertSQL+=base64.base64cs.p("LAA=");
+							strInsertSQL+=StringDecoder.Decode("LAA=");
 						}
 						if(dv[i][arrColumnName[j].ToString()].ToString().Trim().Length==0)
-							strInsertSQL+=base64.base64cs.p("");
+							strInsertSQL+=StringDecoder.Decode("");
 						else
-							strInsertSQL=strInsertSQL+base64.base64cs.p("JwA=")+StringConvert.ToSqlString(dv[i][arrColumnName[j].ToString()].ToString()) + base64.base64cs.p("JwA=");
+							strInsertSQL=strInsertSQL+StringDecoder.Decode("JwA=")+StringConvert.ToSqlString(dv[i][arrColumnName[j].ToString()].ToString()) + StringDecoder.Decode("JwA=");
 					}
-					strInsertSQL+=base64.base64cs.p("KQA=");
+					strInsertSQL+=StringDecoder.Decode("KQA=");
 					
 					DBAccessFactory.GetDBAccess(null).ExecNonQuery(strInsertSQL);
 				}
@@ -633,7 +633,7 @@ namespace att.business.bo
 			catch(Exception e)
 			{
 				DBAccessFactory.GetDBAccess(null).EndTransaction(false);
-				ProcessException(base64.base64cs.p("0mNlUVOLVV8xWSWN"),e.Message);
+				ProcessException(StringDecoder.Decode("0mNlUVOLVV8xWSWN"),e.Message);
 			}				
 			return bInserted;
 		}

@@ -119,7 +119,7 @@ namespace att.report
 				this.TableName = "v_attdailyreport";
 				this.columnattdailyreportid = new System.Data.DataColumn("attdailyreportid", typeof(int), null, System.Data.MappingType.Element);
 				this.Columns.Add(this.columnattdailyreportid);
-				this.columnemployeeid = new System.Data.DataColumn("employeeid", typeof(int), null, System.Data.MappingType.Element);
+				this.columnemployeeid = new System.Data.DataColumn("employeeid", typeof(string), null, System.Data.MappingType.Element);
 				this.Columns.Add(this.columnemployeeid);
 				this.columnreportdate = new System.Data.DataColumn("reportdate", typeof(string), null, System.Data.MappingType.Element);
 				this.Columns.Add(this.columnreportdate);
@@ -295,7 +295,7 @@ namespace att.report
 				this.Columns.Add(this.columnemployeeno);
 				this.columnemployeename = new System.Data.DataColumn("employeename", typeof(string), null, System.Data.MappingType.Element);
 				this.Columns.Add(this.columnemployeename);
-				this.columndeptid = new System.Data.DataColumn("deptid", typeof(int), null, System.Data.MappingType.Element);
+				this.columndeptid = new System.Data.DataColumn("deptid", typeof(string), null, System.Data.MappingType.Element);
 				this.Columns.Add(this.columndeptid);
 				this.columndeptname = new System.Data.DataColumn("deptname", typeof(string), null, System.Data.MappingType.Element);
 				this.Columns.Add(this.columndeptname);

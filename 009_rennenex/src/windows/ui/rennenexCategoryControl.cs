@@ -57,7 +57,7 @@ namespace rennenex.windows.ui
 			this.btnSelect.Name = "btnSelect";
 			this.btnSelect.Size = new System.Drawing.Size(22, 20);
 			this.btnSelect.TabIndex = 1;
-			this.btnSelect.Text = "…";
+			this.btnSelect.Text = "...";
 			this.btnSelect.Click += new System.EventHandler(this.btnSelect_Click);
 			// 
 			// rennenexCategoryControl

@@ -84,7 +84,7 @@ namespace rennenex.windows.ui
 		}
 
 		/// <summary>
-		/// 无权访问的节点的显示方式，"只显示"时以灰色显示
+		/// 无权访问的节点的处理方式，如"只显示"
 		/// </summary>
 		public string UncheckedAccessType
 		{
@@ -303,10 +303,6 @@ namespace rennenex.windows.ui
 					}
 				}
 				SetImages(this.Nodes, true);
-				if(_uncheckedaccesstype != null && _uncheckedaccesstype.Length > 0)
-				{
-					MarkUnaccessible(this.Nodes);
-				}
 				if(rootNode != null)
 				{
 					rootNode.Expand();
@@ -480,18 +476,6 @@ namespace rennenex.windows.ui
 				}
 				node.SelectedImageIndex = this.SelectedImageIndex;
 				SetImages(node.Nodes, false);
-			}
-		}
-
-		private void MarkUnaccessible(TreeNodeCollection nodes)
-		{
-			foreach(TreeNode node in nodes)
-			{
-				if(!CanAccessNode(node))
-				{
-					node.ForeColor = SystemColors.GrayText;
-				}
-				MarkUnaccessible(node.Nodes);
 			}
 		}
 

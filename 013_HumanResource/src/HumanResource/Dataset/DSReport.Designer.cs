@@ -86,32 +86,32 @@ namespace humanresource.Dataset {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.c != null)) {
-                    this.c(this, new t_transferRowChangeEvent(((t_transferRow)(e.Row)), e.Action));
+                if ((this.t_transferRowChanged != null)) {
+                    this.t_transferRowChanged(this, new t_transferRowChangeEvent(((t_transferRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.b != null)) {
-                    this.b(this, new t_transferRowChangeEvent(((t_transferRow)(e.Row)), e.Action));
+                if ((this.t_transferRowChanging != null)) {
+                    this.t_transferRowChanging(this, new t_transferRowChangeEvent(((t_transferRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.f != null)) {
-                    this.f(this, new t_transferRowChangeEvent(((t_transferRow)(e.Row)), e.Action));
+                if ((this.t_transferRowDeleted != null)) {
+                    this.t_transferRowDeleted(this, new t_transferRowChangeEvent(((t_transferRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.d != null)) {
-                    this.d(this, new t_transferRowChangeEvent(((t_transferRow)(e.Row)), e.Action));
+                if ((this.t_transferRowDeleting != null)) {
+                    this.t_transferRowDeleting(this, new t_transferRowChangeEvent(((t_transferRow)(e.Row)), e.Action));
                 }
             }
             

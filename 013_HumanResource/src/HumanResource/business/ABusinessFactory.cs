@@ -3,10 +3,8 @@ using rennenex.business.bi;
 using rennenex.business.bo;
 using humanresource.business.bo;
 using humanresource.business.bi;
-using humanresource.dbaccess;
 using hr.business.bo;
 using hr.business.bi;
-using humanresource.dbaccess.dbclient;
 using rennenex.business;
 
 namespace humanresource.business

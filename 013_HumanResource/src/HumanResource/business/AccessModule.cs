@@ -45,7 +45,7 @@ namespace humanresource.business
 		protected static void OnFireError(string strOperateInfo, Exception ex)
 		{
 			//IBF 业务类产生的错误
-			FireBusinessError(null, new BusinessErrorEventArgs(strOperateInfo,ex.Message));
+			FireBusinessError(null, new BusinessErrorEventArgs(ex.Message,strOperateInfo));
 		}
 	}
 }

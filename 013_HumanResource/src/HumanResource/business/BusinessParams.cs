@@ -4,6 +4,7 @@ using rennenex.db;
 using rennenex.business.bi;
 using System.IO;
 using HumanResource.Util;
+using ConnectInfo = HumanResource.Util.ConnectInfo;
 using rennenex.util.system;
 
 namespace humanresource.business
@@ -251,28 +252,6 @@ namespace humanresource.business
 		{
 			get
 			{
-				string v=_userparambi.QueryValueByName(AppGlobalParams.loginBI.Userid,"Stayalertday");
-
-				if(v==null) 
-					return 10;
-				else 
-					return Convert.ToInt16(v);
-			}
-			set
-			{
-				int v=value;
-				if (v>0)
-				{
-					_userparambi.UpdateValue(AppGlobalParams.loginBI.Userid,"Stayalertday",v.ToString());
-				}
-				else
-					_userparambi.UpdateValue(AppGlobalParams.loginBI.Userid,"Stayalertday","10");
-			}
-		}
-		public override int DefaultStayAlertDay
-		{
-			get
-			{
 				string v=_userparambi.QueryValueByName(AppGlobalParams.loginBI.Userid,"Marryalertday");
 
 				if(v==null) 
@@ -289,6 +268,28 @@ namespace humanresource.business
 				}
 				else
 					_userparambi.UpdateValue(AppGlobalParams.loginBI.Userid,"Marryalertday","10");
+			}
+		}
+		public override int DefaultStayAlertDay
+		{
+			get
+			{
+				string v=_userparambi.QueryValueByName(AppGlobalParams.loginBI.Userid,"Stayalertday");
+
+				if(v==null) 
+					return 10;
+				else 
+					return Convert.ToInt16(v);
+			}
+			set
+			{
+				int v=value;
+				if (v>0)
+				{
+					_userparambi.UpdateValue(AppGlobalParams.loginBI.Userid,"Stayalertday",v.ToString());
+				}
+				else
+					_userparambi.UpdateValue(AppGlobalParams.loginBI.Userid,"Stayalertday","10");
 			}
 		}
 		public override int DefaultTimeCount

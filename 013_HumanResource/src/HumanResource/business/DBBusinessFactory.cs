@@ -5,8 +5,6 @@ using rennenex.business.bo;
 using rennenex.business.common;
 using humanresource.business.bo;
 using humanresource.business.bi;
-using humanresource.dbaccess;
-using humanresource.dbaccess.dbclient;
 using rennenex.util.system;
 using hr.business.bo;
 using hr.business.bi;
@@ -489,7 +487,7 @@ namespace humanresource.business
         {
             EmployeeCustomTableBI eemptableBO = new EmployeeCustomTableBO();
             eemptableBO.TableName = "t_employeetable1";
-            return new EmployeeCustomTableBO();
+            return eemptableBO;
         }
 
         //通用自定义附加表 公共类
@@ -498,7 +496,7 @@ namespace humanresource.business
         {
             CustomTableBI cttableBO = new CustomTableBO();
             cttableBO.TableName = "t_custometable1";
-            return new CustomTableBO();
+            return cttableBO;
         }
 
         public override ParttimejobBI CreateParttimejobBI()

@@ -1,6 +1,6 @@
 using rennenex.util;
 using rennenex.db;
-using humanresource.util;
+using HumanResource.Util;
 
 namespace humanresource.business.bi
 {

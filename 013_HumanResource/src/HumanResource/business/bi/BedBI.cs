@@ -1,3 +1,4 @@
+using System.Data;
 namespace humanresource.business.bi
 {
 	using rennenex.business.bi;
@@ -100,4 +101,13 @@ namespace humanresource.business.bi
 														}; 
 	}
 	#endregion
+
+	/// <summary>
+	/// Bed 业务处理逻辑接口
+	/// </summary>
+	public interface BedBI : DefaultBedBI
+	{
+		DataView BedDataView {get;}
+		string comparativelydate(string bedbi);
+	}
 }

@@ -1,3 +1,4 @@
+using System.Data;
 using rennenex.business;
 using rennenex.business.common;
 
@@ -43,5 +44,45 @@ namespace humanresource.business.bi
 		public const string DESCRIPTION = "岗级";
 		public const string DOCUMENTID = "文档编号";
 		public const string ESTABLISHMENT  = "编制人数";
+	}
+
+	/// <summary>
+	/// DeptPosition 业务处理逻辑接口
+	/// </summary>
+	public interface DeptPositionBI : DefaultDeptPositionBI
+	{
+		/// <summary>
+		/// 根据部门编号检索部门职务信息
+		/// </summary>
+		/// <param name="deptid">部门编号</param>
+		/// <returns>部门职务信息表</returns>
+		DataView QueryByDeptID(string deptid);
+
+		/// <summary>
+		/// 根据部门编号检索部门职务信息
+		/// </summary>
+		/// <param name="DeptId">部门编号</param>
+		/// <returns>包括部门编号，职务编号，实有人数及编制人数</returns>
+		DataView QueryWithCountByDeptID(string DeptId);
+
+		/// <summary>
+		/// 多部门检索部门职务信息，注意使用了替换符号，不能直接使用
+		/// where语句，实际编程时要注意
+		/// </summary>
+		/// <param name="strWhere"></param>
+		/// <returns></returns>
+		DataView QueryWithMultiDeptByCondition(string strWhere);
+		decimal GetInitialPositionPay(string deptpositionid);
+
+		/// <summary>
+		/// 更新关联文件
+		/// </summary>
+		/// <param name="strFile">关联文件</param>
+		/// <returns>成功返回true，失败返回false</returns>
+		bool UpdateAssociatedFile(string strFile);
+		string GetDeptNameByID(string deptpositionid);
+		string GetDeptIDByID(string deptpositionid);
+		string GetPositionNameByID(string deptpositionid);
+		string GetIDBy(string deptid,string positionname);
 	}
 }

@@ -5,8 +5,16 @@ namespace humanresource.business.bi
 	/// <summary>
 	/// No description was provided for the model 'Document'
 	/// </summary>
-	public interface DocumentBI : BaseBI
+	public interface DocumentBI : DefaultDocumentBI
 	{
+		/// <summary>
+		/// 把文件保存为当前文档
+		/// </summary>
+		bool UpdateFromFile(string strPath);
+		/// <summary>
+		/// 取出当前文档，返回临时文件路径
+		/// </summary>
+		string OpenFile();
 	}
 
 	/// <summary>

@@ -760,4 +760,12 @@ namespace humanresource.business.bi
 														}; 
 	}
 	#endregion
+
+	/// <summary>
+	/// EREmployee 业务处理逻辑接口
+	/// </summary>
+	public interface EREmployeeBI : DefaultEREmployeeBI
+	{
+		bool ChangeDeptID(string srcDeptID,string destDeptID);
+	}
 }

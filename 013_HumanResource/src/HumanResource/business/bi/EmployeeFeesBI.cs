@@ -150,4 +150,16 @@ namespace humanresource.business.bi
 														}; 
 	}
 	#endregion
+
+	/// <summary>
+	/// EmployeeFees 业务处理逻辑接口
+	/// </summary>
+	public interface EmployeeFeesBI : DefaultEmployeeFeesBI
+	{
+		bool AddEmployeeWaterFees(string employeeid,string month,decimal fees);
+		bool AddEmployeeElecFees(string employeeid,string month,decimal fees);
+		bool RemoveEmployeeWaterFees(string employeeid,string month,decimal fees);
+		bool RemoveEmployeeElecFees(string employeeid,string month,decimal fees);
+		decimal GetManageFee(string employeeid,string month);
+	}
 }

@@ -74,4 +74,55 @@ namespace humanresource.business.bi
 				DEPTID,EMPLOYEEID,NETRESUMENO};
 	}
 	#endregion
+
+	/// <summary>
+	/// Emprecruit 业务处理逻辑接口
+	/// </summary>
+	public interface EmprecruitBI : DefaultEmprecruitBI
+	{
+		/// <summary>
+		/// Query Key String
+		/// </summary>
+		/// <param name="txtstring"></param>
+		/// <param name="isEnglish"></param>
+		/// <returns></returns>
+		string GetQueryKeyString(string txtstring,bool isEnglish);
+
+		/// <summary>
+		/// 获取照片
+		/// </summary>
+		/// <returns></returns>
+		byte[] GetImage();
+
+		/// <summary>
+		/// 设置照片
+		/// </summary>
+		/// <param name="imgarray"></param>
+		/// <returns></returns>
+		bool SetImage(byte[] imgarray);
+
+		/// <summary>
+		/// 更新照片从文件
+		/// </summary>
+		/// <param name="strPath"></param>
+		/// <returns></returns>
+		bool UpdateImageFromFile(string strPath);
+
+		/// <summary>
+		/// 编入员工
+		/// </summary>
+		/// <param name="recruitID"></param>
+		/// <param name="deptpositionid"></param>
+		/// <param name="startdate"></param>
+		/// <param name="deptid"></param>
+		/// <returns></returns>
+		string InEmployee(string recruitID,string deptpositionid,string startdate,string deptid);
+
+		/// <summary>
+		/// 通过网络编号检索
+		/// </summary>
+		/// <param name="netno"></param>
+		/// <returns></returns>
+		bool RetrieveByNetNo(string netno);
+	}
 }

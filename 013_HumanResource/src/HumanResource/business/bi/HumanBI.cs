@@ -1,7 +1,6 @@
 using System.Data.SqlClient;
 using rennenex.db;
 using rennenex.business.common;
-using rennenex.common;
 
 namespace humanresource.business.bi
 { 

@@ -1,3 +1,4 @@
+using System.Data;
 using System;
    
 namespace humanresource.business.bi
@@ -32,4 +33,17 @@ namespace humanresource.business.bi
 	}
 	#endregion
 
+	/// <summary>
+	/// Marry 业务处理逻辑接口
+	/// </summary>
+	public interface MarryBI : DefaultMarryBI
+	{
+		/// <summary>
+		/// 按员工编号检索记录
+		/// </summary>
+		/// <param name="Employeeid">员工编号</param>
+		/// <returns></returns>
+		DataView QueryByEmployeeID(string Employeeid);
+		bool CancelMarryAlter(string userid);
+	}
 }

@@ -1,3 +1,4 @@
+using System.Data;
 using rennenex.business.common;
 
 namespace humanresource.business.bi
@@ -5,8 +6,12 @@ namespace humanresource.business.bi
 	/// <summary>
 	/// No description was provided for the model 'Privilege'
 	/// </summary>
-	public interface PrivilegeBI : BaseBI
+	public interface PrivilegeBI : DefaultPrivilegeBI
 	{
+		bool CanAccessByDeptpositionid(string deptpositionid, string deptid);
+		bool CanAccessByUserid(string userid, string deptid);
+		string GetDeptConditionByUserID(string userid);
+		DataView QueryDeptByUserID(string userid);
 	}
 
 	/// <summary>

@@ -1,3 +1,4 @@
+using System.Data;
 using System;
  
   
@@ -38,4 +39,22 @@ namespace humanresource.business.bi
 		public static readonly String[] Columns={REWARDID,EMPLOYEEID,REWARDTYPE,AMOUNT,REWARDDATE,ISPAYED,DESCRIPTION,REWARDNO,REWARDITEMS,STATUS,AUDITOR};
 	}
 	#endregion
+
+	/// <summary>
+	/// Reward 业务处理逻辑接口
+	/// </summary>
+	public interface RewardBI : DefaultRewardBI
+	{
+		/// <summary>
+		/// 取得自定义信息
+		/// </summary>
+		/// <returns></returns>
+		DataView GetRewardCustomerColumns();
+
+		/// <summary>
+		/// 检索当前业务实体类自身对象，与当前的对象必须匹配， 可能返回多条记录
+		/// (返回多条记录)
+		/// </summary>
+		DataView QueryByEmployeeID(string employeeid);
+	}
 }

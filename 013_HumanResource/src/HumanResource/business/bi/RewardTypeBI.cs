@@ -37,4 +37,11 @@ namespace humanresource.business.bi
 		public const string DESCRIPTION = "描述";
 		public const string REWARDITEMS = "奖罚项目";
 	}
+
+	/// <summary>
+	/// RewardType 业务处理逻辑接口
+	/// </summary>
+	public interface RewardTypeBI : DefaultRewardTypeBI
+	{
+	}
 }

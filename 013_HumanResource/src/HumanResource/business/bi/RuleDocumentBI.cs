@@ -40,4 +40,11 @@ namespace humanresource.business.bi
 		public static readonly String[] Columns={RULEDOCUMENTID,RULEDOCUMENTTYPE,DOCUMENTNAME,
 				DESCRIPTION,UPDATETIME,STARTDATE,EXPIREDATE,UPDATEUSER,FILEID};
 	}
+
+	/// <summary>
+	/// RuleDocument 业务处理逻辑接口
+	/// </summary>
+	public interface RuleDocumentBI : DefaultRuleDocumentBI
+	{
+	}
 }

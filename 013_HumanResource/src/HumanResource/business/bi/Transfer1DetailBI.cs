@@ -1,3 +1,4 @@
+using System.Data;
 namespace humanresource.business.bi
 {
 	/// <summary>
@@ -54,5 +55,13 @@ namespace humanresource.business.bi
 																  OLDDISPLAY,
 																  NEWDISPLAY,
 																  EMPLOYEEID };
+	}
+
+	/// <summary>
+	/// Transfer1Detail 业务处理逻辑接口
+	/// </summary>
+	public interface Transfer1DetailBI : DefaultTransfer1DetailBI
+	{
+		DataView QueryDetailByCondition(string strWhere);
 	}
 }

@@ -27,4 +27,11 @@ namespace humanresource.business.bi
 		public const string DESCRIPTION = "备注";
 		public static readonly string[] Columns = {TRANSFERDETAILID, TRANSFERID, TRANSFERITEM, DBITEM, BEFOREVALUE, AFTERVALUE, DESCRIPTION};
 	}
+
+	/// <summary>
+	/// TransferDetail 业务处理逻辑接口
+	/// </summary>
+	public interface TransferDetailBI : DefaultTransferDetailBI
+	{
+	}
 }

@@ -1,3 +1,4 @@
+using System.Data;
 namespace humanresource.business.bi
 {
 	/// <summary>
@@ -38,6 +39,20 @@ namespace humanresource.business.bi
 		public const string DESCRIPTION="description";
 
 		public static readonly string[] Columns={WORKEXPERIENCEID,EMPLOYEEID,STARTDATE,ENDDATE,POSITION,COMPANY,REASON,DESCRIPTION};
+
+		/// <summary>
+		/// 工作经历表名、主键及业务对象拼写SQL用的列名
+		/// </summary>
+		public const string tabName="t_workexperience";
+		public const string IDColumn=WORKEXPERIENCEID;
+		public const string workexperienceid=WORKEXPERIENCEID;
+		public const string employeeid=EMPLOYEEID;
+		public const string startdate=STARTDATE;
+		public const string enddate=ENDDATE;
+		public const string position=POSITION;
+		public const string company=COMPANY;
+		public const string reason=REASON;
+		public const string description=DESCRIPTION;
 	}
 	public struct WorkExperienceCnColumn
 	{		/// <summary>
@@ -74,5 +89,13 @@ namespace humanresource.business.bi
 		public const string DESCRIPTION="工作内容";
 
 		public static readonly string[] Columns={WORKEXPERIENCEID,EMPLOYEEID,STARTDATE,ENDDATE,POSITION,COMPANY,REASON,DESCRIPTION};
+	}
+
+	/// <summary>
+	/// WorkExperience 业务处理逻辑接口
+	/// </summary>
+	public interface WorkExperienceBI : DefaultWorkExperienceBI
+	{
+		DataView QueryByEmployeeID(string employeeid);
 	}
 }

@@ -1,3 +1,5 @@
+using System.Data;
+using rennenex.business;
 using rennenex.business.common;
 
 namespace humanresource.business.bi
@@ -5,8 +7,13 @@ namespace humanresource.business.bi
 	/// <summary>
 	/// No description was provided for the model 'WorkProcedure'
 	/// </summary>
-	public interface WorkProcedureBI : BaseBI
+	public interface WorkProcedureBI : BusinessInterface
 	{
+		string WORKPROCEDUREID {get; set;}
+		string WORKPROCEDURENO {get; set;}
+		string WORKPROCEDURENAME {get; set;}
+		string DESCRIPTION {get; set;}
+		DataView WorkProcedureDataView {get;}
 	}
 
 	/// <summary>

@@ -2,7 +2,6 @@ using System.Data;
 
 
 using rennenex.db;
-using rennenex.exception;
 
 using rennenex.business;
 using rennenex.util;

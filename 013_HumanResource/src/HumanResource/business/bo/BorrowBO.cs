@@ -1,7 +1,7 @@
 using System;
 using System.Data; 
 using System.Data.SqlClient;
-using ABusinessFactory ;
+using static humanresource.business.ABusinessFactory;
 using humanresource.business.bi ;
 using rennenex.db;
 using rennenex.business;

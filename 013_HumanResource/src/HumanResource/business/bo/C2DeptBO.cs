@@ -73,7 +73,7 @@ namespace humanresource.business.bo
 				try
 				{
 					string strSql="update sysinfo set(gb='"+EscapeSql(this.DEPTNAME)+"') WHERE sysname='companyname'";
-					ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery( strSql );
+					ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery( strSql );
 					return true;
 				}
 				catch(System.Exception e)

@@ -6,7 +6,7 @@ namespace humanresource.business.bo
 	using rennenex.util;
 	using rennenex.business;
 	using rennenex.business.bi;
-	using rennenex.business.ABusinessFactory;
+	using static rennenex.business.ABusinessFactory;
 	using humanresource.business.bi;
 	using rennenex.business.bo;
 	using System.Windows.Forms;

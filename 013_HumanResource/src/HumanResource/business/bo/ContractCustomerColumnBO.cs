@@ -5,7 +5,7 @@ using rennenex.business;
 using rennenex.business.common;
 using rennenex.db;
 using rennenex.util;
-using ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 
 namespace humanresource.business.bo
 {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections;
 using rennenex.util;
 using rennenex.db; 
-using humanresource.iface;
 using humanresource.business.bi;
 using rennenex.business;
 using rennenex.business.common;

@@ -82,7 +82,7 @@ namespace humanresource.business.bo
 			get
 			{
 				if(newid==null)
-					return ABusinessParams.BusinessParams.BeldeViaDBAccess.GetNewId("bumen");
+					return ABusinessParams.BusinessParams.EastRiverDBAccess.GetNewId("bumen");
 				else
 				{
 					string s=newid;
@@ -109,7 +109,7 @@ namespace humanresource.business.bo
 				{
 					strSQL+=" WHERE "+strWhere;
 				}
-				dv=ABusinessParams.BusinessParams.BeldeViaDBAccess.QueryDataView(strSQL,"bumen");
+				dv=ABusinessParams.BusinessParams.EastRiverDBAccess.QueryDataView(strSQL,"bumen");
 				if(IsShowChineseColumnName)
 				{
 					dv.Table.Columns["ID"].Caption="ID";
@@ -136,7 +136,7 @@ namespace humanresource.business.bo
 			try
 			{
 				string strSQL="SELECT ID,上级,部门编号,部门名称,部门级别,序号 FROM bumen WHERE ID='"+rennenex.util.StringConvert.ToSqlString(this.ID)+"'";
-				object[] record=ABusinessParams.BusinessParams.BeldeViaDBAccess.QueryOneRecord(strSQL);
+				object[] record=ABusinessParams.BusinessParams.EastRiverDBAccess.QueryOneRecord(strSQL);
 				if(record!=null)
 				{
 					ID=record[0].ToString();
@@ -164,7 +164,7 @@ namespace humanresource.business.bo
 				string strSQL="SELECT COUNT(*) FROM bumen";
 				if(strWhere!=null && strWhere.Length>0)
 					strSQL+=" WHERE "+strWhere;
-				object[] objs=ABusinessParams.BusinessParams.BeldeViaDBAccess.QueryOneRecord(strSQL);
+				object[] objs=ABusinessParams.BusinessParams.EastRiverDBAccess.QueryOneRecord(strSQL);
 				if(objs!=null)
 				{
 					return Convert.ToInt32(objs[0].ToString());
@@ -189,7 +189,7 @@ namespace humanresource.business.bo
 				try
 				{
 					string strSQL="DELETE FROM bumen WHERE ID='"+rennenex.util.StringConvert.ToSqlString(this.ID)+"'";
-					ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSQL);
+					ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strSQL);
 					bRet=true;
 				}
 				catch(Exception ex)
@@ -210,7 +210,7 @@ namespace humanresource.business.bo
 				string strSQL="DELETE FROM bumen";
 				if(strWhere!=null && strWhere.Length>0)
 					strSQL+=" WHERE "+strWhere;
-				ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSQL);
+				ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strSQL);
 				bRet=true;
 			}
 			catch(Exception ex)
@@ -261,7 +261,7 @@ namespace humanresource.business.bo
 				strSQL+=" WHERE ID='"+rennenex.util.StringConvert.ToSqlString(ID)+"'";
 				try
 				{
-					ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSQL);
+					ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strSQL);
 					bRet=true;
 				}
 				catch(Exception ex)
@@ -295,7 +295,7 @@ namespace humanresource.business.bo
 						colList.Add(BuMenEnColumn.Columns[i]);
 					}
 				}
-				ABusinessParams.BusinessParams.BeldeViaDBAccess.BeginTransaction();
+				ABusinessParams.BusinessParams.EastRiverDBAccess.BeginTransaction();
 				dv.RowStateFilter=DataViewRowState.ModifiedCurrent;
 				for(int i=0;i<dv.Count;i++)
 				{
@@ -318,7 +318,7 @@ namespace humanresource.business.bo
 							}
 						}
 						strSQL+=" WHERE ID='"+rennenex.util.StringConvert.ToSqlString(dv[i]["ID"].ToString())+"'";
-						ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSQL);
+						ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strSQL);
 					}
 				}
 				dv.RowStateFilter=DataViewRowState.Added;
@@ -352,7 +352,7 @@ namespace humanresource.business.bo
 						}
 					}
 					strSQL+=")";
-					ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSQL);
+					ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strSQL);
 				}
 				dv.RowStateFilter=DataViewRowState.Deleted;
 				for(int i=0;i<dv.Count;i++)
@@ -360,13 +360,13 @@ namespace humanresource.business.bo
 					this.IDValue=dv[i]["ID"].ToString();
 					this.Delete();
 				}				
-				ABusinessParams.BusinessParams.BeldeViaDBAccess.EndTransaction(true);
+				ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(true);
 				dv.Table.AcceptChanges();
 				bRet=true;
 			}
 			catch(Exception ex)
 			{
-				ABusinessParams.BusinessParams.BeldeViaDBAccess.EndTransaction(false);
+				ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(false);
 				this.ProcessException("更新多条记录失败",ex.Message);
 			}
 			dv.RowStateFilter=DataViewRowState.CurrentRows;
@@ -425,7 +425,7 @@ namespace humanresource.business.bo
 			string strSQL=strSQL1+strSQL2+")";
 			try
 			{
-				ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSQL);
+				ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strSQL);
 				bRet=true;
 			}
 			catch(Exception ex)
@@ -450,7 +450,7 @@ namespace humanresource.business.bo
 						colList.Add(BuMenEnColumn.Columns[i]);
 					}
 				}
-				ABusinessParams.BusinessParams.BeldeViaDBAccess.BeginTransaction();
+				ABusinessParams.BusinessParams.EastRiverDBAccess.BeginTransaction();
 				for(int i=0;i<dv.Count;i++)
 				{
 					string strSQL="INSERT INTO bumen (";
@@ -481,15 +481,15 @@ namespace humanresource.business.bo
 						}
 					}
 					strSQL+=")";
-					ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSQL);
+					ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strSQL);
 				}
-				ABusinessParams.BusinessParams.BeldeViaDBAccess.EndTransaction(true);
+				ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(true);
 				dv.Table.AcceptChanges();
 				bRet=true;
 			}
 			catch(Exception ex)
 			{
-				ABusinessParams.BusinessParams.BeldeViaDBAccess.EndTransaction(false);
+				ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(false);
 				this.ProcessException("新增多条记录失败",ex.Message);
 			}
 			return bRet;

@@ -4,10 +4,10 @@ using System.Collections;
 using rennenex.util;
 using rennenex.business.common;
 using rennenex.business;
-using ABusinessParams;
 using humanresource.business.bi;
 
 namespace humanresource.business.bo {
+	using static humanresource.business.ABusinessParams;
     public class DefaultEREmployeeBO : DefaultEREmployeeBI, BusinessInterface, BaseBI {
         private string emp_id;
         private string card_id;
@@ -1004,7 +1004,7 @@ namespace humanresource.business.bo {
         public string NewID {
             get {
                 if(this.newid == null)
-                    return BusinessParams.BeldeViaDBAccess.GetNewId("employee");
+                    return BusinessParams.EastRiverDBAccess.GetNewId("employee");
                 else
                 {
                     string strNewId = this.newid;
@@ -1031,7 +1031,7 @@ namespace humanresource.business.bo {
                 if(strWhere!=null && strWhere.Length!=0) {
                     sql += " WHERE " + strWhere;
                 }
-                dv = BusinessParams.BeldeViaDBAccess.QueryDataView(sql,"employee");
+                dv = BusinessParams.EastRiverDBAccess.QueryDataView(sql,"employee");
                 if(this.IsShowChineseColumnName)
                     {
                       dv.Table.Columns["emp_id"].Caption = "emp_id";
@@ -1125,7 +1125,7 @@ namespace humanresource.business.bo {
                 // 造sql
                 string sql = "SELECT emp_id,card_id,emp_fname,emp_lname,id_card,no_sign,depart_id,job_id,rule_id,edu_id,native_id,nation_id,status_id,put_up,dorm_id,bed_id,group_id,birth_date,hire_date,contract_date,contract_over_date,CardBegDate,CardEndDate,leave_date,dimission_type_id,sex,marriage,email,phone_code,address,post_code,link_man,leave_cause,shifts,issued,issue_date,icid,rest_kind,rest_days,worktime_kind,shift_id,work_hrs,CardKind,card_balance,card_times,charge_money,charge_date,last_date,last_balance,over_pwd,access_level,access_pwd,card_sn,card_sequ,meal_order,meal_money,meal_times,day_times,day_money,is_black,is_white,balance_time,day_consume,pre_balance,pre_sequ,photo,remark,DayMaxMoney,DayTime,TimeMaxMoney,DayTotalMoney,DayTotalTime,isOver_time FROM employee WHERE emp_id='" + StringConvert.ToSqlString(this.EMP_ID) + "'";
 
-                object[] objArr = BusinessParams.BeldeViaDBAccess.QueryOneRecord(sql);
+                object[] objArr = BusinessParams.EastRiverDBAccess.QueryOneRecord(sql);
                 if(objArr!=null) {
                       EMP_ID = objArr[0].ToString();
                       CARD_ID = objArr[1].ToString();
@@ -1220,7 +1220,7 @@ namespace humanresource.business.bo {
                 if(strWhere!=null && strWhere.Length!=0)
                 sql += " WHERE " + strWhere;
 
-                object[] objArr = BusinessParams.BeldeViaDBAccess.QueryOneRecord(sql);
+                object[] objArr = BusinessParams.EastRiverDBAccess.QueryOneRecord(sql);
                 if(objArr!=null) {
                     return Convert.ToInt32(objArr[0].ToString());
                 }
@@ -1240,7 +1240,7 @@ namespace humanresource.business.bo {
                 try {
                     // 造sql
                     string sql = "DELETE FROM employee WHERE emp_id='" + StringConvert.ToSqlString(this.EMP_ID) + "'";
-                    BusinessParams.BeldeViaDBAccess.ExecNonQuery(sql);
+                    BusinessParams.EastRiverDBAccess.ExecNonQuery(sql);
                     bSuccess = true;
                   } catch(Exception e) {
                     ProcessException("删除记录失败", e.Message);
@@ -1261,7 +1261,7 @@ namespace humanresource.business.bo {
                 string sql = "DELETE FROM employee";
                 if(strWhere!=null && strWhere.Length!=0)
                 sql += " WHERE " + strWhere;
-                BusinessParams.BeldeViaDBAccess.ExecNonQuery(sql);
+                BusinessParams.EastRiverDBAccess.ExecNonQuery(sql);
                 bSuccess = true;
              } catch(Exception e) {
                 ProcessException("根据条件删除记录失败", e.Message);
@@ -1578,7 +1578,7 @@ namespace humanresource.business.bo {
                 }
                 sql += " WHERE emp_id='" + StringConvert.ToSqlString(this.EMP_ID) + "'";
                 try {
-                    BusinessParams.BeldeViaDBAccess.ExecNonQuery(sql);
+                    BusinessParams.EastRiverDBAccess.ExecNonQuery(sql);
                     bSuccess = true;
                   } catch(Exception e) {
                     ProcessException("更新记录失败", e.Message);
@@ -1605,7 +1605,7 @@ namespace humanresource.business.bo {
                     }
                 }
                 //启动事务
-                BusinessParams.BeldeViaDBAccess.BeginTransaction();
+                BusinessParams.EastRiverDBAccess.BeginTransaction();
                 //
                 //update操作
                 //
@@ -1627,7 +1627,7 @@ namespace humanresource.business.bo {
                         }
                         sql +=" WHERE emp_id='"+StringConvert.ToSqlString(dv[i]["emp_id"].ToString())+"'";
                         // 回写当前行
-                        BusinessParams.BeldeViaDBAccess.ExecNonQuery(sql);
+                        BusinessParams.EastRiverDBAccess.ExecNonQuery(sql);
                     }
                 }
                 //
@@ -1658,7 +1658,7 @@ namespace humanresource.business.bo {
                     }
                     sql +=")";
                     // 回写当前行
-                    BusinessParams.BeldeViaDBAccess.ExecNonQuery(sql);
+                    BusinessParams.EastRiverDBAccess.ExecNonQuery(sql);
                 }
                 //
                 //deleted操作
@@ -1670,11 +1670,11 @@ namespace humanresource.business.bo {
 
                 }
                 // 提交
-                BusinessParams.BeldeViaDBAccess.EndTransaction(true);
+                BusinessParams.EastRiverDBAccess.EndTransaction(true);
                 bSuccess = true;
             } catch(Exception e) {
                 // 回滚
-                BusinessParams.BeldeViaDBAccess.EndTransaction(false);
+                BusinessParams.EastRiverDBAccess.EndTransaction(false);
                 ProcessException("更新多条记录失败", e.Message);
             }
             return bSuccess;
@@ -2129,7 +2129,7 @@ namespace humanresource.business.bo {
             }
             sql+=valuesSql+")";
             try {
-                BusinessParams.BeldeViaDBAccess.ExecNonQuery(sql);
+                BusinessParams.EastRiverDBAccess.ExecNonQuery(sql);
                 bSuccess = true;
              }catch(Exception e) {
                 ProcessException("插入记录失败", e.Message);
@@ -2153,7 +2153,7 @@ namespace humanresource.business.bo {
                     }
                 }
                 //启动事务
-                BusinessParams.BeldeViaDBAccess.BeginTransaction();
+                BusinessParams.EastRiverDBAccess.BeginTransaction();
 
                 //
                 //insert操作
@@ -2183,14 +2183,14 @@ namespace humanresource.business.bo {
                     }
                     sql +=")";
                     // 回写当前行
-                    BusinessParams.BeldeViaDBAccess.ExecNonQuery(sql);
+                    BusinessParams.EastRiverDBAccess.ExecNonQuery(sql);
                 }
                 // 提交
-                BusinessParams.BeldeViaDBAccess.EndTransaction(true);
+                BusinessParams.EastRiverDBAccess.EndTransaction(true);
                 bSuccess = true;
             } catch(Exception e) {
                 // 回滚
-                BusinessParams.BeldeViaDBAccess.EndTransaction(false);
+                BusinessParams.EastRiverDBAccess.EndTransaction(false);
                 ProcessException("新增多条记录失败", e.Message);
             }
             return bSuccess;

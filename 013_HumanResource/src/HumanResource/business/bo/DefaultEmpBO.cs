@@ -654,7 +654,7 @@ namespace humanresource.business.bo
             {
                 if (null == newid)
                 {
-                    return ABusinessParams.BusinessParams.BeldeViaDBAccess.GetNewId("t_emp");
+                    return ABusinessParams.BusinessParams.EastRiverDBAccess.GetNewId("t_emp");
                 }
                 string id = newid;
                 newid = null;
@@ -682,7 +682,7 @@ namespace humanresource.business.bo
                 {
                     sql=sql+" WHERE "+strWhere;
                 }
-                dv = ABusinessParams.BusinessParams.BeldeViaDBAccess.QueryDataView(sql,"t_emp");
+                dv = ABusinessParams.BusinessParams.EastRiverDBAccess.QueryDataView(sql,"t_emp");
 
                 if(this.IsShowChineseColumnName)
                 {
@@ -744,7 +744,7 @@ namespace humanresource.business.bo
             try
             {
                 string sql="SELECT FItemID,FGender,FBirthday,FEmail,FAddress,FPhone,FID,FDuty,FDegree,FHireDate,FLeaveDate,FEmpGroupID,FItemDepID,FBankID,FBankAccount,FNote,FBrNO,FName,FParentID,FDeleted,FDepartmentID,FEmpGroup,FNumber,FShortNumber,FIsCreditMgr,FCreditPeriod,FCreditLevel,FProfessionalGroup,FOperationGroup,FModifyTime,FJobTypeID,FAllotPercent,FCreditDays,FCreditAmount,FOtherARAcctID,FOtherAPAcctID,FPreARAcctID,FPreAPAcctID,FMobilePhone FROM t_emp WHERE FItemID="+FITEMID;
-                object[] obj = ABusinessParams.BusinessParams.BeldeViaDBAccess.QueryOneRecord(sql);
+                object[] obj = ABusinessParams.BusinessParams.EastRiverDBAccess.QueryOneRecord(sql);
 
                 if(obj!=null)
                 {
@@ -858,7 +858,7 @@ namespace humanresource.business.bo
                 string sql="DELETE FROM t_emp";
                 if(strWhere!=null && strWhere.Length>0)
                     sql=sql+" WHERE "+strWhere;
-                ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(sql);
+                ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(sql);
                 returnValue=true;
             }
             catch(Exception err)
@@ -1075,7 +1075,7 @@ namespace humanresource.business.bo
                 sql = sql +" WHERE FItemID="+FITEMID;
                 try
                 {
-                    ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(sql);
+                    ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(sql);
                     returnValue=true;
                 }
                 catch(Exception err)
@@ -1110,7 +1110,7 @@ namespace humanresource.business.bo
                     }
                 }
 
-                ABusinessParams.BusinessParams.BeldeViaDBAccess.BeginTransaction();
+                ABusinessParams.BusinessParams.EastRiverDBAccess.BeginTransaction();
 
                 dv.RowStateFilter=System.Data.DataViewRowState.ModifiedCurrent;
                 for(int rows=0;rows<dv.Count;rows++)
@@ -1136,7 +1136,7 @@ namespace humanresource.business.bo
                         }
                         sql=sql+" WHERE FItemID='"+dv[rows]["FItemID"]+"'";
 
-                        ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(sql);
+                        ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(sql);
                     }
                 }
 
@@ -1167,7 +1167,7 @@ namespace humanresource.business.bo
                     }
                     sql=sql+")";
 
-                    ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(sql);
+                    ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(sql);
                 }
 
                 dv.RowStateFilter=System.Data.DataViewRowState.Deleted;
@@ -1177,13 +1177,13 @@ namespace humanresource.business.bo
                     Delete();
                 }
 
-                ABusinessParams.BusinessParams.BeldeViaDBAccess.EndTransaction(true);
+                ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(true);
                 dv.Table.AcceptChanges();
                 returnValue=true;
             }
             catch(Exception err)
             {
-                ABusinessParams.BusinessParams.BeldeViaDBAccess.EndTransaction(false);
+                ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(false);
                 ProcessException("更新多条记录失败",err.Message);
             }
             dv.RowStateFilter=System.Data.DataViewRowState.CurrentRows;
@@ -1476,7 +1476,7 @@ namespace humanresource.business.bo
             sql=sql+subsql+")";
             try
             {
-                ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(sql);
+                ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(sql);
                 returnValue=true;
             }
             catch(Exception err)
@@ -1500,7 +1500,7 @@ namespace humanresource.business.bo
                     }
                 }
 
-                ABusinessParams.BusinessParams.BeldeViaDBAccess.BeginTransaction();
+                ABusinessParams.BusinessParams.EastRiverDBAccess.BeginTransaction();
 
                 for(int rows=0;rows<dv.Count;rows++)
                 {
@@ -1534,16 +1534,16 @@ namespace humanresource.business.bo
                     }
                     sql=sql+")";
 
-                    ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(sql);
+                    ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(sql);
                 }
 
-                ABusinessParams.BusinessParams.BeldeViaDBAccess.EndTransaction(true);
+                ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(true);
                 dv.Table.AcceptChanges();
                 returnValue=true;
             }
             catch(Exception err)
             {
-                ABusinessParams.BusinessParams.BeldeViaDBAccess.EndTransaction(false);
+                ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(false);
                 ProcessException("新增多条记录失败",err.Message);
             }
             return returnValue;

@@ -4,10 +4,10 @@ using System.Data;
 using humanresource.business.bi;
 using rennenex.business;
 using rennenex.util;
-using ABusinessParams;
 
 namespace humanresource.business.bo
 {
+	using static humanresource.business.ABusinessParams;
 	#region 实体 人员表
 	/// <summary>
 	/// EmplyBO 的摘要说明。
@@ -86,7 +86,7 @@ namespace humanresource.business.bo
 			        newid=null;
 			        return tmp;
 			    }
-				return ABusinessParams.BusinessParams.BeldeViaDBAccess.GetNewId("emply");
+				return ABusinessParams.BusinessParams.EastRiverDBAccess.GetNewId("emply");
 			}
 			set{this.newid=value;}
 		}
@@ -106,7 +106,7 @@ namespace humanresource.business.bo
 				{
 					strwhere_base = strwhere_base + " WHERE " + strWhere;    
 				}	
-				tmpDataView = BusinessParams.BeldeViaDBAccess.QueryDataView(strwhere_base,"emply");
+				tmpDataView = BusinessParams.EastRiverDBAccess.QueryDataView(strwhere_base,"emply");
 			    if (this.IsShowChineseColumnName){
 				    tmpDataView.Table.Columns["人员ID"].Caption="人员ID";
 				    tmpDataView.Table.Columns["员工号"].Caption="员工号";
@@ -145,7 +145,7 @@ namespace humanresource.business.bo
 			try
 			{
 				String strSearchSql="SELECT 人员ID,员工号,姓名,性别,工号牌,部门,职务,岗位,人员状态,卡ID,卡印刷号,卡序列号,卡状态,刷卡区域,组编号,出生日期,身份证,电话,入职日期,离职日期 FROM emply WHERE 人员ID="+this.人员ID;
-				object[] objArr = BusinessParams.BeldeViaDBAccess.QueryOneRecord(strSearchSql);
+				object[] objArr = BusinessParams.EastRiverDBAccess.QueryOneRecord(strSearchSql);
 			    if(objArr!=null)
 				{
 					this.人员ID=objArr[0].ToString();
@@ -188,7 +188,7 @@ namespace humanresource.business.bo
 				string strCountSql="SELECT COUNT(*) FROM emply";
 				if(strWhere!=null && strWhere.Length>0)
 					strCountSql = strCountSql + " WHERE " + strWhere;
-			    object[] objArr =BusinessParams.BeldeViaDBAccess.QueryOneRecord(strCountSql);
+			    object[] objArr =BusinessParams.EastRiverDBAccess.QueryOneRecord(strCountSql);
 			    if(objArr!=null)
 				{
 			        return Convert.ToInt32(objArr[0].ToString());
@@ -213,7 +213,7 @@ namespace humanresource.business.bo
 				try
 				{
 					String strDeleteSql = "DELETE FROM emply WHERE 人员ID="+this.人员ID;
-					ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strDeleteSql);
+					ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strDeleteSql);
 					retvalue=true;
 				}
 				catch(Exception e)
@@ -235,7 +235,7 @@ namespace humanresource.business.bo
 				String sql = "DELETE FROM emply";
 				if(strWhere!=null && strWhere.Length>0)
 					sql = sql + " WHERE " + strWhere;
-				ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(sql);
+				ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(sql);
 				retvalue=true;
 			}
 			catch(Exception e)
@@ -355,7 +355,7 @@ namespace humanresource.business.bo
 				strUpdateSql = strUpdateSql + " WHERE 人员ID=" + this.人员ID;
 				try
 				{
-					ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strUpdateSql);
+					ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strUpdateSql);
 					retvalue=true;
 				}
 				catch(Exception e)
@@ -381,7 +381,7 @@ namespace humanresource.business.bo
 						columns.Add(EmplyEnColumn.Columns[i]);
 					}
 				}
-				ABusinessParams.BusinessParams.BeldeViaDBAccess.BeginTransaction();
+				ABusinessParams.BusinessParams.EastRiverDBAccess.BeginTransaction();
 				dv.RowStateFilter=DataViewRowState.ModifiedCurrent;
 				for(int i=0;i<dv.Count;i++)
 				{
@@ -398,7 +398,7 @@ namespace humanresource.business.bo
 							}
 						}
 						StrSQL +=" WHERE 人员ID='"+dv[i]["人员ID"]+"'";
-				        ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(StrSQL);
+				        ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(StrSQL);
 					}
 				}
 				dv.RowStateFilter=DataViewRowState.Added;
@@ -425,20 +425,20 @@ namespace humanresource.business.bo
 				        }
 				    }
                     StrSQL +=")";
-					ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(StrSQL);
+					ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(StrSQL);
 				}
 				dv.RowStateFilter=DataViewRowState.Deleted;
 				for(int i=0;i<dv.Count;i++){
 					this.IDValue=dv[i]["人员ID"].ToString();
 					this.Delete();
 				} 
-				ABusinessParams.BusinessParams.BeldeViaDBAccess.EndTransaction(true);
+				ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(true);
 				dv.Table.AcceptChanges();
 				retvalue=true;
 			}
 			catch(Exception e)
 			{
-				ABusinessParams.BusinessParams.BeldeViaDBAccess.EndTransaction(false);
+				ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(false);
 				ProcessException("更新多条记录失败",e.Message);
 			}
 			dv.RowStateFilter=DataViewRowState.CurrentRows;
@@ -603,7 +603,7 @@ namespace humanresource.business.bo
 			strInsertSql = strInsertSql+strInsertSql2+")";
 			try
 			{
-				ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strInsertSql);
+				ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strInsertSql);
 				retvalue=true;
 			}
 			catch(Exception e)
@@ -625,7 +625,7 @@ namespace humanresource.business.bo
 						columns.Add(EmplyEnColumn.Columns[i]);
 					}
 				}
-				ABusinessParams.BusinessParams.BeldeViaDBAccess.BeginTransaction();
+				ABusinessParams.BusinessParams.EastRiverDBAccess.BeginTransaction();
 				for(int i=0;i<dv.Count;i++){
 				    String StrSQL = "INSERT INTO emply (";
 				    for(int j=0;j<columns.Count;j++){
@@ -649,15 +649,15 @@ namespace humanresource.business.bo
 				        }
 				    }
                     StrSQL +=")";
-					ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(StrSQL);
+					ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(StrSQL);
 				}
-				ABusinessParams.BusinessParams.BeldeViaDBAccess.EndTransaction(true);
+				ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(true);
 				dv.Table.AcceptChanges();
 				retvalue=true;
 			}
 			catch(Exception e)
 			{
-				ABusinessParams.BusinessParams.BeldeViaDBAccess.EndTransaction(false);
+				ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(false);
 				ProcessException("新增多条记录失败",e.Message);
 			}
 			return retvalue;

@@ -5,10 +5,10 @@ using rennenex.business;
 using rennenex.db;
 using rennenex.util;
 using humanresource.business.bi;
-using BusinessParams = ABusinessParams.BusinessParams;
 
 namespace humanresource.business.bo
 {
+	using static humanresource.business.ABusinessParams;
 	/// <summary>
 	/// EquCard业务类 DefaultEquCardBO 的摘要说明。
 	/// </summary>
@@ -182,7 +182,7 @@ namespace humanresource.business.bo
 			get
 			{
 				if(newid == null)
-					return BusinessParams.BeldeViaDBAccess.GetNewId("equcard");
+					return BusinessParams.EastRiverDBAccess.GetNewId("equcard");
 				else
 				{
 					string tmp = newid;
@@ -207,7 +207,7 @@ namespace humanresource.business.bo
 					strSql += " WHERE " + strWhere ;
 				}
 
-                dv = BusinessParams.BeldeViaDBAccess.QueryDataView(strSql, "equcard");  
+                dv = BusinessParams.EastRiverDBAccess.QueryDataView(strSql, "equcard");  
 
 				if(IsShowChineseColumnName)
 				{			
@@ -243,7 +243,7 @@ namespace humanresource.business.bo
 			{
 				string strSql = "SELECT CardNO,EmplID,EmplName,CardType,CardStatus,ChgTypeNo,BalanceValidDate,ValidDate,Pws,OperDate,OperId,DrCardType,DrTeamId,EndDate FROM equcard";
 				strSql += " WHERE CardNO='" + StringConvert.ToSqlString(this.CARDNO) + "'";
-				object[] objValues = BusinessParams.BeldeViaDBAccess.QueryOneRecord(strSql);
+				object[] objValues = BusinessParams.EastRiverDBAccess.QueryOneRecord(strSql);
 
 				if(objValues != null)
 				{	
@@ -280,7 +280,7 @@ namespace humanresource.business.bo
 			{
 				string strSql = "SELECT COUNT(*) FROM equcard";
 				if(strWhere!=null && strWhere.Length!=0) strSql += " WHERE " + strWhere;
-				object[] objValues = BusinessParams.BeldeViaDBAccess.QueryOneRecord(strSql);
+				object[] objValues = BusinessParams.EastRiverDBAccess.QueryOneRecord(strSql);
 				if(objValues!=null)
 				{
 					return Convert.ToInt32(objValues[0].ToString());
@@ -306,7 +306,7 @@ namespace humanresource.business.bo
 
 					strSql += " WHERE CardNO='" + StringConvert.ToSqlString(this.CARDNO) + "'";
 
-					BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSql);
+					BusinessParams.EastRiverDBAccess.ExecNonQuery(strSql);
 			
 					bRetVal = true;
 				}
@@ -327,7 +327,7 @@ namespace humanresource.business.bo
 				string strSql = "DELETE FROM equcard";
 				if(strWhere!=null && strWhere.Length != 0) strSql+= " WHERE " + strWhere;
 			
-				BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSql);
+				BusinessParams.EastRiverDBAccess.ExecNonQuery(strSql);
 			
 				bRetVal = true;
 			}
@@ -449,7 +449,7 @@ namespace humanresource.business.bo
 
 				try
 				{
-					BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSql);
+					BusinessParams.EastRiverDBAccess.ExecNonQuery(strSql);
 				
 					bRetVal = true;
 				}
@@ -480,7 +480,7 @@ namespace humanresource.business.bo
 						lstColumns.Add(EquCardEnColumn.Columns[i]);
 					}
 				}
-				BusinessParams.BeldeViaDBAccess.BeginTransaction();
+				BusinessParams.EastRiverDBAccess.BeginTransaction();
 				//先处理被更改过的记录
 				dv.RowStateFilter = DataViewRowState.ModifiedCurrent;
 				for(int i=0;i<dv.Count;i++)
@@ -506,7 +506,7 @@ namespace humanresource.business.bo
 						}
 
 						strSql += " WHERE CardNO='" + StringConvert.ToSqlString(dv[i]["CardNO"].ToString()) + "'";
-						BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSql);
+						BusinessParams.EastRiverDBAccess.ExecNonQuery(strSql);
 					}
 				}
 				
@@ -542,7 +542,7 @@ namespace humanresource.business.bo
 						}
 					}
 					strSql += ")";
-					BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSql);
+					BusinessParams.EastRiverDBAccess.ExecNonQuery(strSql);
 				} 
 	
 
@@ -554,13 +554,13 @@ namespace humanresource.business.bo
 					this.Delete();
 				}
 			
-				BusinessParams.BeldeViaDBAccess.EndTransaction(true);
+				BusinessParams.EastRiverDBAccess.EndTransaction(true);
 				dv.Table.AcceptChanges();
 				bRetVal = true;
 			}
 			catch(Exception e)
 			{
-				BusinessParams.BeldeViaDBAccess.EndTransaction(false);
+				BusinessParams.EastRiverDBAccess.EndTransaction(false);
 				ProcessException("更新多条记录失败", e.Message);
 			}
 		
@@ -706,7 +706,7 @@ namespace humanresource.business.bo
 		
 			try
 			{
-				BusinessParams.BeldeViaDBAccess.ExecNonQuery(strFieldSql);
+				BusinessParams.EastRiverDBAccess.ExecNonQuery(strFieldSql);
 
 				bRetVal = true;
 			}
@@ -733,7 +733,7 @@ namespace humanresource.business.bo
 						lstColumns.Add(EquCardEnColumn.Columns[i]);
 					}
 				}
-				BusinessParams.BeldeViaDBAccess.BeginTransaction();
+				BusinessParams.EastRiverDBAccess.BeginTransaction();
 				for(int i=0;i<dv.Count;i++)
 				{
 					string strSql = "INSERT INTO equcard (";
@@ -765,16 +765,16 @@ namespace humanresource.business.bo
 						}
 					}
 					strSql += ")";
-					BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSql);
+					BusinessParams.EastRiverDBAccess.ExecNonQuery(strSql);
 				}
 			
-				BusinessParams.BeldeViaDBAccess.EndTransaction(true);
+				BusinessParams.EastRiverDBAccess.EndTransaction(true);
 				dv.Table.AcceptChanges();
 				bRetVal = true;
 			}
 			catch(Exception e)
 			{
-				BusinessParams.BeldeViaDBAccess.EndTransaction(false);
+				BusinessParams.EastRiverDBAccess.EndTransaction(false);
 				ProcessException("新增多条记录失败", e.Message);
 			}
 

@@ -4,8 +4,6 @@ namespace humanresource.business.bo
     using System.Collections;
     using System.Data;
     using rennenex.business;
-    using rennenex.framework;
-    using rennenex.framework.util;
     using rennenex.util;
     using humanresource.business.bi;
     using rennenex.business.bo;
@@ -158,7 +156,7 @@ namespace humanresource.business.bo
 		{
 		   	get
 			{
-				if (newid==null) return ABusinessParams.BusinessParams.BeldeViaDBAccess.GetNewId("hrdept");
+				if (newid==null) return ABusinessParams.BusinessParams.EastRiverDBAccess.GetNewId("hrdept");
 				
 				string tmp = newid;
 				newid=null;
@@ -185,7 +183,7 @@ namespace humanresource.business.bo
 					sql += " WHERE "+strWhere;
 				}
 				
-				dv = ABusinessParams.BusinessParams.BeldeViaDBAccess.QueryDataView(sql, "hrdept");
+				dv = ABusinessParams.BusinessParams.EastRiverDBAccess.QueryDataView(sql, "hrdept");
 				if(IsShowChineseColumnName)
 				{
 					dv.Table.Columns["DeptID"].Caption="DeptID";
@@ -215,7 +213,7 @@ namespace humanresource.business.bo
 			try
 			{
 				string strSQL = "SELECT DeptID,DeptNo,DeptName,ParentDeptID,Remark FROM hrdept WHERE DeptID='"+StringConvert.ToSqlString(DEPTID ?? "")+"'";
-				object[] os= ABusinessParams.BusinessParams.BeldeViaDBAccess.QueryOneRecord(strSQL);
+				object[] os= ABusinessParams.BusinessParams.EastRiverDBAccess.QueryOneRecord(strSQL);
 				if (os!=null)
 				{
 					DEPTID = os[0].ToString();
@@ -244,7 +242,7 @@ namespace humanresource.business.bo
 			{
 				string strSQL = "SELECT COUNT(*) FROM hrdept";
 				if (strWhere != null && strWhere.Length>0) strSQL +=" WHERE "+strWhere;
-				object[] os = ABusinessParams.BusinessParams.BeldeViaDBAccess.QueryOneRecord(strSQL);
+				object[] os = ABusinessParams.BusinessParams.EastRiverDBAccess.QueryOneRecord(strSQL);
 				if (os!=null) 
 				{
 					return Convert.ToInt32(os[0].ToString());
@@ -271,7 +269,7 @@ namespace humanresource.business.bo
 				try
 				{
 					string strSQL = "DELETE FROM hrdept WHERE DeptID='"+StringConvert.ToSqlString(DEPTID)+"'";
-		            ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSQL);
+		            ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strSQL);
 		            bRet = true;
 				}
 				catch (Exception e)
@@ -294,7 +292,7 @@ namespace humanresource.business.bo
 			{
 				string strSQL = "DELETE FROM hrdept";
 				if (strWhere != null && strWhere.Length>0) strSQL +=" WHERE "+strWhere;
-		        ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSQL);
+		        ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strSQL);
 		        bRet = true;
 			}
 			catch (Exception e)
@@ -342,7 +340,7 @@ namespace humanresource.business.bo
 
 				try
 				{
-					ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSQL);
+					ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strSQL);
 					bRet = true;
 				}
 				catch (Exception e)
@@ -376,7 +374,7 @@ namespace humanresource.business.bo
 						columns.Add(HRDeptEnColumn.Columns[i]);
 					}
 				}
-				ABusinessParams.BusinessParams.BeldeViaDBAccess.BeginTransaction();
+				ABusinessParams.BusinessParams.EastRiverDBAccess.BeginTransaction();
 				dv.RowStateFilter = DataViewRowState.ModifiedCurrent;
 				string strSQL;
 				
@@ -395,7 +393,7 @@ namespace humanresource.business.bo
 						}
 					
 						strSQL +=" WHERE DeptID='"+StringConvert.ToSqlString(dv[i]["DeptID"].ToString())+"'";
-						ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSQL);
+						ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strSQL);
 					}
 				}
 				
@@ -423,7 +421,7 @@ namespace humanresource.business.bo
 							
 					}
 					strSQL+=")";
-					ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSQL);
+					ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strSQL);
 				}
 
 				dv.RowStateFilter = DataViewRowState.Deleted;
@@ -432,13 +430,13 @@ namespace humanresource.business.bo
 					Delete();	
 				}
 	
-				ABusinessParams.BusinessParams.BeldeViaDBAccess.EndTransaction(true);
+				ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(true);
 				dv.Table.AcceptChanges();
 				bRet = true;
 			}
 			catch (Exception e)
 			{
-				ABusinessParams.BusinessParams.BeldeViaDBAccess.EndTransaction(false);
+				ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(false);
 				ProcessException("更新多条记录失败", e.Message);
 			}
 			dv.RowStateFilter = DataViewRowState.CurrentRows;
@@ -493,7 +491,7 @@ namespace humanresource.business.bo
 			
 			try
 			{
-				ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSQL);
+				ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strSQL);
 				bRet = true;
 			}
 			catch (Exception e)
@@ -521,7 +519,7 @@ namespace humanresource.business.bo
 						columns.Add(HRDeptEnColumn.Columns[i]);
 					}
 				}
-				ABusinessParams.BusinessParams.BeldeViaDBAccess.BeginTransaction();
+				ABusinessParams.BusinessParams.EastRiverDBAccess.BeginTransaction();
 				string strSQL;
 
 				for (int i = 0; i< dv.Count; i++) {
@@ -546,15 +544,15 @@ namespace humanresource.business.bo
 							strSQL+="'"+StringConvert.ToSqlString(dv[i][columns[j].ToString()].ToString())+"'";
 					}
 					strSQL+=")";
-				ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSQL);
+				ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strSQL);
 				}
-				ABusinessParams.BusinessParams.BeldeViaDBAccess.EndTransaction(true);
+				ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(true);
 				dv.Table.AcceptChanges();
 				bRet = true;
 			}
 			catch (Exception e)
 			{
-				ABusinessParams.BusinessParams.BeldeViaDBAccess.EndTransaction(false);
+				ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(false);
 				ProcessException("新增多条记录失败", e.Message);
 			}
 			return bRet;

@@ -518,7 +518,7 @@ namespace humanresource.business.bo
             {
                 if(newid==null)
                 {
-                    return ABusinessParams.BusinessParams.BeldeViaDBAccess.GetNewId("hremployee");
+                    return ABusinessParams.BusinessParams.EastRiverDBAccess.GetNewId("hremployee");
                 }
                 else
                 {
@@ -543,7 +543,7 @@ namespace humanresource.business.bo
                     strSQLStatement=strSQLStatement+" WHERE "+strWhere;
                 }
 
-                dv = ABusinessParams.BusinessParams.BeldeViaDBAccess.QueryDataView(strSQLStatement,"hremployee");
+                dv = ABusinessParams.BusinessParams.EastRiverDBAccess.QueryDataView(strSQLStatement,"hremployee");
 
                 if(IsShowChineseColumnName)
                 {
@@ -597,7 +597,7 @@ namespace humanresource.business.bo
             try
             {
                 string strSelect="SELECT EmplID,WorkID,CardID,DeptID,EmplName,Sex,Married,IdentityID,CanUseDoor,OperateType,PassWord,TeamID,ShiftID,RuleID,WeekendID,HolidayEnable,CanUseEqu,EntryDate,LeaveYN,LeaveDate,Remark,LastOperId,LastOperDate,FormalDate,Birthday,TmpAddress,TmpID,HomeAddress,Contact FROM hremployee WHERE EmplID='"+StringConvert.ToSqlString(EMPLID)+"'";
-                object[] obj=ABusinessParams.BusinessParams.BeldeViaDBAccess.QueryOneRecord(strSelect);
+                object[] obj=ABusinessParams.BusinessParams.EastRiverDBAccess.QueryOneRecord(strSelect);
                 
                 if(obj!=null)
                 {
@@ -657,7 +657,7 @@ namespace humanresource.business.bo
                 if(strWhere!=null && !strWhere.Equals(""))
                     strSelect=strSelect+" WHERE "+strWhere;
 
-                object[] obj=ABusinessParams.BusinessParams.BeldeViaDBAccess.QueryOneRecord(strSelect);
+                object[] obj=ABusinessParams.BusinessParams.EastRiverDBAccess.QueryOneRecord(strSelect);
                 if (obj!=null)
                 {
                     return Convert.ToInt32(obj[0].ToString());
@@ -684,7 +684,7 @@ namespace humanresource.business.bo
             {
 
                 string strDeleteStatement="DELETE FROM hremployee WHERE EmplID='"+StringConvert.ToSqlString(EMPLID)+"'";
-                ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strDeleteStatement);
+                ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strDeleteStatement);
                 bSuccess=true;
                 
             }
@@ -712,7 +712,7 @@ namespace humanresource.business.bo
                 if(strWhere!=null && !strWhere.Equals(""))
                     strDeleteStatement=strDeleteStatement+" WHERE "+strWhere;
 
-                ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strDeleteStatement);
+                ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strDeleteStatement);
                 bSuccess=true;
                 
             }
@@ -914,7 +914,7 @@ namespace humanresource.business.bo
                 strUpdateStatement=strUpdateStatement+" WHERE EmplID='"+StringConvert.ToSqlString(EMPLID)+"'";
                 try
                 {
-                    ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strUpdateStatement);
+                    ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strUpdateStatement);
                     bSuccess=true;
                 }
                 catch(Exception ex)
@@ -952,7 +952,7 @@ namespace humanresource.business.bo
                     }
                 }
                 
-                ABusinessParams.BusinessParams.BeldeViaDBAccess.BeginTransaction();
+                ABusinessParams.BusinessParams.EastRiverDBAccess.BeginTransaction();
 
                 dv.RowStateFilter=DataViewRowState.ModifiedCurrent;
 
@@ -981,7 +981,7 @@ namespace humanresource.business.bo
 
                         strSQLStatement=strSQLStatement+" WHERE EmplID='"+StringConvert.ToSqlString(dv[i]["EmplID"].ToString())+"'";
 
-                        ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSQLStatement);
+                        ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strSQLStatement);
                     }
                 }
 
@@ -1022,7 +1022,7 @@ namespace humanresource.business.bo
 
                     strSQLStatement=strSQLStatement+")";
 
-                    ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSQLStatement);
+                    ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strSQLStatement);
                 }
 
                 dv.RowStateFilter=DataViewRowState.Deleted;
@@ -1034,13 +1034,13 @@ namespace humanresource.business.bo
                 }
 
 
-                ABusinessParams.BusinessParams.BeldeViaDBAccess.EndTransaction(true);
+                ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(true);
                 dv.Table.AcceptChanges();
                 bSuccess=true;
             }
             catch(Exception ex)
             {
-                ABusinessParams.BusinessParams.BeldeViaDBAccess.EndTransaction(false);
+                ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(false);
                 ProcessException("更新多条记录失败",ex.Message);
 
             }
@@ -1324,7 +1324,7 @@ namespace humanresource.business.bo
 
             try
             {
-                ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strInsertStatement);
+                ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strInsertStatement);
                 bSuccess=true;
             }
             catch(Exception ex)
@@ -1356,7 +1356,7 @@ namespace humanresource.business.bo
                     }
                 }
                 
-                ABusinessParams.BusinessParams.BeldeViaDBAccess.BeginTransaction();
+                ABusinessParams.BusinessParams.EastRiverDBAccess.BeginTransaction();
 
                 for(int i=0;i<dv.Count;i++)
                 {
@@ -1393,17 +1393,17 @@ namespace humanresource.business.bo
 
                     strSQLStatement=strSQLStatement+")";
 
-                    ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSQLStatement);
+                    ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strSQLStatement);
                 }
 
-                ABusinessParams.BusinessParams.BeldeViaDBAccess.EndTransaction(true);
+                ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(true);
                 dv.Table.AcceptChanges();
 
                 bSuccess=true;
             }
             catch(Exception ex)
             {
-                ABusinessParams.BusinessParams.BeldeViaDBAccess.EndTransaction(false);
+                ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(false);
                 ProcessException("新增多条记录失败",ex.Message);
 
             }

@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections;
 
 using rennenex.business;
-using rennenex.business.exception;
 
 using humanresource.business.bi;
 

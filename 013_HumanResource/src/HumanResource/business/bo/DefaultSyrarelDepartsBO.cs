@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using humanresource.business.bi;
-using humanresource.util;
+using HumanResource.Util;
 using rennenex.util;
 using rennenex.business;
 
@@ -152,7 +152,7 @@ namespace humanresource.business.bo
 			get
 			{
                 if (newid == null)
-                    return ABusinessParams.BusinessParams.BeldeViaDBAccess.GetNewId("Departs");
+                    return ABusinessParams.BusinessParams.EastRiverDBAccess.GetNewId("Departs");
                 else
                 {
                     string strTemp=newid;
@@ -177,7 +177,7 @@ namespace humanresource.business.bo
 				{
 					strSql+=" WHERE "+strWhere;
 				}
-                dv = ABusinessParams.BusinessParams.BeldeViaDBAccess.QueryDataView(strSql, "Departs");
+                dv = ABusinessParams.BusinessParams.EastRiverDBAccess.QueryDataView(strSql, "Departs");
 				if(IsShowChineseColumnName)   //修改字段名为中文列名
 				   {
 					   dv.Table.Columns["depart_id"].Caption="depart_id" ;
@@ -210,7 +210,7 @@ namespace humanresource.business.bo
 			{
 				string strSql="SELECT depart_id,inside_id,depart_name,manager1,job_id1,manager2,job_id2,emp_prefix,plan_num,linktel,remark"
 					+" FROM Departs WHERE depart_id='"+StringConvert.ToSqlString(DEPART_ID)+"'";
-				object[] objValues=ABusinessParams.BusinessParams.BeldeViaDBAccess.QueryOneRecord(strSql);
+				object[] objValues=ABusinessParams.BusinessParams.EastRiverDBAccess.QueryOneRecord(strSql);
 				if(objValues != null)
 				{
 					DEPART_ID=objValues[0].ToString();
@@ -244,7 +244,7 @@ namespace humanresource.business.bo
 				if (strWhere!=null && strWhere.Length>0)
 					strSql+=" WHERE "+strWhere;
 				
-                object[] objValues = ABusinessParams.BusinessParams.BeldeViaDBAccess.QueryOneRecord(strSql);
+                object[] objValues = ABusinessParams.BusinessParams.EastRiverDBAccess.QueryOneRecord(strSql);
 				if(objValues != null)
 				{
 					return Convert.ToInt32(objValues[0].ToString());
@@ -266,7 +266,7 @@ namespace humanresource.business.bo
 				try
 				{
 					string strSql="DELETE FROM Departs WHERE depart_id='"+StringConvert.ToSqlString(DEPART_ID)+"'";
-					ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSql);
+					ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strSql);
 					result=true;
 				}
 				catch (Exception err)
@@ -287,7 +287,7 @@ namespace humanresource.business.bo
 				if (strWhere!=null && strWhere.Length>0)
 					strSql+=" WHERE "+strWhere;
 				
-                ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSql);
+                ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strSql);
 				result=true;
 			}
 			catch (Exception err)
@@ -382,7 +382,7 @@ namespace humanresource.business.bo
 				strSql+=" WHERE depart_id='"+StringConvert.ToSqlString(DEPART_ID)+"'";
 				try
 				{
-                    ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSql);
+                    ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strSql);
 					result=true;
 				}
 				catch (Exception err)
@@ -412,7 +412,7 @@ namespace humanresource.business.bo
 					}
 				}
 
-                ABusinessParams.BusinessParams.BeldeViaDBAccess.BeginTransaction();
+                ABusinessParams.BusinessParams.EastRiverDBAccess.BeginTransaction();
 				// 更新已改变的记录
 				dv.RowStateFilter=DataViewRowState.ModifiedCurrent;
 				string strSql;
@@ -437,7 +437,7 @@ namespace humanresource.business.bo
 							}
 						}
 						strSql+=" WHERE depart_id='"+StringConvert.ToSqlString(dv[i]["depart_id"].ToString())+"'";
-                        ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSql);
+                        ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strSql);
 					}
 				}
 				// 插入新增的记录
@@ -473,7 +473,7 @@ namespace humanresource.business.bo
 						}
 					}
 					strSql+=")";
-                    ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSql);
+                    ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strSql);
 				}
 				// 删除已删除的记录
 				dv.RowStateFilter=DataViewRowState.Deleted;
@@ -483,13 +483,13 @@ namespace humanresource.business.bo
 					Delete();
 				}
 
-                ABusinessParams.BusinessParams.BeldeViaDBAccess.EndTransaction(true);
+                ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(true);
 				dv.Table.AcceptChanges();
 				result=true;
 			}
 			catch (Exception err)
 			{
-				ABusinessParams.BusinessParams.BeldeViaDBAccess.EndTransaction(false);
+				ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(false);
 				ProcessException("更新多条记录失败",err.Message);
 			}
 
@@ -607,7 +607,7 @@ namespace humanresource.business.bo
 			strCol=strCol+strVal+")";
 			try
 			{
-                ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strCol);
+                ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strCol);
 				result=true;
 			}
 			catch (Exception err)
@@ -632,7 +632,7 @@ namespace humanresource.business.bo
 						alColumnName.Add(SyrarelDepartsEnColumn.Columns[i]);
 					}
 				}
-                ABusinessParams.BusinessParams.BeldeViaDBAccess.BeginTransaction();
+                ABusinessParams.BusinessParams.EastRiverDBAccess.BeginTransaction();
 				// 插入新增的记录
 				string strSql;
 				for(int i=0;i<dv.Count;i++)
@@ -666,15 +666,15 @@ namespace humanresource.business.bo
 						}
 					}
 					strSql+=")";
-                    ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSql);
+                    ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strSql);
 				}
-                ABusinessParams.BusinessParams.BeldeViaDBAccess.EndTransaction(true);
+                ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(true);
 				dv.Table.AcceptChanges();
 				result=true;
 			}
 			catch (Exception err)
 			{
-				ABusinessParams.BusinessParams.BeldeViaDBAccess.EndTransaction(false);
+				ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(false);
 				ProcessException("新增多条记录失败",err.Message);
 			}
 

@@ -2,12 +2,12 @@ using System;
 using System.Data;
 using rennenex.business;
 using rennenex.util;
-using ABusinessParams;
 
 using humanresource.business.bi;
 
 namespace humanresource.business.bo
 {
+	using static humanresource.business.ABusinessParams;
 	/// <summary>
 	/// 职工资料业务对象实现类
 	/// 
@@ -517,7 +517,7 @@ namespace humanresource.business.bo
 			get
 			{
 				if(newid==null) 
-					return BusinessParams.BeldeViaDBAccess.GetNewId("Employee");
+					return BusinessParams.EastRiverDBAccess.GetNewId("Employee");
 				else
 				{
 					string res=newid;
@@ -547,7 +547,7 @@ namespace humanresource.business.bo
 				{
 					strSql+=" WHERE " + strWhere;
 				}
-				dv = BusinessParams.BeldeViaDBAccess.QueryDataView(strSql,"Employee");
+				dv = BusinessParams.EastRiverDBAccess.QueryDataView(strSql,"Employee");
 				if (IsShowChineseColumnName == true)
 				{
 					dv.Table.Columns["emp_id"].Caption="emp_id";
@@ -632,7 +632,7 @@ namespace humanresource.business.bo
 			try
 			{
 				string strSql="SELECT emp_id,card_id,emp_fname,kind,id_card,no_sign,depart_id,job_id,rule_id,edu_id,native_id,nation_id,status_id,put_up,dorm_id,bed_id,group_id,birth_date,hire_date,cardbeg_date,cardend_date,leave_date,join_date,temp_month,iswait,dimission_type_id,sex,marriage,email,phone_code,address,post_code,hander_code,http_address,link_man,leave_cause,shifts,issued,issue_date,access_level,access_pwd,force_pwd,card_sn,photo,isPatrol,door_card,op_date,op_user,returncard_id,returncard_date,leave_text,def0,def1,def2,def3,def4,def5,def6,def7,def8,def9,remark,idencompany FROM Employee WHERE emp_id='"+(EMP_ID==null ? "" : StringConvert.ToSqlString(EMP_ID))+"'";
-				object[] ret=BusinessParams.BeldeViaDBAccess.QueryOneRecord(strSql);
+				object[] ret=BusinessParams.EastRiverDBAccess.QueryOneRecord(strSql);
 				if (ret != null)
 				{
 					EMP_ID=ret[0].ToString();
@@ -720,7 +720,7 @@ namespace humanresource.business.bo
 			{
 				string strSql="SELECT COUNT(*) FROM Employee";
 				if (strWhere != null && strWhere.Length!=0) strSql+= " WHERE " + strWhere;
-				object[] ret=BusinessParams.BeldeViaDBAccess.QueryOneRecord(strSql);
+				object[] ret=BusinessParams.EastRiverDBAccess.QueryOneRecord(strSql);
 				if (ret != null)
 				{
 					return Convert.ToInt32(ret[0].ToString());
@@ -745,7 +745,7 @@ namespace humanresource.business.bo
 				try
 				{
 					string strSql="DELETE FROM Employee WHERE emp_id='"+StringConvert.ToSqlString(EMP_ID)+"'";
-					BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSql);
+					BusinessParams.EastRiverDBAccess.ExecNonQuery(strSql);
 					result=true;
 				}
 				catch(Exception e)
@@ -768,7 +768,7 @@ namespace humanresource.business.bo
 			{
 				string strSql="DELETE FROM Employee";
 				if (strWhere != null && strWhere.Length!=0 )strSql+=" WHERE " + strWhere;
-				BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSql);
+				BusinessParams.EastRiverDBAccess.ExecNonQuery(strSql);
 				result=true;
 			}
 			catch(Exception e)
@@ -1105,7 +1105,7 @@ namespace humanresource.business.bo
 				strSql+=" WHERE emp_id='"+StringConvert.ToSqlString(EMP_ID)+"'";
 				try
 				{
-					BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSql);
+					BusinessParams.EastRiverDBAccess.ExecNonQuery(strSql);
 					result=true;
 				}
 				catch(Exception e)
@@ -1140,7 +1140,7 @@ namespace humanresource.business.bo
 					}	
 				}
 				//启动事务控制
-				BusinessParams.BeldeViaDBAccess.BeginTransaction();
+				BusinessParams.EastRiverDBAccess.BeginTransaction();
 				//更新操作
                 dv.RowStateFilter= DataViewRowState.ModifiedCurrent;
 				for(int i=0;i<dv.Count;i++)
@@ -1164,7 +1164,7 @@ namespace humanresource.business.bo
 							}							
 						}
 						strSql+=" WHERE emp_id='"+StringConvert.ToSqlString(dv[i]["emp_id"].ToString())+"'";
-						BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSql);
+						BusinessParams.EastRiverDBAccess.ExecNonQuery(strSql);
 					}
 				}
 				//添加操作
@@ -1196,7 +1196,7 @@ namespace humanresource.business.bo
 						}
 					}
 					strSql+=")";
-					BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSql);		
+					BusinessParams.EastRiverDBAccess.ExecNonQuery(strSql);		
 				}
 				//删除操作
 				dv.RowStateFilter= DataViewRowState.Deleted;
@@ -1206,7 +1206,7 @@ namespace humanresource.business.bo
 					this.Delete();
 				}
 				//提交事务
-				BusinessParams.BeldeViaDBAccess.EndTransaction(true);
+				BusinessParams.EastRiverDBAccess.EndTransaction(true);
 				//接收所有更改
 				dv.Table.AcceptChanges();
 				result=true;
@@ -1214,7 +1214,7 @@ namespace humanresource.business.bo
 			catch(Exception e)
 			{
 				//回退事务
-				BusinessParams.BeldeViaDBAccess.EndTransaction(false);
+				BusinessParams.EastRiverDBAccess.EndTransaction(false);
 				ProcessException("更新多条记录失败",e.Message);
 			}
 			dv.RowStateFilter=DataViewRowState.CurrentRows;
@@ -1674,7 +1674,7 @@ namespace humanresource.business.bo
 			strSql+=tmpSql+")";
 			try
 			{
-				BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSql);
+				BusinessParams.EastRiverDBAccess.ExecNonQuery(strSql);
 				result=true;
 			}
 			catch(Exception e)
@@ -1703,7 +1703,7 @@ namespace humanresource.business.bo
 					}
 				}
 				//启动事务控制
-				BusinessParams.BeldeViaDBAccess.BeginTransaction();
+				BusinessParams.EastRiverDBAccess.BeginTransaction();
 				for(int i=0;i<dv.Count;i++)
 				{
 					string strSql="INSERT INTO Employee (";
@@ -1733,10 +1733,10 @@ namespace humanresource.business.bo
 						}
 					}
 					strSql+=")";
-					BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSql);
+					BusinessParams.EastRiverDBAccess.ExecNonQuery(strSql);
 				}
 				//提交事务
-				BusinessParams.BeldeViaDBAccess.EndTransaction(true);
+				BusinessParams.EastRiverDBAccess.EndTransaction(true);
 				//接收所有更改
 				dv.Table.AcceptChanges();
 				result=true;
@@ -1744,7 +1744,7 @@ namespace humanresource.business.bo
 			catch(Exception e)
 			{
 				//回退事务
-				BusinessParams.BeldeViaDBAccess.EndTransaction(false);
+				BusinessParams.EastRiverDBAccess.EndTransaction(false);
 				ProcessException("新增多条记录失败",e.Message);
 			}
 			return result;

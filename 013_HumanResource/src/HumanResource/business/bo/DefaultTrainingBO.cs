@@ -6,7 +6,6 @@ using rennenex.business;
 using rennenex.business.common;
 using rennenex.db;
 using rennenex.util;
-using rennenex.security;
 
 using humanresource.business.bi;
 

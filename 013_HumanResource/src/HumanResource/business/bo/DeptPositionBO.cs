@@ -3,7 +3,6 @@ using System.Data;
 
 
 using rennenex.db;
-using rennenex.exception;
 
 using rennenex.business;
 

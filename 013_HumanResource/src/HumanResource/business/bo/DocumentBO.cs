@@ -1,6 +1,5 @@
 using rennenex.db;
 using rennenex.business.common;
-using rennenex.business.commondata;
 using System;
 using System.IO;
 using System.Data;
@@ -170,16 +169,10 @@ namespace humanresource.business.bo
                         else if (ABusinessParams.BusinessParams.DBType.Equals(DBType.DBSourceType.MSSqlSource))
                         {
 
-                            SqlConnection sqlConn = new SqlConnection(strConn);
-                            sqlConn.Open();
-
-                            SqlCommand sqlCommand = new SqlCommand(strSQL, sqlConn);
-                            {
-                                sqlCommand.Parameters.Add("@sourcefile", buffer);
-                            }	
-                            
-                            sqlCommand.ExecuteNonQuery();
-                            sqlConn.Close();
+                            IDataParameter param = DBAccessFactory.GetDBAccess().CreateParameter(0);
+                            param.ParameterName = "@sourcefile";
+                            param.Value = buffer;
+                            DBAccessFactory.GetDBAccess().ExecNonQuery(strSQL, new IDataParameter[]{param});
                         }
                         else if (ABusinessParams.BusinessParams.DBType.Equals(DBType.DBSourceType.OdbcSource))
                         {
@@ -541,24 +534,10 @@ namespace humanresource.business.bo
 				else if(ABusinessParams.BusinessParams.DBType.Equals(DBType.DBSourceType.MSSqlSource))
 				{
 
-					SqlConnection sqlConn = new SqlConnection(strConn);
-					sqlConn.Open();
-
-					SqlCommand sqlCommand = new SqlCommand(strSQL,sqlConn);
-					if(imgarray != null)
-					{
-						SqlParameter sqlParameter = new SqlParameter(@"@photo", SqlDbType.Image);
-						sqlParameter.Value = imgarray;
-						sqlCommand.Parameters.Add(sqlParameter);
-					}	
-					else
-					{
-						SqlParameter sqlParameter = new SqlParameter(@"@photo", SqlDbType.Image);
-						sqlParameter.Value = System.DBNull.Value;
-						sqlCommand.Parameters.Add(sqlParameter);
-					}
-					sqlCommand.ExecuteNonQuery();
-					sqlConn.Close();
+					IDataParameter sqlParameter = DBAccessFactory.GetDBAccess().CreateParameter(0);
+					sqlParameter.ParameterName = "@photo";
+					sqlParameter.Value = imgarray != null ? (object)imgarray : System.DBNull.Value;
+					DBAccessFactory.GetDBAccess().ExecNonQuery(strSQL, new IDataParameter[]{sqlParameter});
 				}
 				else if(ABusinessParams.BusinessParams.DBType.Equals(DBType.DBSourceType.OdbcSource))
 				{

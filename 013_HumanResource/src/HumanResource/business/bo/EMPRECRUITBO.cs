@@ -9,11 +9,11 @@ using rennenex.business;
 using rennenex.db;
 using rennenex.util;
 using humanresource.business.bi;
-using humanresource.business.ABusinessParams;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 
 namespace humanresource.business.bo
 {
+	using static humanresource.business.ABusinessParams;
 	/// <summary>
 	/// 简历
 	/// </summary>
@@ -177,19 +177,10 @@ namespace humanresource.business.bo
 				}
 				else if(BusinessParams.DBType.Equals(DBType.MSSQL))
 				{
-					SqlConnection connection = new SqlConnection(strConnection);
-					connection.Open();
-					SqlCommand command = new SqlCommand(sql,connection);
-                    if (imgarray != null)
-                    {
-                        command.Parameters.Add(new SqlParameter("@photo", SqlDbType.Image)).Value = imgarray;
-                    }
-                    else
-                    {
-                        command.Parameters.Add(new SqlParameter("@photo", SqlDbType.Image)).Value = System.DBNull.Value;
-                    }
-					command.ExecuteNonQuery();
-					connection.Close();	
+					IDataParameter param = DBAccessFactory.GetDBAccess().CreateParameter(0);
+					param.ParameterName = "@photo";
+					param.Value = imgarray != null ? (object)imgarray : System.DBNull.Value;
+					DBAccessFactory.GetDBAccess().ExecNonQuery(sql, new IDataParameter[]{param});
 				}
 				else if(BusinessParams.DBType.Equals(DBType.ODBC))
 				{

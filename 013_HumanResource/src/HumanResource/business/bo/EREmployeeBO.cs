@@ -2,7 +2,6 @@ using System;
 using humanresource.business.bi;
 using rennenex.db;
 using rennenex.util;
-using HumanResource.CommonLib;
 using System.Data.Odbc;
 using System.Data.OleDb;
 

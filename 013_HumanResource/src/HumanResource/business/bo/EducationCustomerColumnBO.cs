@@ -2,7 +2,7 @@ using System;
 using System.Data ;
 using humanresource.business.bi ;
 using rennenex.db;
-using ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 using rennenex.business;
 using rennenex.business.common;
 using rennenex.util;

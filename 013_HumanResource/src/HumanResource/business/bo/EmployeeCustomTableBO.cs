@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Collections;
 using rennenex.db;
-using rennenex.exception; 
 using rennenex.business;
 using rennenex.util;
 using rennenex.business.bi;

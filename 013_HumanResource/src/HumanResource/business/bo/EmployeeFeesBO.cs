@@ -4,7 +4,6 @@ using rennenex.util;
 using rennenex.db;
 using humanresource.business.bi;
 using System.Data;
-using rennenex.business.factory;
 namespace humanresource.business.bo
 {
 	public class EmployeeFeesBO:DefaultEmployeeFeesBO,EmployeeFeesBI

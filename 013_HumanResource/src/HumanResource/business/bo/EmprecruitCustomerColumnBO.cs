@@ -8,7 +8,7 @@ using rennenex.business;
 using rennenex.business.common;
 
 using humanresource.business.bi;
-using ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 
 namespace humanresource.business.bo
 {

@@ -1,7 +1,5 @@
 using System;
 using rennenex.db;
-using rennenex.exceptions;
-using rennenex.http;
 using System.Data;
 
 namespace humanresource.business.bo

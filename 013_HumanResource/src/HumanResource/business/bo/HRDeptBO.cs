@@ -2,10 +2,10 @@ using System;
 using rennenex.business.util;
 using rennenex.db;
 using rennenex.business.common;
-using ABusinessParams;
 
 namespace humanresource.business.bo
 {
+	using static humanresource.business.ABusinessParams;
 	/// <summary>
 	/// 人事部门BO
 	/// </summary>
@@ -31,7 +31,7 @@ namespace humanresource.business.bo
             {
                 string strSQL = "SELECT deptid FROM hrdept";
                 strSQL += " WHERE remark='" + SqlQuote(deptid) + "'";
-                object[] objs = BusinessParams.BeldeViaDBAccess.QueryOneRecord(strSQL);
+                object[] objs = BusinessParams.EastRiverDBAccess.QueryOneRecord(strSQL);
                 if (objs != null)
                 {
                     id = objs[0].ToString().Trim();
@@ -56,7 +56,7 @@ namespace humanresource.business.bo
             {
                 string strSQL = "SELECT max(deptid) FROM hrdept";
                 strSQL += " WHERE deptid like '" + SqlQuote(deptid) + "__'";
-                object[] objs = BusinessParams.BeldeViaDBAccess.QueryOneRecord(strSQL);
+                object[] objs = BusinessParams.EastRiverDBAccess.QueryOneRecord(strSQL);
                 if (objs != null)
                 {
                     id = objs[0].ToString().Trim();
@@ -81,7 +81,7 @@ namespace humanresource.business.bo
                 strSQL += " WHERE remark='" + SqlQuote(rennenexid) + "'";
                 try
                 {
-                    BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSQL);
+                    BusinessParams.EastRiverDBAccess.ExecNonQuery(strSQL);
                     return true;
                 }
                 catch (Exception err)
@@ -105,7 +105,7 @@ namespace humanresource.business.bo
                 strSQL += ",deptno = replace(deptno";
                 strSQL += ",'" + SqlQuote(oldid) + "','" + SqlQuote(newid) + "')";
                 strSQL += " WHERE deptid like '" + SqlQuote(oldid) + "%'";
-                BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSQL);
+                BusinessParams.EastRiverDBAccess.ExecNonQuery(strSQL);
                 return true;
             }
             catch (Exception err)

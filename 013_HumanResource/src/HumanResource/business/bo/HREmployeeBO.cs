@@ -17,7 +17,7 @@ namespace humanresource.business.bo
 			string strUpdateStatement="UPDATE hremployee SET deptid='"+StringConvert.ToSqlString(destDeptID)+"' WHERE deptid='"+StringConvert.ToSqlString(srcDeptID)+"'";
             try
             {
-                ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strUpdateStatement);
+                ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strUpdateStatement);
                 bSuccess=true;
             }
             catch(Exception ex)

@@ -3,10 +3,10 @@ using System.Data;
 using rennenex.db;
 using rennenex.business;
 using rennenex.business.util;
-using ABusinessParams;
 
 namespace humanresource.business.bo
 {
+	using static humanresource.business.ABusinessParams;
 	/// <summary>
 	/// 与金蝶数据库同步的员工BO
 	/// </summary>
@@ -112,7 +112,7 @@ namespace humanresource.business.bo
             try
             {
                 string strSQL = "SELECT max(fitemid) FROM t_item";
-                object[] objrecord1 = BusinessParams.BeldeViaDBAccess.QueryOneRecord(strSQL);
+                object[] objrecord1 = BusinessParams.EastRiverDBAccess.QueryOneRecord(strSQL);
 
                 // When QueryOneRecord returns null, nothing is inserted and the method falls
                 // through to return false without reporting an error.
@@ -224,7 +224,7 @@ namespace humanresource.business.bo
                     {
                         //会计科目
                         string s = "SELECT fitemid FROM t_item where fnumber='" + SqlQuote(_eremp.EMPLOYEENO) + "'";
-                        object[] objrecord = BusinessParams.BeldeViaDBAccess.QueryOneRecord(s);
+                        object[] objrecord = BusinessParams.EastRiverDBAccess.QueryOneRecord(s);
                         // If no matching external row exists, the local record is not updated
                         // either and false is returned.
                         if (objrecord != null)

@@ -3,7 +3,7 @@ using System.Data;
 
 using rennenex.business;
 using rennenex.business.bi;
-using rennenex.business.ABusinessFactory;
+using static rennenex.business.ABusinessFactory;
 using rennenex.db;
 
 using humanresource.business.bi;
@@ -15,6 +15,11 @@ namespace humanresource.business.bo
 	/// </summary>
 	public class LodgingBO : DefaultLodgingBO, LodgingBI
 	{
+		public void ProcessException(string strOperateInfo, Exception e)
+		{
+			ProcessException(strOperateInfo, e.Message);
+		}
+
         public override DataView QueryByCondition(string strWhere)
         {
             DataView dataView = null;

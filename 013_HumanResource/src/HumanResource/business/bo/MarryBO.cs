@@ -3,9 +3,7 @@ using System.Data;
 using rennenex.business;
 using humanresource.business.bi;
 using rennenex.db;
-using rennenex.dbaccess;
 using rennenex.util;
-using humanresource.business.common;
 
 namespace humanresource.business.bo
 {

@@ -18,7 +18,7 @@ namespace humanresource.business.bo
 				string strSQL="select * from (SELECT a.parttimejobid,a.employeeid,a.deptid,{0} a.employeeno,a.employeename,a.positionname,a.startdate,a.enddate,a.accountid,a.accountname,a.fromdeptid,{1}a.description"
 					+" FROM v_parttimejob a "
 					+" left join u_parentdepts b on a.deptid=b.deptid left join u_parentdepts c on a.fromdeptid=c.deptid) d";
-				OrgLevelBI OrgLevelBL=(OrgLevelBI)ABusinessFactory.BusinessFactory.CreateOrgLevelBI();
+				OrgLevelBI OrgLevelBL=(OrgLevelBI)rennenex.business.ABusinessFactory.BusinessFactory.CreateOrgLevelBI();
 				DataView tempDataView=OrgLevelBL.QueryByCondition(null);
 				if(tempDataView==null||tempDataView.Count==0)
 				{

@@ -4,7 +4,6 @@ using humanresource.business.bi;
 using rennenex.business;
 using rennenex.business.bo;
 using rennenex.db;
-using rennenex.exceptions;
 using rennenex.util;
 using rennenex.util.tools;
 
@@ -22,7 +21,7 @@ namespace humanresource.business.bo
 	/// business logic of BOs change the DefaultBO template file
 	/// in the BO path.
 	/// </remarks>
-	public class ReminderBO : DefaultReminderBO
+	public class ReminderBO : DefaultReminderBO, ReminderBI
 	{
 	
 		private rennenex.business.bi.UserBI userBI = rennenex.business.ABusinessFactory.BusinessFactory.CreateUserBI();

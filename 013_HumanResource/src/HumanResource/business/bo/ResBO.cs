@@ -4,11 +4,11 @@ using rennenex.util;
 using rennenex.util.system;
 using humanresource.business.bi;
 using humanresource.business.bo;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 
 namespace humanresource.business.bo
 {
-	public class ResBO : DefaultResBO 
+	public class ResBO : DefaultResBO, ResBI
 	{
 		public bool BorrowRes(string resid,decimal amount)
 		{

@@ -4,8 +4,6 @@ namespace humanresource.business.bo
     using System.Collections;
     using System.Data;
     using rennenex.business;
-    using rennenex.framework;
-    using rennenex.framework.util;
     using rennenex.util;
     using humanresource.business.bi;
     using rennenex.business.bo;

@@ -8,7 +8,7 @@ using rennenex.db;
 
 using humanresource.business.bi;
 using rennenex.util;
-using ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 
 namespace humanresource.business.bo
 {

@@ -1,6 +1,5 @@
 using System;
 using rennenex.business;
-using rennenex.business.exception;
 using humanresource.business.bi;
 using humanresource.business.bo;
 using System.Data;

@@ -5,8 +5,8 @@ namespace humanresource.business.bo
 	using System.Data;
 	using rennenex.business;
 	using rennenex.db;
-	using rennenex.business.transaction;
 	using humanresource.business.bi;
+	using ABusinessFactory = humanresource.business.ABusinessFactory;
 	public class RoomFeesBO: DefaultRoomFeesBO,RoomFeesBI
 	{
 		public override DataView QueryByCondition(string strWhere)

@@ -1,8 +1,6 @@
 namespace humanresource.business.bo
 {
     using rennenex.business;
-    using rennenex.framework;
-    using rennenex.framework.util;
     using rennenex.util;
     using humanresource.business.bi;
     using rennenex.business.bo;

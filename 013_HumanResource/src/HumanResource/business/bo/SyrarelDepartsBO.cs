@@ -2,9 +2,9 @@ using System;
 
 using rennenex.db;
 using humanresource.business.bi;
-using ABusinessParams;
 namespace humanresource.business.bo
 {
+	using static humanresource.business.ABusinessParams;
 	public class SyrarelDepartsBO : DefaultSyrarelDepartsBO ,SyrarelDepartsBI
 	{
 		private static string SqlText(string value)

@@ -16,7 +16,7 @@ namespace humanresource.business.bo
             string strSql = "UPDATE employee SET depart_id='"+StringConvert.ToSqlString(destDeptID ?? string.Empty)+"' WHERE depart_id='"+StringConvert.ToSqlString(srcDeptID ?? string.Empty)+"'";
             try
             {
-                ABusinessParams.BusinessParams.BeldeViaDBAccess.ExecNonQuery(strSql);
+                ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(strSql);
                 bResult = true;
             }
             catch (Exception ex)

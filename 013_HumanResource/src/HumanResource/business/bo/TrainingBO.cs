@@ -1,15 +1,11 @@
 using System;
 using System.Data;
 using rennenex.business;
+using rennenex.business.bi;
 using rennenex.db;
-using rennenex.dbaccess;
 using humanresource.business.bi;
-using humanresource.business.common;
-using humanresource.dbaccess;
 using rennenex.util.system;
 using rennenex.util;
-using humanresource.dbaccess.dbclient;
-using humanresource.business.bean;
 
 
 namespace humanresource.business.bo

@@ -5,7 +5,7 @@ using rennenex.util.system;
 
 namespace humanresource.business.bo
 {
-	public class TrainingPlanBO : DefaultTrainingPlanBO
+	public class TrainingPlanBO : DefaultTrainingPlanBO, humanresource.business.bi.TrainingPlanBI
 	{
 		public TrainingPlanBO():base()
 		{			

@@ -9,9 +9,9 @@ using System.Data.Odbc;
 using System.Data.OleDb;
 using System.IO;
 
-using humanresource.Business.bi;
+using humanresource.business.bi;
 
-namespace humanresource.Business.bo
+namespace humanresource.business.bo
 {
 	/// <summary>
 	/// UserExpandBO 的摘要说明。
@@ -61,15 +61,10 @@ namespace humanresource.Business.bo
 
 						conn.Close();
 					}else if(humanresource.business.ABusinessParams.BusinessParams.DBType.Equals(CommandGlobalVarStringValue.SQLSERVER)){
-						SqlConnection conn=new SqlConnection(strConn);
-						conn.Open();
-
-						SqlCommand cmd=new SqlCommand(strSQL,conn);
-
-						cmd.Parameters.Add("@sourcefile",MyData);
-						cmd.ExecuteNonQuery();
-
-						conn.Close();
+						System.Data.IDataParameter param = DBAccessFactory.GetDBAccess().CreateParameter(0);
+						param.ParameterName = "@sourcefile";
+						param.Value = MyData;
+						DBAccessFactory.GetDBAccess().ExecNonQuery(strSQL, new System.Data.IDataParameter[]{param});
 					}else if(humanresource.business.ABusinessParams.BusinessParams.DBType.Equals(CommandGlobalVarStringValue.ODBC)){
 						OdbcConnection conn=new OdbcConnection(strConn);
 						conn.Open();
@@ -128,14 +123,7 @@ namespace humanresource.Business.bo
 
 						conn.Close();
 					}else if(humanresource.business.ABusinessParams.BusinessParams.DBType.Equals(CommandGlobalVarStringValue.SQLSERVER)){
-						SqlConnection conn=new SqlConnection(strConn);
-						conn.Open();
-
-						SqlCommand cmd=new SqlCommand(strSQL,conn);
-
-						cmd.ExecuteNonQuery();
-
-						conn.Close();
+						DBAccessFactory.GetDBAccess().ExecNonQuery(strSQL);
 					}else if(humanresource.business.ABusinessParams.BusinessParams.DBType.Equals(CommandGlobalVarStringValue.ODBC)){
 						OdbcConnection conn=new OdbcConnection(strConn);
 						conn.Open();

@@ -1,5 +1,4 @@
 using System;
-using rennenex.orm;
 using rennenex.db;
 using rennenex.business;
 using System.Data;

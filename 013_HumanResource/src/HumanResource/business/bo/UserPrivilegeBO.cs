@@ -9,7 +9,7 @@ using rennenex.db;
 using rennenex.util;
 using humanresource.business;
 using humanresource.business.bi;
-using rennenex.business.ABusinessFactory;
+using static rennenex.business.ABusinessFactory;
 
 namespace humanresource.business.bo
 {

@@ -1,6 +1,6 @@
 namespace humanresource.business.bo
 {
-    using ABusinessFactory;
+    using static humanresource.business.ABusinessFactory;
     using humanresource.business.bi;
     using System.Data;
     using rennenex.business.bi;

@@ -1,7 +1,6 @@
 using System.Data.SqlClient;
 using rennenex.db;
 using rennenex.business.common;
-using rennenex.common;
 
 namespace hr.business.bi
 {  
@@ -85,4 +84,16 @@ namespace hr.business.bi
 	}
 
 	#endregion
+
+	/// <summary>
+	/// EndTryoutApply 业务处理逻辑接口
+	/// </summary>
+	public interface EndTryoutApplyBI : DefaultEndTryoutApplyBI
+	{
+		/// <summary>
+		/// 处理同意请求
+		/// </summary>
+		/// <returns></returns>
+		bool Accept();
+	}
 }

@@ -37,4 +37,12 @@ namespace hr.business.bi
 		public const string DESCRIPTION = "备注";
 		public static readonly string[] Columns = {LEAVEAPPLYID, EMPLOYEEID, STARTDATE, ENDDATE, LEAVETYPE, LEAVEDATE, LEAVECAUSE, LEAVEDESC, EMPLOYEESAY, COMPANYSAY, STATUS, DESCRIPTION};
 	}
+
+	/// <summary>
+	/// LeaveApply 业务处理逻辑接口
+	/// </summary>
+	public interface LeaveApplyBI : DefaultLeaveApplyBI
+	{
+		bool Accept();
+	}
 }

@@ -104,4 +104,11 @@ namespace hr.business.bi
 		public const string VALIDDATE  = "招聘有效期限";
 		public const string NETJOBNO = "网络编号";
 	}
+
+	/// <summary>
+	/// RecruitList 业务处理逻辑接口
+	/// </summary>
+	public interface RecruitListBI : DefaultRecruitListBI
+	{
+	}
 }

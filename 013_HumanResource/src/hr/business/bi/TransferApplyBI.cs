@@ -133,4 +133,12 @@ namespace hr.business.bi
         public const string NEWEMPLOYEETYPE = "调动后类型";
         public const string NEWPOSITIONTYPE = "调动后工种";
     }
+
+	/// <summary>
+	/// TransferApply 业务处理逻辑接口
+	/// </summary>
+	public interface TransferApplyBI : DefaultTransferApplyBI
+	{
+		bool Accept();
+	}
 }

@@ -2,7 +2,6 @@ using System;
 using hr.business.bi;
 using rennenex.business;
 using rennenex.business.common;
-using rennenex.config;
 using rennenex.db;
 using System.Data;
 using rennenex.util;

@@ -1,4 +1,3 @@
-using hr.kernel;
 using humanresource.business;
 using humanresource.business.bi;
 using System;

@@ -9,7 +9,7 @@ namespace hr.business.bo
 	/// <summary>
 	/// 离职申请业务对象，支持审批流程。
 	/// </summary>
-	public class LeaveApplyBO:hr.business.bo.DefaultLeaveApplyBO,LeaveApplyBI
+	public class LeaveApplyBO:hr.business.bo.DefaultLeaveApplyBO,LeaveApplyBI,IFlow
 	{
 		private FlowHelper _flowhelper=new FlowHelper();
 		private string _flowid;
@@ -134,7 +134,7 @@ namespace hr.business.bo
 			{
 				this._employeebi.IDValue=this.EMPLOYEEID;
 				
-				if(this._employeebi.Dismiss(false,this.LEAVEDATE,this.LEAVECAUSE,this.DESCRIPTION))
+				if(this._employeebi.Dismiss(false,this.LEAVEDATE,this.LEAVETYPE,this.LEAVECAUSE))
 				{
 					bRtn=true;
 				}

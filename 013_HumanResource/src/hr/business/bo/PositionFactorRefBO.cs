@@ -1,6 +1,6 @@
 namespace hr.business.bo
 {
-    using ABusinessFactory;
+    using static humanresource.business.ABusinessFactory;
     using hr.business;
     using hr.business.bi;
     using hr.util;

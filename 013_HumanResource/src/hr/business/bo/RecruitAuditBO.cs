@@ -3,9 +3,7 @@ using hr.business.bi;
 
 using rennenex.business.common;
 using rennenex.db;
-using rennenex.exceptions;
 using rennenex.business;
-using rennenex.security;
 using rennenex.util.tools;
 using rennenex.flow;
 
@@ -23,7 +21,7 @@ namespace hr.business.bo
 	/// business logic of BOs change the DefaultBO template file
 	/// in the BO path.
 	/// </remarks>
-	public class RecruitAuditBO : DefaultRecruitAuditBO ,IFlow
+	public class RecruitAuditBO : DefaultRecruitAuditBO ,RecruitAuditBI ,IFlow
 	{
 		private string _flowid;
 		private string _flowname;

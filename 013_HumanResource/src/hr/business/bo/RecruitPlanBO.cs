@@ -12,7 +12,7 @@ namespace hr.business.bo
 	/// <summary>
 	/// 人员招聘计划的前端逻辑对象
 	/// </summary>
-	public class RecruitPlanBO :DefaultRecruitPlanBO,IFlow
+	public class RecruitPlanBO :DefaultRecruitPlanBO,hr.business.bi.RecruitPlanBI,IFlow
 	{
 		public RecruitPlanBO():base()
 		{

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 
 using hr.business.bi;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 using humanresource.business.bi;
 using rennenex.business;
 using rennenex.db;
@@ -11,7 +11,7 @@ using rennenex.util;
 
 namespace hr.business.bo
 {
-	public class TransferApplyBO : DefaultTransferApplyBO, TransferApplyBI
+	public class TransferApplyBO : DefaultTransferApplyBO, TransferApplyBI, IFlow
 	{
 		private string _flowid;
 		private string _flowname;

@@ -9,8 +9,8 @@ using rennenex.business.common;
 using rennenex.util;
 using rennenex.business;
 
-using humanresource.business.ABusinessFactory;
-using humanresource.util;
+using static humanresource.business.ABusinessFactory;
+using HumanResource.Util;
 using humanresource.business.bi;
 using humanresource.business;
 

@@ -1,0 +1,12 @@
+using rennenex.business.common;
+using rennenex.business;
+
+namespace att.business.bi
+{
+	/// <summary>
+	/// 调班单
+	/// </summary>
+	public interface AttChangeBillBI : DefaultAttChangeBillBI, BusinessInterface, BaseBI
+	{
+	}
+}

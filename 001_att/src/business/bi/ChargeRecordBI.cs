@@ -1,0 +1,12 @@
+using rennenex.business.common;
+using rennenex.business;
+
+namespace att.business.bi
+{
+	/// <summary>
+	/// 充值记录
+	/// </summary>
+	public interface ChargeRecordBI : DefaultChargeRecordBI, BusinessInterface, BaseBI
+	{
+	}
+}

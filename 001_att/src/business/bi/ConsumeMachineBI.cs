@@ -1,0 +1,12 @@
+using rennenex.business.common;
+using rennenex.business;
+
+namespace att.business.bi
+{
+	/// <summary>
+	/// 消费机
+	/// </summary>
+	public interface ConsumeMachineBI : DefaultConsumeMachineBI, BusinessInterface, BaseBI
+	{
+	}
+}

@@ -1,0 +1,99 @@
+using rennenex.business.common;
+using rennenex.business;
+
+namespace att.business.bi
+{
+	/// <summary>
+	/// 考勤日报的字段接口
+	/// </summary>
+	public interface DefaultAttDailyReportBI : BusinessInterface ,BaseBI
+	{
+		string ATTDAILYREPORTID{set;get;}
+		string EMPLOYEEID{set;get;}
+		string REPORTDATE{set;get;}
+		string SHIFTNAME{set;get;}
+		string IN1{set;get;}
+		string OUT1{set;get;}
+		string IN2{set;get;}
+		string OUT2{set;get;}
+		string IN3{set;get;}
+		string OUT3{set;get;}
+		string IN4{set;get;}
+		string OUT4{set;get;}
+		string IN5{set;get;}
+		string OUT5{set;get;}
+		string ATT00{set;get;}
+		string ATT01{set;get;}
+		string ATT02{set;get;}
+		string ATT03{set;get;}
+		string ATT04{set;get;}
+		string ATT05{set;get;}
+		string ATT06{set;get;}
+		string ATT07{set;get;}
+		string ATT08{set;get;}
+		string ATT09{set;get;}
+		string ATT10{set;get;}
+		string ATT11{set;get;}
+		string ATT12{set;get;}
+		string ATT13{set;get;}
+		string ATT14{set;get;}
+		string ATT15{set;get;}
+		string ATT16{set;get;}
+		string ATT17{set;get;}
+		string ATT18{set;get;}
+		string ATT19{set;get;}
+		string ATT20{set;get;}
+		string ATT21{set;get;}
+		string ATT22{set;get;}
+		string ATT23{set;get;}
+		string ATT24{set;get;}
+		string ATT25{set;get;}
+		string ATT26{set;get;}
+		string ATT27{set;get;}
+		string ATT28{set;get;}
+		string ATT29{set;get;}
+		string ATT30{set;get;}
+		string ATT31{set;get;}
+		string ATT32{set;get;}
+		string ATT33{set;get;}
+		string ATT34{set;get;}
+		string ATT35{set;get;}
+		string ATT36{set;get;}
+		string ATT37{set;get;}
+		string ATT38{set;get;}
+		string ATT39{set;get;}
+		string ATT40{set;get;}
+		string ATT41{set;get;}
+		string ATT42{set;get;}
+		string ATT43{set;get;}
+		string ATT44{set;get;}
+		string ATT45{set;get;}
+		string ATT46{set;get;}
+		string ATT47{set;get;}
+		string ATT48{set;get;}
+		string ATT49{set;get;}
+		string ATTSTRING00{set;get;}
+		string ATTSTRING01{set;get;}
+		string ATTSTRING02{set;get;}
+		string ATTSTRING03{set;get;}
+		string ATTSTRING04{set;get;}
+		string ATTSTRING05{set;get;}
+		string ATTSTRING06{set;get;}
+		string ATTSTRING07{set;get;}
+		string ATTSTRING08{set;get;}
+		string ATTSTRING09{set;get;}
+		string STATUS{set;get;}
+		string DESCRIPTION{set;get;}
+		string ATTCLASS1{set;get;}
+		string ATTCLASS2{set;get;}
+		string ATTCLASS3{set;get;}
+		string ATTCLASS4{set;get;}
+		string ATTCLASS5{set;get;}
+		string COUNTOVERTIME1{set;get;}
+		string COUNTOVERTIME2{set;get;}
+		string COUNTOVERTIME3{set;get;}
+		string COUNTOVERTIME4{set;get;}
+		string COUNTOVERTIME5{set;get;}
+		string DAYOFWEEK{set;get;}
+	}
+}

@@ -1,0 +1,14 @@
+using att.business.bi;
+
+namespace att.business.bo
+{
+	/// <summary>
+	/// 考勤日报
+	/// </summary>
+	public class AttDailyReportBO : DefaultAttDailyReportBO, AttDailyReportBI
+	{
+		public AttDailyReportBO()
+		{
+		}
+	}
+}

@@ -1,0 +1,14 @@
+using att.business.bi;
+
+namespace att.business.bo
+{
+	/// <summary>
+	/// 充值记录
+	/// </summary>
+	public class ChargeRecordBO : DefaultChargeRecordBO, ChargeRecordBI
+	{
+		public ChargeRecordBO()
+		{
+		}
+	}
+}

@@ -1,0 +1,565 @@
+using System;
+using System.Data;
+using rennenex.business;
+using rennenex.business.common;
+using rennenex.db;
+using rennenex.util;
+using eval.business.bi;
+
+namespace eval.business.bo
+{
+	/// <summary>
+	/// IndicatorpropertyBO 的缺省实现
+	/// </summary>
+	public class DefaultIndicatorpropertyBO : DefaultIndicatorpropertyBI
+	{
+		public event BusinessErrorEventHandler FireBusinessError;
+
+		bool bChinese = true;
+
+		public DefaultIndicatorpropertyBO()
+		{
+			FireBusinessError += new BusinessErrorEventHandler(this.OnFireBusinessError);
+		}
+
+		public void ProcessException(string strOperateInfo, string strErrMsg)
+		{
+			FireBusinessError(this, new BusinessErrorEventArgs(strErrMsg, strOperateInfo));
+		}
+
+		protected void OnFireBusinessError(object sender, BusinessErrorEventArgs e)
+		{
+			Log.AddLog(e.ErrMsg);
+		}
+
+		/// <summary>
+		/// 生成SQL参数（名称前加@，空串存为null）
+		/// </summary>
+		protected IDataParameter Param(string strName, string strValue)
+		{
+			IDataParameter param = DBAccessFactory.GetDBAccess().CreateParameter(0);
+			param.ParameterName = "@" + strName;
+			param.Value = (strValue == null || strValue.Length == 0) ? (object)DBNull.Value : strValue;
+			return param;
+		}
+
+		/// <summary>
+		/// 检索单个值（第一条记录的第一列），没有记录时返回空串
+		/// </summary>
+		protected string QueryValue(string strSql, params IDataParameter[] parameters)
+		{
+			try
+			{
+				object[] objs = DBAccessFactory.GetDBAccess().QueryOneRecord(strSql, parameters);
+				if (objs != null)
+					return objs[0].ToString();
+			}
+			catch (Exception e)
+			{
+				ProcessException("检索数据失败", e.Message);
+			}
+			return "";
+		}
+
+		/// <summary>
+		/// 检索数据集，strWhere和strOrder作用于strSql的结果集
+		/// </summary>
+		protected DataView QueryView(string strSql, string strWhere, string strOrder, params IDataParameter[] parameters)
+		{
+			try
+			{
+				strSql = "SELECT * FROM (" + strSql + ") v";
+				if (strWhere != null && strWhere.Length > 0)
+					strSql += " WHERE " + strWhere;
+				if (strOrder != null)
+					strSql += " ORDER BY " + strOrder;
+				return DBAccessFactory.GetDBAccess().QueryDataView(strSql, parameters, "t_indicatorproperty");
+			}
+			catch (Exception e)
+			{
+				ProcessException("检索数据集失败", e.Message);
+			}
+			return null;
+		}
+
+		#region IndicatorpropertyENColumn Members
+
+		string m_indicatorpropertyid;
+		public string INDICATORPROPERTYID
+		{
+			get { return m_indicatorpropertyid; }
+			set { m_indicatorpropertyid = value; }
+		}
+
+		string m_propertygroupid;
+		public string PROPERTYGROUPID
+		{
+			get { return m_propertygroupid; }
+			set { m_propertygroupid = value; }
+		}
+
+		string m_propertyname;
+		public string PROPERTYNAME
+		{
+			get { return m_propertyname; }
+			set { m_propertyname = value; }
+		}
+
+		string m_valuetype;
+		public string VALUETYPE
+		{
+			get { return m_valuetype; }
+			set { m_valuetype = value; }
+		}
+
+		string m_propertytype;
+		public string PROPERTYTYPE
+		{
+			get { return m_propertytype; }
+			set { m_propertytype = value; }
+		}
+
+		string m_digit;
+		public string DIGIT
+		{
+			get { return m_digit; }
+			set { m_digit = value; }
+		}
+
+		string m_summaryfunction;
+		public string SUMMARYFUNCTION
+		{
+			get { return m_summaryfunction; }
+			set { m_summaryfunction = value; }
+		}
+
+		string m_description;
+		public string DESCRIPTION
+		{
+			get { return m_description; }
+			set { m_description = value; }
+		}
+
+		string m_ordered;
+		public string ORDERED
+		{
+			get { return m_ordered; }
+			set { m_ordered = value; }
+		}
+
+		#endregion
+
+		#region IndicatorpropertyENValue Members
+
+		public bool IsShowChineseColumnName
+		{
+			get { return bChinese; }
+			set { bChinese = value; }
+		}
+
+		public string IDValue
+		{
+			get { return m_indicatorpropertyid; }
+			set { m_indicatorpropertyid = value; }
+		}
+
+		string newid;
+		public string NewID
+		{
+			get
+			{
+				if (newid == null)
+					return DBAccessFactory.GetDBAccess().GetNewId("t_indicatorproperty");
+				string temp = newid;
+				newid = null;
+				return temp;
+			}
+			set { newid = value; }
+		}
+		#endregion
+
+		/// <summary>
+		/// 表的全部字段（取自IndicatorpropertyEnColumn）
+		/// </summary>
+		protected static readonly string[] AllColumns = {
+			IndicatorpropertyEnColumn.INDICATORPROPERTYID,
+			IndicatorpropertyEnColumn.PROPERTYGROUPID,
+			IndicatorpropertyEnColumn.PROPERTYNAME,
+			IndicatorpropertyEnColumn.VALUETYPE,
+			IndicatorpropertyEnColumn.PROPERTYTYPE,
+			IndicatorpropertyEnColumn.DIGIT,
+			IndicatorpropertyEnColumn.SUMMARYFUNCTION,
+			IndicatorpropertyEnColumn.DESCRIPTION,
+			IndicatorpropertyEnColumn.ORDERED
+		};
+
+		/// <summary>
+		/// 检索出整个表
+		/// </summary>
+		public virtual DataView QueryByCondition(string strWhere)
+		{
+			DataView dv = null;
+			try
+			{
+				string strQuery = "SELECT indicatorpropertyid,propertygroupid,propertyname,valuetype,propertytype,digit,summaryfunction,description,ordered FROM t_indicatorproperty";
+				if (strWhere != null && strWhere.Length > 0)
+					strQuery = strQuery + " WHERE " + strWhere;
+
+				dv = DBAccessFactory.GetDBAccess().QueryDataView(strQuery, "t_indicatorproperty");
+				if (IsShowChineseColumnName)
+				{
+					dv.Table.Columns["indicatorpropertyid"].Caption = "属性编号";
+					dv.Table.Columns["propertygroupid"].Caption = "组编号";
+					dv.Table.Columns["propertyname"].Caption = "属性名称";
+					dv.Table.Columns["valuetype"].Caption = "值类型";
+					dv.Table.Columns["propertytype"].Caption = "属性类型";
+					dv.Table.Columns["digit"].Caption = "小数位数";
+					dv.Table.Columns["summaryfunction"].Caption = "统计函数";
+					dv.Table.Columns["description"].Caption = "备注";
+					dv.Table.Columns["ordered"].Caption = "排序";
+				}
+			}
+			catch (Exception e)
+			{
+				ProcessException("检索数据集失败", e.Message);
+			}
+			return dv;
+		}
+
+		/// <summary>
+		/// 检索出单条记录
+		/// </summary>
+		public virtual bool Retrieve()
+		{
+			bool bRetrieve = false;
+			try
+			{
+				string strQry = "SELECT indicatorpropertyid,propertygroupid,propertyname,valuetype,propertytype,digit,summaryfunction,description,ordered FROM t_indicatorproperty WHERE indicatorpropertyid=@indicatorpropertyid";
+				object[] objs = DBAccessFactory.GetDBAccess().QueryOneRecord(strQry, new IDataParameter[] { Param("indicatorpropertyid", INDICATORPROPERTYID) });
+				if (objs != null)
+				{
+					INDICATORPROPERTYID = objs[0].ToString();
+					PROPERTYGROUPID = objs[1].ToString();
+					PROPERTYNAME = objs[2].ToString();
+					VALUETYPE = objs[3].ToString();
+					PROPERTYTYPE = objs[4].ToString();
+					DIGIT = objs[5].ToString();
+					SUMMARYFUNCTION = objs[6].ToString();
+					DESCRIPTION = objs[7].ToString();
+					ORDERED = objs[8].ToString();
+					bRetrieve = true;
+				}
+			}
+			catch (Exception e)
+			{
+				ProcessException("检索单条记录失败", e.Message);
+			}
+			return bRetrieve;
+		}
+
+		/// <summary>
+		/// 根据条件检索记录数
+		/// </summary>
+		public virtual int GetCountByCondition(string strWhere)
+		{
+			try
+			{
+				string strSQL = "SELECT COUNT(*) FROM t_indicatorproperty";
+				if (strWhere != null && strWhere.Length > 0)
+					strSQL = strSQL + " WHERE " + strWhere;
+				object[] objs = DBAccessFactory.GetDBAccess().QueryOneRecord(strSQL);
+				if (objs != null)
+					return Convert.ToInt32(objs[0].ToString());
+			}
+			catch (Exception e)
+			{
+				ProcessException("根据条件检索记录数失败", e.Message);
+			}
+			return -1;
+		}
+
+		/// <summary>
+		/// 删除一条记录
+		/// </summary>
+		public virtual bool Delete()
+		{
+			bool bDelete = false;
+			if (INDICATORPROPERTYID != null && INDICATORPROPERTYID.Length > 0)
+			{
+				try
+				{
+					DBAccessFactory.GetDBAccess().ExecNonQuery("DELETE FROM t_indicatorproperty WHERE indicatorpropertyid=@indicatorpropertyid", new IDataParameter[] { Param("indicatorpropertyid", INDICATORPROPERTYID) });
+					bDelete = true;
+				}
+				catch (Exception e)
+				{
+					ProcessException("删除记录失败", e.Message);
+				}
+			}
+			return bDelete;
+		}
+
+		/// <summary>
+		/// 根据条件删除记录
+		/// </summary>
+		public virtual bool DeleteByCondition(string strWhere)
+		{
+			bool bDelete = false;
+			try
+			{
+				string strDel = "DELETE FROM t_indicatorproperty";
+				if (strWhere != null && strWhere.Length > 0)
+					strDel = strDel + " WHERE " + strWhere;
+				DBAccessFactory.GetDBAccess().ExecNonQuery(strDel);
+				bDelete = true;
+			}
+			catch (Exception e)
+			{
+				ProcessException("根据条件删除记录失败", e.Message);
+			}
+			return bDelete;
+		}
+
+		//
+		// 更新一条记录，没有编号时插入
+		//
+		public virtual bool Update()
+		{
+			if (INDICATORPROPERTYID == null || INDICATORPROPERTYID.Trim().Length == 0)
+				return Insert();
+
+			bool bUpdate = false;
+			System.Collections.ArrayList alParam = new System.Collections.ArrayList();
+			string strSet = "";
+			if (PROPERTYGROUPID != null)
+			{
+				strSet += ",propertygroupid=@propertygroupid";
+				alParam.Add(Param("propertygroupid", PROPERTYGROUPID));
+			}
+			if (PROPERTYNAME != null)
+			{
+				strSet += ",propertyname=@propertyname";
+				alParam.Add(Param("propertyname", PROPERTYNAME));
+			}
+			if (VALUETYPE != null)
+			{
+				strSet += ",valuetype=@valuetype";
+				alParam.Add(Param("valuetype", VALUETYPE));
+			}
+			if (PROPERTYTYPE != null)
+			{
+				strSet += ",propertytype=@propertytype";
+				alParam.Add(Param("propertytype", PROPERTYTYPE));
+			}
+			if (DIGIT != null)
+			{
+				strSet += ",digit=@digit";
+				alParam.Add(Param("digit", DIGIT));
+			}
+			if (SUMMARYFUNCTION != null)
+			{
+				strSet += ",summaryfunction=@summaryfunction";
+				alParam.Add(Param("summaryfunction", SUMMARYFUNCTION));
+			}
+			if (DESCRIPTION != null)
+			{
+				strSet += ",description=@description";
+				alParam.Add(Param("description", DESCRIPTION));
+			}
+			if (ORDERED != null)
+			{
+				strSet += ",ordered=@ordered";
+				alParam.Add(Param("ordered", ORDERED));
+			}
+			alParam.Add(Param("indicatorpropertyid", INDICATORPROPERTYID));
+			string strUpdate = "UPDATE t_indicatorproperty SET indicatorpropertyid=@indicatorpropertyid" + strSet + " WHERE indicatorpropertyid=@indicatorpropertyid";
+			try
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery(strUpdate, (IDataParameter[])alParam.ToArray(typeof(IDataParameter)));
+				bUpdate = true;
+			}
+			catch (Exception e)
+			{
+				ProcessException("更新记录失败", e.Message);
+			}
+			return bUpdate;
+		}
+
+		//
+		// 插入一条记录
+		//
+		public virtual bool Insert()
+		{
+			bool bInsert = false;
+			INDICATORPROPERTYID = NewID;
+
+			System.Collections.ArrayList alParam = new System.Collections.ArrayList();
+			string strInsert = "INSERT INTO t_indicatorproperty(indicatorpropertyid";
+			string strValues = ") VALUES (@indicatorpropertyid";
+			alParam.Add(Param("indicatorpropertyid", INDICATORPROPERTYID));
+			if (PROPERTYGROUPID != null)
+			{
+				strInsert += ",propertygroupid";
+				strValues += ",@propertygroupid";
+				alParam.Add(Param("propertygroupid", PROPERTYGROUPID));
+			}
+			if (PROPERTYNAME != null)
+			{
+				strInsert += ",propertyname";
+				strValues += ",@propertyname";
+				alParam.Add(Param("propertyname", PROPERTYNAME));
+			}
+			if (VALUETYPE != null)
+			{
+				strInsert += ",valuetype";
+				strValues += ",@valuetype";
+				alParam.Add(Param("valuetype", VALUETYPE));
+			}
+			if (PROPERTYTYPE != null)
+			{
+				strInsert += ",propertytype";
+				strValues += ",@propertytype";
+				alParam.Add(Param("propertytype", PROPERTYTYPE));
+			}
+			if (DIGIT != null)
+			{
+				strInsert += ",digit";
+				strValues += ",@digit";
+				alParam.Add(Param("digit", DIGIT));
+			}
+			if (SUMMARYFUNCTION != null)
+			{
+				strInsert += ",summaryfunction";
+				strValues += ",@summaryfunction";
+				alParam.Add(Param("summaryfunction", SUMMARYFUNCTION));
+			}
+			if (DESCRIPTION != null)
+			{
+				strInsert += ",description";
+				strValues += ",@description";
+				alParam.Add(Param("description", DESCRIPTION));
+			}
+			if (ORDERED != null)
+			{
+				strInsert += ",ordered";
+				strValues += ",@ordered";
+				alParam.Add(Param("ordered", ORDERED));
+			}
+			try
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery(strInsert + strValues + ")", (IDataParameter[])alParam.ToArray(typeof(IDataParameter)));
+				bInsert = true;
+			}
+			catch (Exception e)
+			{
+				ProcessException("插入记录失败", e.Message);
+			}
+			return bInsert;
+		}
+
+		/// <summary>
+		/// 按DataView中的行生成插入语句和参数
+		/// </summary>
+		protected void InsertRow(DataRowView row, System.Collections.ArrayList alColumn)
+		{
+			if (row["indicatorpropertyid"] == null || row["indicatorpropertyid"].ToString().Length == 0)
+				row["indicatorpropertyid"] = NewID;
+			string strSql = "INSERT INTO t_indicatorproperty (" + string.Join(",", (string[])alColumn.ToArray(typeof(string))) + ") VALUES (";
+			IDataParameter[] parameters = new IDataParameter[alColumn.Count];
+			for (int j = 0; j < alColumn.Count; ++j)
+			{
+				strSql += (j > 0 ? ",@" : "@") + alColumn[j];
+				parameters[j] = Param(alColumn[j].ToString(), row[alColumn[j].ToString()].ToString().Trim());
+			}
+			DBAccessFactory.GetDBAccess().ExecNonQuery(strSql + ")", parameters);
+		}
+
+		/// <summary>
+		/// DataView中含有的本表字段
+		/// </summary>
+		protected System.Collections.ArrayList GetColumns(DataView dv)
+		{
+			System.Collections.ArrayList alColumn = new System.Collections.ArrayList();
+			for (int i = 0; i < AllColumns.Length; ++i)
+			{
+				if (dv.Table.Columns[AllColumns[i]] != null)
+					alColumn.Add(AllColumns[i].ToLower());
+			}
+			return alColumn;
+		}
+
+		//
+		// 更新多条记录, 包括插入和修改
+		//
+		public virtual bool UpdateRows(DataView dv)
+		{
+			bool bUpdate = false;
+			try
+			{
+				System.Collections.ArrayList alColumn = GetColumns(dv);
+				DBAccessFactory.GetDBAccess().BeginTransaction();
+
+				dv.RowStateFilter = DataViewRowState.ModifiedCurrent;
+				for (int i = 0; i < dv.Count; ++i)
+				{
+					if (dv[i]["indicatorpropertyid"].ToString().Trim().Length > 0)
+					{
+						string strSql = "UPDATE t_indicatorproperty SET ";
+						IDataParameter[] parameters = new IDataParameter[alColumn.Count + 1];
+						for (int j = 0; j < alColumn.Count; ++j)
+						{
+							strSql += (j > 0 ? "," : "") + alColumn[j] + "=@" + alColumn[j];
+							parameters[j] = Param(alColumn[j].ToString(), dv[i][alColumn[j].ToString()].ToString().Trim());
+						}
+						parameters[alColumn.Count] = Param("keyid", dv[i]["indicatorpropertyid"].ToString());
+						DBAccessFactory.GetDBAccess().ExecNonQuery(strSql + " WHERE indicatorpropertyid=@keyid", parameters);
+					}
+				}
+
+				dv.RowStateFilter = DataViewRowState.Added;
+				for (int i = 0; i < dv.Count; ++i)
+					InsertRow(dv[i], alColumn);
+
+				dv.RowStateFilter = DataViewRowState.Deleted;
+				for (int i = 0; i < dv.Count; ++i)
+				{
+					IDValue = dv[i]["indicatorpropertyid"].ToString();
+					Delete();
+				}
+
+				DBAccessFactory.GetDBAccess().EndTransaction(true);
+				bUpdate = true;
+			}
+			catch (Exception e)
+			{
+				DBAccessFactory.GetDBAccess().EndTransaction(false);
+				ProcessException("更新多条记录失败", e.Message);
+			}
+			dv.RowStateFilter = DataViewRowState.CurrentRows;
+			return bUpdate;
+		}
+
+		//
+		// 插入多条记录
+		//
+		public virtual bool InsertRows(DataView dv)
+		{
+			bool bInsert = false;
+			try
+			{
+				System.Collections.ArrayList alColumn = GetColumns(dv);
+				DBAccessFactory.GetDBAccess().BeginTransaction();
+				for (int i = 0; i < dv.Count; ++i)
+					InsertRow(dv[i], alColumn);
+				DBAccessFactory.GetDBAccess().EndTransaction(true);
+				bInsert = true;
+			}
+			catch (Exception e)
+			{
+				DBAccessFactory.GetDBAccess().EndTransaction(false);
+				ProcessException("新增多条记录失败", e.Message);
+			}
+			return bInsert;
+		}
+	}
+}

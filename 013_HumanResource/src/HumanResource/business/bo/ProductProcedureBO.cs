@@ -1,0 +1,9 @@
+namespace humanresource.business.bo
+{
+	/// <summary>
+	/// ProductProcedureBO 产品工序业务对象
+	/// </summary>
+	public class ProductProcedureBO : DefaultProductProcedureBO
+	{
+	}
+}
