@@ -35,6 +35,7 @@ namespace FrameworkUI.Tests
 		public void Dispose()
 		{
 			ABusinessFactory.BusinessFactory.CreateDepartmentBI().DeleteByCondition(condition);
+			ABusinessFactory.BusinessFactory.CreateParentDeptsBI().DeleteByCondition(condition);
 		}
 
 		private static string AddDept(string name, string parent)
