@@ -5,6 +5,8 @@
 -- Ids are strings the program makes (IDBAccess.GetNewId) and inserts itself, so id columns are
 -- plain varchar primary keys. Dates are varchar like the values the program writes ('yyyy-MM-dd'),
 -- which the given SQL compares with '' and cuts as strings; money and factors are decimal, counts int.
+-- t_customercolumn*, t_custometable1..3 and t_employeetable1..3 hold only their key (and employeeid):
+-- the custom-column and custom-table screens add their columns at run time (alter table ... add).
 -- Re-runnable: each table is dropped and created anew, views and routines are replaced.
 
 -- SQL Server's CHARINDEX(find, text), which the given SQL uses (EmployeeBO.ServiceLengthAccount).
@@ -162,6 +164,24 @@ create table t_customercolumn_workexperience (
 	primary key (customercolumn_workexperienceid)
 );
 
+drop table if exists t_custometable1;
+create table t_custometable1 (
+	custometable1id varchar(50) not null,
+	primary key (custometable1id)
+);
+
+drop table if exists t_custometable2;
+create table t_custometable2 (
+	custometable2id varchar(50) not null,
+	primary key (custometable2id)
+);
+
+drop table if exists t_custometable3;
+create table t_custometable3 (
+	custometable3id varchar(50) not null,
+	primary key (custometable3id)
+);
+
 drop table if exists t_deptchange;
 create table t_deptchange (
 	deptchangeid varchar(50) not null,
@@ -317,6 +337,27 @@ create table t_employeefees (
 	deductelecprice decimal(18,2),
 	compensate decimal(18,2),
 	primary key (employeefeesid)
+);
+
+drop table if exists t_employeetable1;
+create table t_employeetable1 (
+	employeetable1id varchar(50) not null,
+	employeeid varchar(100),
+	primary key (employeetable1id)
+);
+
+drop table if exists t_employeetable2;
+create table t_employeetable2 (
+	employeetable2id varchar(50) not null,
+	employeeid varchar(100),
+	primary key (employeetable2id)
+);
+
+drop table if exists t_employeetable3;
+create table t_employeetable3 (
+	employeetable3id varchar(50) not null,
+	employeeid varchar(100),
+	primary key (employeetable3id)
 );
 
 drop table if exists t_emprecruit;
@@ -681,7 +722,7 @@ create table t_res (
 	resspec varchar(100),
 	units varchar(100),
 	price decimal(18,2),
-	quantity int,
+	quantity decimal(18,2),
 	isreturn varchar(100),
 	description varchar(500),
 	primary key (resid)
@@ -1437,9 +1478,3 @@ from u_flowlog l
 	left join t_employee e on ui.employeeid = e.employeeid
 	left join u_activity a on l.activityid = a.activityid
 	left join u_status s on l.statusid = s.statusid;
-
-create or replace view v_rolemodule as
-select rm.rolemoduleid, rm.roleid, r.rolename, rm.moduleid, m.modulename, m.enmodulename, m.parentmoduleid, m.url
-from u_rolemodule rm
-	left join u_role r on rm.roleid = r.roleid
-	left join u_module m on rm.moduleid = m.moduleid;

@@ -553,7 +553,7 @@ namespace FlowApp
         }
         private void btnSelectDept_Click(object sender, System.EventArgs e)
         {
-            HumanResource.SelectDepartmentForm deptDialog = new HumanResource.SelectDepartmentForm();
+            HumanResource.SelectAllDepartmentForm deptDialog = new HumanResource.SelectAllDepartmentForm();
             deptDialog.ShowDialog();
             if (deptDialog.IsSelected)
             {

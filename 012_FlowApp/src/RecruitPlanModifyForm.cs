@@ -3,8 +3,8 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using humanresource.business.ABusinessFactory;
-using rennenex.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
+using static rennenex.business.ABusinessFactory;
 using hr.business.bi;
 using humanresource.business.bi;
 using rennenex.business.bi;
@@ -387,7 +387,7 @@ namespace FlowApp
 
 		private void btnNewSelect_Click(object sender, System.EventArgs e)
 		{
-			HumanResource.SelectDepartmentForm frm = new HumanResource.SelectDepartmentForm();
+			HumanResource.SelectAllDepartmentForm frm = new HumanResource.SelectAllDepartmentForm();
 			frm.ShowDialog();
 			if(frm.IsSelected)
 			{

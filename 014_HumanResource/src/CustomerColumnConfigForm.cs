@@ -5,7 +5,7 @@ namespace HumanResource
 	using System.Windows.Forms;
 	using System.Data;
 	using humanresource.business.bi;
-	using humanresource.business.ABusinessFactory;
+	using static humanresource.business.ABusinessFactory;
 	using humanresource.business.valueobject;
 	using rennenex.business;
 	using rennenex.db;

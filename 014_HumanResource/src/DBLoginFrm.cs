@@ -10,6 +10,7 @@ using rennenex.business.commoninfo;
 using rennenex.db;
 using System.ServiceProcess;
 using Microsoft.Win32;
+using DBConverter;
 using HumanResource.common;
 using HumanResource.Properties;
 

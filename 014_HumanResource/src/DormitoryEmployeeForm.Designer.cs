@@ -9,7 +9,7 @@ using humanresource.business.bi;
 using HumanResource;
 using HumanResource.util;
 using rennenex.util.system;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 using HumanResource.common;
 using rennenex.windows;
 using rennenex.windows.ui;
@@ -339,7 +339,7 @@ namespace HumanResource
             string conditiondept = humanresource.business.ABusinessFactory.BusinessFactory.CreatePrivilegeBI().GetDeptConditionByUserID(rennenex.util.system.AppGlobalParams.loginBI.Userid);//限制查询的部门
             conditiondept += " and hassalary='是' and employeeid not in (select employeeid from t_bed)";
             DataView dv = _employeebi.QueryWithMultiDept(conditiondept);
-            new QueryResultForm() { Text = "住宿未得到安排的员工", DataSource = dv }.ShowDialog();
+            new rennenexQueryResultForm() { Text = "住宿未得到安排的员工", DataSource = dv }.ShowDialog();
         }
 
 		private void DormitoryEmployeeForm_FireMouseUp(object sender, EventArgs e)
@@ -477,7 +477,7 @@ namespace HumanResource
 
         private void btnFees_Click(object sender, EventArgs e)
         {
-            RoomFeesAddMainUI f = new RoomFeesAddMainUI();
+            lodging.RoomFeesAddFrom f = new lodging.RoomFeesAddFrom();
             f.ShowDialog();
         }
 

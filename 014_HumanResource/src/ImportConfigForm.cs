@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
 using rennenex.windows.resource;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 using rennenex.business;
 using rennenex.business.bi;
 namespace HumanResource
@@ -354,8 +354,8 @@ namespace HumanResource
 				dgImportColumn.SetColumnControl("数据列名",cbDBColumn);
 				SetDataGridStyle();
 
-				// Both import buttons are hidden when IsInsert is true.
-				btnImportInsert.Visible = !bInsert;
+				// Insert mode shows the insert button, update mode the update button.
+				btnImportInsert.Visible = bInsert;
 				btnImport.Visible = !bInsert;
 			}
 			catch(System.Exception ex)

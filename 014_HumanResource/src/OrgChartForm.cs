@@ -15,14 +15,14 @@ namespace HumanResource
 	using rennenex.business.util;
 	using rennenex.business.model;
 	using rennenex.business.bi;
-	using rennenex.business.ABusinessFactory;
+	using static rennenex.business.ABusinessFactory;
 	using rennenex.extend.windows.forms;
 
 	using humanresource.business.util;
 	using humanresource.business.model;
 	using humanresource.business.bi;
 	using System.Drawing.Printing;
-	using humanresource.business.ABusinessFactory;
+	using static humanresource.business.ABusinessFactory;
 	using MindFusion.FlowChartX.LayoutSystem;
 	using MindFusion.FlowChartX;
 
@@ -549,8 +549,11 @@ namespace HumanResource
 					aBox.Tag = _datasource[i]["deptid"];
 					Group aGroup = fcMain.CreateGroup( aBox );
 					aGroup.Tag = aBox.Tag;
-					BuildSubTree(aBox);
+					// The root is set, and the layout built for it, before the children are added,
+					// since each added child re-runs the layout from the root.
 					_rootNode = aBox;
+					_treeLayout = null;
+					BuildSubTree(aBox);
 					// Resizes the document to fit all boxes with a margin of 5.
 					fcMain.FitDocToObjects( 5 );
 					return;

@@ -13,6 +13,7 @@ using rennenex.util.collections;
 
 using humanresource.business.bi;
 using humanresource.business;
+using ABusinessFactory = humanresource.business.ABusinessFactory;
 using rennenex.util.datasource;
 
 namespace HumanResource {

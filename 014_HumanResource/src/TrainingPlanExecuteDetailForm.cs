@@ -5,7 +5,7 @@ namespace HumanResource
 	using System.Drawing;
 	using System.ComponentModel;
 	using System.Windows.Forms;
-	using humanresource.business.ABusinessFactory;	
+	using static humanresource.business.ABusinessFactory;	
 	
 	public class TrainingPlanExecuteDetailForm : System.Windows.Forms.Form
 	{

@@ -7,7 +7,7 @@ using System.IO;
 using rennenex.windows.ui;
 using rennenex.windows.ui.janus;
 
-using humanresource.business.ABusinessFactory ;
+using static humanresource.business.ABusinessFactory ;
 using humanresource.business.bi;
 using rennenex.db;
 
@@ -354,7 +354,7 @@ namespace HumanResource
 					dvItem = rennenex.db.DBAccessFactory.GetDBAccess().QueryFieldDataView("t_transfer1detail");
 					if (dvItem != null && dvItem.Count > 0) 
 					{
-						for (int i = 1; i < dvItem.Count; i++) 
+						for (int i = 1; i < Transfer1DetailCnColumn.Columns.Length; i++) 
 						{
 							if (Transfer1DetailCnColumn.Columns[i].Equals("异动编号"))
 								continue;

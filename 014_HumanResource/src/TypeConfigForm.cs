@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using rennenex.business.common;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 using rennenex.business;
 using rennenex.business.bi;
 using rennenex.windows.ui;

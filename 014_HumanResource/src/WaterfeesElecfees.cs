@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 using rennenex.windows;
 using humanresource.util;
 using rennenex.business;
@@ -231,9 +231,9 @@ namespace HumanResource
 					this._waterelecfeesbi.ROOMNO = dat.Table.Rows[i]["roomno"].ToString();
 					this._waterelecfeesbi.DORMITORYNAME = dat.Table.Rows[i]["dormitoryname"].ToString();
 					this._waterelecfeesbi.BEDNO = dat.Table.Rows[i]["bedno"].ToString();
-					// The query's "employeeid" column is stored as EMPLOYEENO. The sum query later
-					// returns it as "employeeno" and writes it to EMPLOYEEID.
-					this._waterelecfeesbi.EMPLOYEENO = dat.Table.Rows[i]["employeeid"].ToString();
+					// The detail keeps the employee number; the totals below map it back to the
+					// employee's id through the same query rows.
+					this._waterelecfeesbi.EMPLOYEENO = dat.Table.Rows[i]["employeeno"].ToString();
 					this._waterelecfeesbi.EMPLOYEENAME = dat.Table.Rows[i]["employeename"].ToString();
 					this._waterelecfeesbi.WATERMETERSTART = dat.Table.Rows[i]["WATERMETERSTART"].ToString();
 					this._waterelecfeesbi.WATERMETEREND = dat.Table.Rows[i]["WATERMETEREND"].ToString();
@@ -268,7 +268,7 @@ namespace HumanResource
 					for(int i = 0;i<sumdat.Table.Rows.Count;i++)
 					{
 						this._employeefeesbi.EMPLOYEEFEESMONTH = sumdat.Table.Rows[i]["MONTHNAME"].ToString();;
-						this._employeefeesbi.EMPLOYEEID = sumdat.Table.Rows[i]["employeeno"].ToString();
+						this._employeefeesbi.EMPLOYEEID = dat.Table.Select("employeeno='" + sumdat.Table.Rows[i]["employeeno"].ToString().Replace("'", "''") + "'")[0]["employeeid"].ToString();
 						this._employeefeesbi.ELECFEES = sumdat.Table.Rows[i]["ELECFEES"].ToString();
 						this._employeefeesbi.WATERFEES = sumdat.Table.Rows[i]["WATERFEES"].ToString();
 						this._employeefeesbi.MANAGEFEES = sumdat.Table.Rows[i]["MANAGEFEES"].ToString();

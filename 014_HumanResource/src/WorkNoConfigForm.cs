@@ -10,12 +10,12 @@ using System.Windows.Forms;
 using rennenex.business;
 using rennenex.business.common;
 using rennenex.business.bi;
-using rennenex.business.ABusinessFactory;
+using static rennenex.business.ABusinessFactory;
 using rennenex.windows.ui;
 using rennenex.windows.util;
 using rennenex.business.model;
 using rennenex.business.util;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 
 namespace HumanResource
 {

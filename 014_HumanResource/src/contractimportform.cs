@@ -8,6 +8,7 @@ using rennenex.report;
 using rennenex.business;
 using rennenex.business.common;
 using humanresource.business;
+using ABusinessFactory = humanresource.business.ABusinessFactory;
 using humanresource.business.bi;
 using humanresource.business.bo;
 

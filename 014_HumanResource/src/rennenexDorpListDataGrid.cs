@@ -9,6 +9,7 @@ using rennenex.business.common;
 using rennenex.report;
 using humanresource.business.bi;
 using humanresource.business;
+using ABusinessFactory = humanresource.business.ABusinessFactory;
 
 namespace HumanResource
 {

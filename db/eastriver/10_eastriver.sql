@@ -303,6 +303,15 @@ create table t_item (
 	primary key (fitemid)
 );
 
+-- The id counter the program's data access keeps in every database it takes new ids from
+-- (IDBAccess.GetNewId, called on this connection for departs, employee, bumen, t_item, t_emp); the
+-- same table as in db/10_framework.sql.
+create table if not exists s_newid (
+	tablename varchar(100) not null primary key,
+	currentid bigint not null default 0
+);
+delete from s_newid;
+
 -- The system table whose company name C2DeptBO renames with the root department.
 drop table if exists sysinfo;
 create table sysinfo (

@@ -55,10 +55,13 @@ namespace Janus.Windows.GridEX
 		private bool validating;
 		private int dirtyRow = -1;
 		private object editStartValue;
-		private ComboBox hookedCombo;
 		private string lastSelection;
 		private bool selectionPosted;
 		private DataGridViewCell pendingCell;
+		private bool pendingCancel;
+		private int pendingDropDownColumn = -1;
+		private int addedRow = -1;
+		private int recordRow = -1;
 		private object pendingValue;
 
 		private InheritableBoolean allowEdit = InheritableBoolean.Default;
@@ -114,13 +117,14 @@ namespace Janus.Windows.GridEX
 			grid.CellBeginEdit += new DataGridViewCellCancelEventHandler(Grid_CellBeginEdit);
 			grid.CellValidating += new DataGridViewCellValidatingEventHandler(Grid_CellValidating);
 			grid.CellValueChanged += new DataGridViewCellEventHandler(Grid_CellValueChanged);
-			grid.RowValidating += new DataGridViewCellCancelEventHandler(Grid_RowValidating);
-			grid.RowValidated += new DataGridViewCellEventHandler(Grid_RowValidated);
+			grid.Leave += new EventHandler(Grid_Leave);
+			grid.UserAddedRow += new DataGridViewRowEventHandler(Grid_UserAddedRow);
 			grid.UserDeletingRow += new DataGridViewRowCancelEventHandler(Grid_UserDeletingRow);
 			grid.DefaultValuesNeeded += new DataGridViewRowEventHandler(Grid_DefaultValuesNeeded);
 			grid.DataError += new DataGridViewDataErrorEventHandler(Grid_DataError);
 			grid.CellDoubleClick += new DataGridViewCellEventHandler(Grid_CellDoubleClick);
 			grid.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(Grid_EditingControlShowing);
+			grid.CellFormatting += new DataGridViewCellFormattingEventHandler(Grid_CellFormatting);
 			grid.CellPainting += new DataGridViewCellPaintingEventHandler(Grid_CellPainting);
 			grid.Paint += new PaintEventHandler(Grid_Paint);
 			grid.Scroll += new ScrollEventHandler(Grid_LayoutChanged);
@@ -355,43 +359,29 @@ namespace Janus.Windows.GridEX
 		private void RefreshRow(DataGridViewRow row)
 		{
 			if (row.Tag == null) return;
-			foreach (DataGridViewColumn v in grid.Columns)
+			building = true;
+			try
 			{
-				PropertyDescriptor pd = FindProperty(v.DataPropertyName);
-				if (pd != null) row.Cells[v.Index].Value = pd.GetValue(row.Tag);
+				foreach (DataGridViewColumn v in grid.Columns)
+				{
+					PropertyDescriptor pd = FindProperty(v.DataPropertyName);
+					if (pd != null) row.Cells[v.Index].Value = pd.GetValue(row.Tag);
+				}
 			}
+			finally { building = false; }
 		}
 
 		private DataGridViewColumn BuildView(GridEXColumn c)
 		{
 			DataGridViewColumn v;
-			if (c.DropDown != null && c.DropDown.List != null)
-			{
-				DataGridViewComboBoxColumn combo = NewCombo();
-				combo.DataSource = c.DropDown.List;
-				combo.ValueMember = c.DropDown.ValueMember;
-				combo.DisplayMember = c.DropDown.DisplayMember != null && c.DropDown.DisplayMember.Length > 0 ? c.DropDown.DisplayMember : c.DropDown.ValueMember;
-				v = combo;
-			}
-			else if (c.EditType != EditType.TextBox && (c.HasValueList || c.ValueList.Count > 0))
-			{
-				ArrayList items = new ArrayList(c.ValueList);
-				if (c.EditType == EditType.Combo)
-					AddFreeValues(c, items);
-				DataGridViewComboBoxColumn combo = NewCombo();
-				combo.DataSource = items;
-				combo.ValueMember = "Value";
-				combo.DisplayMember = "Text";
-				v = combo;
-			}
-			else if (c.Type == typeof(bool))
+			if (c.Type == typeof(bool) && c.DropDown == null && !HasChoices(c))
 				v = new DataGridViewCheckBoxColumn();
 			else
 			{
 				v = new DataGridViewTextBoxColumn();
 				v.CellTemplate = new TextCell();
 			}
-			if (v.ValueType == null || v is DataGridViewComboBoxColumn) v.ValueType = c.Type;
+			v.ValueType = c.Type;
 			v.Name = c.Key;
 			v.DataPropertyName = c.DataMember == null ? "" : c.DataMember;
 			v.HeaderText = c.Caption;
@@ -405,30 +395,69 @@ namespace Janus.Windows.GridEX
 			return v;
 		}
 
-		private static DataGridViewComboBoxColumn NewCombo()
+		private static bool HasChoices(GridEXColumn c)
 		{
-			DataGridViewComboBoxColumn combo = new DataGridViewComboBoxColumn();
-			combo.CellTemplate = new ComboCell();
-			combo.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
-			combo.DisplayStyleForCurrentCellOnly = true;
-			combo.FlatStyle = FlatStyle.Flat;
-			return combo;
+			return c.EditType != EditType.TextBox && (c.HasValueList || c.ValueList.Count > 0);
 		}
 
-		/// <summary>A Combo column also takes values typed before: the values the rows already hold
-		/// stay choosable beside the value list.</summary>
-		private void AddFreeValues(GridEXColumn c, ArrayList items)
+		/// <summary>The values a column's cells pick from (its drop-down's rows or its value list),
+		/// each with the text shown for it; null for a plain column.</summary>
+		internal static GridEXValueListItem[] Choices(GridEXColumn c)
 		{
-			PropertyDescriptor pd = FindProperty(c.DataMember);
-			if (list == null || pd == null) return;
-			foreach (object item in list)
+			ArrayList result = new ArrayList();
+			if (c.DropDown != null && c.DropDown.List != null)
 			{
-				object value = pd.GetValue(item);
-				if (value == null || value == DBNull.Value) continue;
-				bool found = false;
-				foreach (GridEXValueListItem existing in items)
-					if (SameValue(existing.Value, value)) { found = true; break; }
-				if (!found) items.Add(new GridEXValueListItem(value, value.ToString()));
+				PropertyDescriptorCollection pds = ListBindingHelper.GetListItemProperties(c.DropDown.DataSource);
+				PropertyDescriptor valuePd = pds.Find(c.DropDown.ValueMember, true);
+				string display = c.DropDown.DisplayMember != null && c.DropDown.DisplayMember.Length > 0 ? c.DropDown.DisplayMember : c.DropDown.ValueMember;
+				PropertyDescriptor textPd = pds.Find(display, true);
+				if (valuePd == null) return null;
+				foreach (object item in c.DropDown.List)
+				{
+					object value = valuePd.GetValue(item);
+					object text = textPd == null ? value : textPd.GetValue(item);
+					result.Add(new GridEXValueListItem(value, text == null ? "" : text.ToString()));
+				}
+			}
+			else if (HasChoices(c))
+				result.AddRange(c.ValueList);
+			else
+				return null;
+			return (GridEXValueListItem[])result.ToArray(typeof(GridEXValueListItem));
+		}
+
+		/// <summary>Cells of a column with choices show the choice's text for the value they hold.</summary>
+		private void Grid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+		{
+			if (e.ColumnIndex < 0 || e.RowIndex < 0 || e.Value == null || e.Value == DBNull.Value) return;
+			GridEXColumn column = grid.Columns[e.ColumnIndex].Tag as GridEXColumn;
+			if (column == null || (column.DropDown == null && !HasChoices(column))) return;
+			GridEXValueListItem[] choices = Choices(column);
+			if (choices == null) return;
+			foreach (GridEXValueListItem item in choices)
+				if (SameValue(item.Value, e.Value)) { e.Value = item.Text; e.FormattingApplied = true; return; }
+		}
+
+		/// <summary>A text cell: emptied text is no value, and in a column with choices the text
+		/// typed or picked stands for the choice's value.</summary>
+		internal class TextCell : DataGridViewTextBoxCell
+		{
+			public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+			{
+				if (IsEmptyText(formattedValue)) return DBNull.Value;
+				GridEXColumn column = OwningColumn == null ? null : OwningColumn.Tag as GridEXColumn;
+				GridEXValueListItem[] choices = column == null ? null : Choices(column);
+				if (choices != null)
+				{
+					string text = formattedValue.ToString().Trim();
+					foreach (GridEXValueListItem item in choices)
+						if (item.Text == text) return item.Value;
+					foreach (GridEXValueListItem item in choices)
+						if (SameValue(item.Value, text)) return item.Value;
+					if (column.EditType == Janus.Windows.GridEX.EditType.DropDownList || column.DropDown != null)
+						throw new FormatException("\"" + text + "\" 不在可选的列表中");
+				}
+				return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
 			}
 		}
 
@@ -558,7 +587,8 @@ namespace Janus.Windows.GridEX
 			get
 			{
 				EnsureStructure();
-				return grid.CurrentCell == null ? -1 : grid.CurrentCell.RowIndex;
+				DataGridViewRow row = ApiRow;
+				return row == null ? -1 : row.Index;
 			}
 			set
 			{
@@ -585,21 +615,27 @@ namespace Janus.Windows.GridEX
 				if (rootTable == null || value < 0 || value >= rootTable.Columns.Count) return;
 				DataGridViewColumn v = rootTable.Columns[value].view;
 				if (v == null || !v.Visible || grid.CurrentCell == null) return;
+				int column = v.Index;
+				int row = ApiRow == null ? grid.CurrentCell.RowIndex : ApiRow.Index;
 				if (validating)
-				{
-					// the grid can't move its current cell while it validates one; move right after
-					int column = v.Index;
-					BeginInvoke(new MethodInvoker(delegate { MoveToColumn(column); }));
-				}
+					// the grid can't move its current cell while it checks a cell or record; move right after
+					BeginInvoke(new MethodInvoker(delegate { MoveTo(column, row); }));
 				else
-					MoveToColumn(v.Index);
+					MoveTo(column, row);
 			}
 		}
 
-		private void MoveToColumn(int column)
+		private void MoveTo(int column, int row)
 		{
-			if (grid.CurrentCell != null && column < grid.Columns.Count)
-				grid.CurrentCell = grid[column, grid.CurrentCell.RowIndex];
+			if (column < grid.Columns.Count && row < grid.Rows.Count && grid.Columns[column].Visible)
+				grid.CurrentCell = grid[column, row];
+		}
+
+		/// <summary>The row the API works on: the current row, or the record being written while
+		/// AddingRecord or UpdatingRecord is raised for it.</summary>
+		private DataGridViewRow ApiRow
+		{
+			get { return recordRow >= 0 && recordRow < grid.Rows.Count ? grid.Rows[recordRow] : grid.CurrentRow; }
 		}
 
 		private int FirstVisibleColumn()
@@ -635,7 +671,7 @@ namespace Janus.Windows.GridEX
 		public GridEXRow GetRow()
 		{
 			EnsureStructure();
-			return grid.CurrentRow == null ? null : new GridEXRow(this, grid.CurrentRow);
+			return ApiRow == null ? null : new GridEXRow(this, ApiRow);
 		}
 
 		public GridEXRow GetRow(int position)
@@ -648,36 +684,36 @@ namespace Janus.Windows.GridEX
 		public object GetValue(int columnIndex)
 		{
 			EnsureStructure();
-			if (grid.CurrentRow == null) return null;
-			return ReadCell(grid.CurrentRow, rootTable.Columns[columnIndex]);
+			if (ApiRow == null) return null;
+			return ReadCell(ApiRow, rootTable.Columns[columnIndex]);
 		}
 
 		public object GetValue(string columnKey)
 		{
 			EnsureStructure();
-			if (grid.CurrentRow == null) return null;
-			return ReadCell(grid.CurrentRow, ColumnOrField(columnKey));
+			if (ApiRow == null) return null;
+			return ReadCell(ApiRow, ColumnOrField(columnKey));
 		}
 
 		public object GetValue(GridEXColumn column)
 		{
 			EnsureStructure();
-			return grid.CurrentRow == null ? null : ReadCell(grid.CurrentRow, column);
+			return ApiRow == null ? null : ReadCell(ApiRow, column);
 		}
 
 		/// <summary>Writes a value into the current row; on the new-record row this starts a new record.</summary>
 		public void SetValue(string columnKey, object value)
 		{
 			EnsureStructure();
-			if (grid.CurrentRow == null) return;
-			WriteCell(grid.CurrentRow, ColumnOrField(columnKey), value);
+			if (ApiRow == null) return;
+			WriteCell(ApiRow, ColumnOrField(columnKey), value);
 		}
 
 		public void SetValue(GridEXColumn column, object value)
 		{
 			EnsureStructure();
-			if (grid.CurrentRow == null) return;
-			WriteCell(grid.CurrentRow, column, value);
+			if (ApiRow == null) return;
+			WriteCell(ApiRow, column, value);
 		}
 
 		/// <summary>A RootTable column, or a loose column for a field of the source the table doesn't show.</summary>
@@ -712,15 +748,6 @@ namespace Janus.Windows.GridEX
 		internal void WriteCell(DataGridViewRow row, GridEXColumn column, object value)
 		{
 			if (column == null) throw new ArgumentNullException("column");
-			if (row.IsNewRow && row == grid.CurrentRow)
-			{
-				// the new-record row becomes a record as soon as something is written into it
-				if (!grid.IsCurrentCellInEditMode) grid.BeginEdit(false);
-				grid.NotifyCurrentCellDirty(true);
-				grid.EndEdit();
-				row = grid.CurrentRow;
-				if (row.IsNewRow) return;
-			}
 			if (value == null) value = DBNull.Value;
 			writing = true;
 			try
@@ -733,7 +760,7 @@ namespace Janus.Windows.GridEX
 					else
 						cell.Value = value;
 				}
-				else
+				else if (!row.IsNewRow)
 				{
 					PropertyDescriptor pd = FindProperty(column.DataMember);
 					object item = ItemOf(row);
@@ -771,14 +798,13 @@ namespace Janus.Windows.GridEX
 		private void SetEditorValue(DataGridViewCell cell, object value)
 		{
 			IDataGridViewEditingControl editor = (IDataGridViewEditingControl)grid.EditingControl;
-			ComboBox combo = grid.EditingControl as ComboBox;
-			if (combo != null && combo.DataSource != null)
-			{
-				combo.SelectedValue = value;
-				if (combo.SelectedIndex < 0) combo.Text = value == DBNull.Value ? "" : Convert.ToString(value);
-			}
-			else
-				editor.EditingControlFormattedValue = value == DBNull.Value ? "" : Convert.ToString(value);
+			object shown = value == DBNull.Value ? "" : value;
+			GridEXColumn column = cell.OwningColumn.Tag as GridEXColumn;
+			GridEXValueListItem[] choices = column == null ? null : Choices(column);
+			if (choices != null)
+				foreach (GridEXValueListItem item in choices)
+					if (SameValue(item.Value, value)) { shown = item.Text; break; }
+			editor.EditingControlFormattedValue = Convert.ToString(shown);
 			grid.NotifyCurrentCellDirty(true);
 		}
 
@@ -815,7 +841,9 @@ namespace Janus.Windows.GridEX
 			DataGridViewRow row = grid.CurrentRow;
 			if (row == null || row.IsNewRow) return;
 			if (dirtyRow != row.Index) return;
-			if (!RaiseRecordEvent(row)) return;
+			recordRow = row.Index;
+			try { if (!RaiseRecordEvent(row)) return; }
+			finally { recordRow = -1; }
 			CommitRow(true);
 		}
 
@@ -875,6 +903,9 @@ namespace Janus.Windows.GridEX
 		private void Grid_CurrentCellChanged(object sender, EventArgs e)
 		{
 			if (building) return;
+			int now = grid.CurrentCell == null ? -1 : grid.CurrentCell.RowIndex;
+			if (dirtyRow >= 0 && dirtyRow != now) LeaveDirtyRow();
+			if (grid.CurrentRow != null && grid.CurrentRow.IsNewRow) FillDefaults(grid.CurrentRow);
 			UpdateNavigator();
 			OnCurrentCellChanged(e);
 		}
@@ -939,6 +970,7 @@ namespace Janus.Windows.GridEX
 			validating = true;
 			try { OnUpdatingCell(args); }
 			finally { validating = false; }
+			pendingCancel = args.Cancel;
 			if (args.Cancel)
 				pendingValue = editStartValue == null ? DBNull.Value : editStartValue;
 			else if (!SameValue(args.Value, value))
@@ -954,6 +986,7 @@ namespace Janus.Windows.GridEX
 		{
 			if (building || e.RowIndex < 0 || e.ColumnIndex < 0) return;
 			DataGridViewRow row = grid.Rows[e.RowIndex];
+			bool userEdit = !writing;
 			if (pendingCell != null && !writing)
 			{
 				DataGridViewCell cell = pendingCell;
@@ -963,10 +996,18 @@ namespace Janus.Windows.GridEX
 					writing = true;
 					try { cell.Value = pendingValue; }
 					finally { writing = false; }
+					if (pendingCancel) userEdit = false;
 				}
 			}
 			if (!row.IsNewRow) PushCell(row, grid.Columns[e.ColumnIndex]);
 			totalBar.Invalidate();
+			// a value picked for a drop-down column makes that row the drop-down's current row
+			GridEXColumn column = grid.Columns[e.ColumnIndex].Tag as GridEXColumn;
+			if (userEdit && column != null && column.DropDown != null)
+			{
+				if (row.IsNewRow) pendingDropDownColumn = e.ColumnIndex; // picked once the row is a record
+				else column.DropDown.SelectValue(row.Cells[e.ColumnIndex].Value);
+			}
 		}
 
 		/// <summary>An emptied cell holds no value (DBNull), whatever the column's type.</summary>
@@ -975,37 +1016,65 @@ namespace Janus.Windows.GridEX
 			return formatted == null || (formatted is string && ((string)formatted).Trim().Length == 0);
 		}
 
-		/// <summary>A text cell that reads emptied text as no value.</summary>
-		internal class TextCell : DataGridViewTextBoxCell
+		/// <summary>A row typed into the new-record row is a record now: its item is added to the list
+		/// (written when the record is left), the cursor stays on it, and a drop-down value picked in
+		/// it selects the drop-down's row.</summary>
+		private void Grid_UserAddedRow(object sender, DataGridViewRowEventArgs e)
 		{
-			public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+			if (building) return;
+			// .NET hands over the new-record row below the added one, Mono the added row itself
+			int index = e.Row.IsNewRow ? e.Row.Index - 1 : e.Row.Index;
+			if (index < 0 || index >= grid.Rows.Count) return;
+			DataGridViewRow row = grid.Rows[index];
+			// Mono raises this also when the new-record row is entered; only a row without its item is new
+			if (row.IsNewRow || row.Tag != null || ItemOf(row) == null) return;
+			dirtyRow = index;
+			addedRow = index;
+			int column = grid.CurrentCell != null ? grid.CurrentCell.ColumnIndex : FirstVisibleColumn();
+			if (!IsHandleCreated) { addedRow = -1; return; }
+			BeginInvoke(new MethodInvoker(delegate
 			{
-				if (IsEmptyText(formattedValue)) return DBNull.Value;
-				return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
-			}
+				addedRow = -1;
+				if (index >= grid.Rows.Count || grid.Rows[index].IsNewRow) return;
+				if (grid.CurrentCell == null || grid.CurrentCell.RowIndex != index)
+				{
+					if (grid.IsCurrentCellInEditMode) grid.EndEdit();
+					if (column >= 0 && grid.Columns[column].Visible) grid.CurrentCell = grid[column, index];
+				}
+				int dropDownColumn = pendingDropDownColumn;
+				pendingDropDownColumn = -1;
+				GridEXColumn picked = dropDownColumn >= 0 && dropDownColumn < grid.Columns.Count ? grid.Columns[dropDownColumn].Tag as GridEXColumn : null;
+				if (picked != null && picked.DropDown != null)
+					picked.DropDown.SelectValue(grid.Rows[index].Cells[dropDownColumn].Value);
+			}));
 		}
 
-		/// <summary>A combo cell that reads an emptied choice as no value.</summary>
-		internal class ComboCell : DataGridViewComboBoxCell
+		/// <summary>Leaving a record with changes writes it: AddingRecord or UpdatingRecord is raised
+		/// first, and when that is cancelled the cursor goes back to the record.</summary>
+		private void LeaveDirtyRow()
 		{
-			public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
-			{
-				if (IsEmptyText(formattedValue)) return DBNull.Value;
-				return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
-			}
+			int index = dirtyRow;
+			if (index < 0 || index >= grid.Rows.Count || addedRow == index) return;
+			int column = grid.CurrentCell != null ? grid.CurrentCell.ColumnIndex : FirstVisibleColumn();
+			recordRow = index;
+			bool written;
+			try { written = RaiseRecordEvent(grid.Rows[index]); }
+			finally { recordRow = -1; }
+			if (written)
+				CommitRow(true);
+			else if (IsHandleCreated)
+				BeginInvoke(new MethodInvoker(delegate
+				{
+					if (grid.CurrentCell == null || grid.CurrentCell.RowIndex != index) MoveTo(column, index);
+				}));
 		}
 
-		private void Grid_RowValidating(object sender, DataGridViewCellCancelEventArgs e)
+		/// <summary>The record being edited is written when the grid loses the focus.</summary>
+		private void Grid_Leave(object sender, EventArgs e)
 		{
-			if (building || e.RowIndex < 0 || e.RowIndex >= grid.Rows.Count) return;
-			DataGridViewRow row = grid.Rows[e.RowIndex];
-			if (row.IsNewRow || dirtyRow != e.RowIndex) return;
-			if (!RaiseRecordEvent(row)) e.Cancel = true;
-		}
-
-		private void Grid_RowValidated(object sender, DataGridViewCellEventArgs e)
-		{
-			if (!building && dirtyRow == e.RowIndex) CommitRow(true);
+			if (building) return;
+			if (grid.IsCurrentCellInEditMode) grid.EndEdit();
+			if (dirtyRow >= 0) LeaveDirtyRow();
 		}
 
 		/// <summary>AddingRecord for a record not yet in the source, else UpdatingRecord; false when cancelled.</summary>
@@ -1025,12 +1094,24 @@ namespace Janus.Windows.GridEX
 
 		private void Grid_DefaultValuesNeeded(object sender, DataGridViewRowEventArgs e)
 		{
-			foreach (DataGridViewColumn v in grid.Columns)
+			FillDefaults(e.Row);
+		}
+
+		/// <summary>The new-record row starts with the columns' default values.</summary>
+		private void FillDefaults(DataGridViewRow row)
+		{
+			writing = true;
+			try
 			{
-				GridEXColumn column = v.Tag as GridEXColumn;
-				if (column != null && column.DefaultValue != null)
-					e.Row.Cells[v.Index].Value = column.DefaultValue;
+				foreach (DataGridViewColumn v in grid.Columns)
+				{
+					GridEXColumn column = v.Tag as GridEXColumn;
+					object value = row.Cells[v.Index].Value;
+					if (column != null && column.DefaultValue != null && (value == null || value == DBNull.Value))
+						row.Cells[v.Index].Value = column.DefaultValue;
+				}
 			}
+			finally { writing = false; }
 		}
 
 		private void Grid_DataError(object sender, DataGridViewDataErrorEventArgs e)
@@ -1049,26 +1130,23 @@ namespace Janus.Windows.GridEX
 				OnRowDoubleClick(new RowActionEventArgs(new GridEXRow(this, grid.Rows[e.RowIndex])));
 		}
 
-		/// <summary>A drop-down column hands the picked row to its GridEXDropDown, which raises SelectionChanged.</summary>
+		/// <summary>In a column with choices the editor completes the text typed from the choices' texts.</summary>
 		private void Grid_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
 		{
-			if (hookedCombo != null) hookedCombo.SelectionChangeCommitted -= new EventHandler(Combo_SelectionChangeCommitted);
-			hookedCombo = null;
+			TextBox box = e.Control as TextBox;
+			if (box == null) return;
 			GridEXColumn column = grid.CurrentCell == null ? null : grid.CurrentCell.OwningColumn.Tag as GridEXColumn;
-			if (column != null && column.DropDown != null && e.Control is ComboBox)
+			GridEXValueListItem[] choices = column == null ? null : Choices(column);
+			if (choices == null)
 			{
-				hookedCombo = (ComboBox)e.Control;
-				hookedCombo.SelectionChangeCommitted += new EventHandler(Combo_SelectionChangeCommitted);
+				box.AutoCompleteMode = AutoCompleteMode.None;
+				return;
 			}
-		}
-
-		private void Combo_SelectionChangeCommitted(object sender, EventArgs e)
-		{
-			GridEXColumn column = grid.CurrentCell == null ? null : grid.CurrentCell.OwningColumn.Tag as GridEXColumn;
-			ComboBox combo = (ComboBox)sender;
-			if (column == null || column.DropDown == null || writing) return;
-			grid.NotifyCurrentCellDirty(true);
-			column.DropDown.SelectPosition(combo.SelectedIndex);
+			AutoCompleteStringCollection texts = new AutoCompleteStringCollection();
+			foreach (GridEXValueListItem item in choices) texts.Add(item.Text);
+			box.AutoCompleteCustomSource = texts;
+			box.AutoCompleteSource = AutoCompleteSource.CustomSource;
+			box.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
 		}
 
 		private void Grid_Click(object sender, EventArgs e) { OnClick(e); }

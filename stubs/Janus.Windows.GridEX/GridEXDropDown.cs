@@ -62,6 +62,17 @@ namespace Janus.Windows.GridEX
 			if (SelectionChanged != null) SelectionChanged(this, EventArgs.Empty);
 		}
 
+		/// <summary>Picks the first row whose ValueMember field holds this value.</summary>
+		internal void SelectValue(object value)
+		{
+			IList list = List;
+			PropertyDescriptor pd = list == null ? null : ListBindingHelper.GetListItemProperties(dataSource).Find(valueMember, true);
+			if (pd == null) return;
+			for (int i = 0; i < list.Count; i++)
+				if (GridEX.SameValue(pd.GetValue(list[i]), value)) { SelectPosition(i); return; }
+			SelectPosition(-1);
+		}
+
 		/// <summary>The value of the picked row in a field, null when no row is picked.</summary>
 		public object GetValue(string columnKey)
 		{

@@ -116,7 +116,7 @@ namespace Framework.Tests
 			sub.PARENTDEPTID = dept.DEPTID;
 			Assert.True(sub.Insert());
 			string root = dept.GetDeptNameByID(rennenex.business.util.Department.ROOTID);
-			Assert.Equal(root + "/" + tag + "部/" + tag + "科", dept.GetParentDeptString(sub.DEPTID));
+			Assert.Equal(root + "-" + tag + "部-" + tag + "科", dept.GetParentDeptString(sub.DEPTID));
 
 			ParentDeptsBI parents = ABusinessFactory.BusinessFactory.CreateParentDeptsBI();
 			parents.DEPTID = sub.DEPTID;
@@ -139,9 +139,10 @@ namespace Framework.Tests
 		[Fact]
 		public void SqlServerIdiomsRunOnMariaDB()
 		{
-			object[] r = DBAccessFactory.GetDBAccess().QueryOneRecord("select top 1 isnull(null,'[a]+dbo.x') as [值], len('abc') from dbo.u_user where getdate() is not null");
+			object[] r = DBAccessFactory.GetDBAccess().QueryOneRecord("select top 1 isnull(null,'[a]+dbo.x') as [值], len('abc'), (select top 1 username from dbo.u_user where userid='1' order by userid) from dbo.u_user where getdate() is not null");
 			Assert.Equal("[a]+dbo.x", r[0]);
 			Assert.Equal(3L, Convert.ToInt64(r[1]));
+			Assert.Equal("admin", r[2]);
 		}
 
 		[Fact]
@@ -223,6 +224,73 @@ namespace Framework.Tests
 				db.ExecNonQuery("DELETE FROM u_roleprocess WHERE processid='" + processid + "'");
 				db.ExecNonQuery("DELETE FROM u_process WHERE processid='" + processid + "'");
 				db.ExecNonQuery("DELETE FROM u_module WHERE moduleid='" + moduleid + "'");
+			}
+		}
+
+		[Fact]
+		public void IDCardParsedIntoRegionBirthdayAndSex()
+		{
+			LocationConfigBI location = new LocationConfigBO();
+			string[][] regions = {new string[]{"98", "甲省"}, new string[]{"9801", "乙市"}, new string[]{"980102", "丙县"}};
+			foreach (string[] region in regions)
+			{
+				location.LocationCode = region[0];
+				location.ProvinceName = location.CityName = location.CountyName = region[1];
+				Assert.True(location.Update());
+			}
+			try
+			{
+				Assert.Equal(3, location.GetLocationsByProvinceCode("98").Count);
+				IDCardParserBI parser = new IDCardParserBO();
+				parser.IDCardNo = "98010219900307123X";
+				Assert.True(parser.Parse());
+				Assert.Equal("甲省-乙市-丙县", parser.ProvinceName + "-" + parser.CityName + "-" + parser.CountyName);
+				Assert.Equal("1990-03-07", parser.Birthday);
+				Assert.Equal("男", parser.Sex);
+				parser.IDCardNo = "980102900307124";
+				Assert.True(parser.Parse());
+				Assert.Equal("1990-03-07", parser.Birthday);
+				Assert.Equal("女", parser.Sex);
+				parser.IDCardNo = "98010219901307123X";
+				Assert.False(parser.Parse());
+			}
+			finally
+			{
+				foreach (string[] region in regions)
+				{
+					location.LocationCode = region[0];
+					location.Delete();
+				}
+			}
+		}
+
+		[Fact]
+		public void StatisticSpreadsSecondGroupIntoColumns()
+		{
+			DepartmentBI dept = ABusinessFactory.BusinessFactory.CreateDepartmentBI();
+			string[] ids = new string[3];
+			string[] statuses = {"甲", "乙", "乙"};
+			for (int i = 0; i < 3; i++)
+			{
+				dept.DEPTID = "";
+				dept.DEPTNAME = tag;
+				dept.PARENTDEPTID = tag;
+				dept.STATUS = statuses[i];
+				Assert.True(dept.Insert());
+				ids[i] = dept.DEPTID;
+			}
+			try
+			{
+				DataView dv = new StatItemBO().QueryHoriResult("记录数", null, "u_department", new string[]{"上级", "状态"}, new string[]{"parentdeptid", "status"}, "parentdeptid='" + tag + "'");
+				Assert.Equal(1, dv.Count);
+				Assert.Equal(tag, dv[0]["上级"]);
+				Assert.Equal(1, dv[0]["甲"]);
+				Assert.Equal(2, dv[0]["乙"]);
+			}
+			finally
+			{
+				dept.DeleteByCondition("parentdeptid='" + tag + "'");
+				ABusinessFactory.BusinessFactory.CreateParentDeptsBI().DeleteByCondition("deptid in ('" + String.Join("','", ids) + "')");
 			}
 		}
 

@@ -5,7 +5,7 @@ using rennenex.util.system;
 namespace rennenex.db
 {
 	/// <summary>
-	/// 取得数据库访问对象。同一连接字符串始终返回同一个对象，事务因此跨调用保持。
+	/// 取得数据库访问对象。同一连接字符串返回同一个对象，事务因此跨调用保持。
 	/// </summary>
 	public class DBAccessFactory
 	{
@@ -29,13 +29,14 @@ namespace rennenex.db
 			{
 				if (strConnectionString == null || strConnectionString.Length == 0)
 				{
-					if (dbaccess == null)
+					string strConn = GlobalParams.dbConnectionString;
+					if (strConn == null || strConn.Length == 0)
 					{
-						string strConn = GlobalParams.dbConnectionString;
-						if (strConn == null || strConn.Length == 0)
-						{
-							strConn = ConnectInfo.GetConnectInfo(GlobalParams.applicationName);
-						}
+						strConn = ConnectInfo.GetConnectInfo(GlobalParams.applicationName);
+					}
+					//连接字符串改变（且不在事务中）时按新的连接字符串创建
+					if (dbaccess == null || (dbaccess.ConnectionString != strConn && !dbaccess.HasTransaction))
+					{
 						dbaccess = new DBConnection(strConn).GetDBAccess();
 					}
 					return dbaccess;

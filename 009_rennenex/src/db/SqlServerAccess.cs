@@ -14,6 +14,7 @@ namespace rennenex.db
 	public class SqlServerAccess : DBAbstractFactory
 	{
 		private string connectionString;
+		private string mysqlConnectionString = null;
 		private MySqlConnection transConnection = null;
 		private MySqlTransaction transaction = null;
 		private int transLevel = 0;
@@ -31,12 +32,12 @@ namespace rennenex.db
 		private static readonly Regex reGetDate = new Regex(@"\bgetdate\s*\(\s*\)", RegexOptions.IgnoreCase);
 		private static readonly Regex reLen = new Regex(@"\blen\s*\(", RegexOptions.IgnoreCase);
 		private static readonly Regex reBracket = new Regex(@"\[([^\[\]]+)\]");
-		private static readonly Regex reTop = new Regex(@"^(\s*select\s+(?:distinct\s+)?)top\s+(\d+)\s+", RegexOptions.IgnoreCase);
+		private static readonly Regex reTop = new Regex(@"\b(select\s+(?:distinct\s+)?)(top\s+(\d+)\s+)", RegexOptions.IgnoreCase);
 
 		/// <summary>
 		/// 给定 SQL 按 SQL Server 写成，MariaDB 缺少其中几种写法，只在这里转换（字符串常量内不动）：
 		/// dbo.表名 -> 表名；isnull(a,b) -> ifnull(a,b)；getdate() -> now()；len( -> char_length(；
-		/// [名称] -> `名称`；select top N ... -> select ... limit N（只转换语句开头的 top）。
+		/// [名称] -> `名称`；select top N ... -> select ... LIMIT N（子查询中的也转换）。
 		/// </summary>
 		public static string MapSql(string strSql)
 		{
@@ -78,13 +79,65 @@ namespace rennenex.db
 				sb.Append(strSql, quote, end - quote);
 				start = end;
 			}
-			string result = sb.ToString();
-			Match m = reTop.Match(result);
-			if (m.Success)
+			return MapTop(sb.ToString());
+		}
+
+		/// <summary>
+		/// select [distinct] top N ... -> select [distinct] ... LIMIT N，子查询 (select top N ...) 的 LIMIT 加在它的右括号前。
+		/// </summary>
+		private static string MapTop(string strSql)
+		{
+			char[] mask = strSql.ToCharArray();
+			bool inString = false;
+			for (int i = 0; i < mask.Length; i++)
 			{
-				result = m.Groups[1].Value + result.Substring(m.Length).TrimEnd().TrimEnd(';') + " LIMIT " + m.Groups[2].Value;
+				if (mask[i] == '\'')
+				{
+					inString = !inString;
+				}
+				else if (inString)
+				{
+					mask[i] = ' ';
+				}
 			}
-			return result;
+			string masked = new string(mask);
+			MatchCollection ms = reTop.Matches(masked);
+			for (int k = ms.Count - 1; k >= 0; k--)
+			{
+				Match m = ms[k];
+				int scopeEnd = masked.Length;
+				int before = m.Index - 1;
+				while (before >= 0 && Char.IsWhiteSpace(masked[before]))
+				{
+					before--;
+				}
+				int depth = 0;
+				for (int i = m.Index; i < masked.Length; i++)
+				{
+					if (masked[i] == '(')
+					{
+						depth++;
+					}
+					else if (masked[i] == ')' || (masked[i] == ';' && depth == 0))
+					{
+						if (depth == 0)
+						{
+							scopeEnd = i;
+							break;
+						}
+						depth--;
+					}
+				}
+				if (before >= 0 && masked[before] == '(' && scopeEnd == masked.Length)
+				{
+					continue;
+				}
+				int topStart = m.Groups[2].Index;
+				int topEnd = m.Index + m.Length;
+				strSql = strSql.Substring(0, topStart) + strSql.Substring(topEnd, scopeEnd - topEnd).TrimEnd() + " LIMIT " + m.Groups[3].Value + strSql.Substring(scopeEnd);
+				masked = masked.Substring(0, topStart) + masked.Substring(topEnd, scopeEnd - topEnd).TrimEnd() + " LIMIT " + m.Groups[3].Value + masked.Substring(scopeEnd);
+			}
+			return strSql;
 		}
 		#endregion
 
@@ -141,6 +194,19 @@ namespace rennenex.db
 			set
 			{
 				connectionString = value;
+				mysqlConnectionString = null;
+			}
+		}
+
+		private string MySqlConnectionString
+		{
+			get
+			{
+				if (mysqlConnectionString == null)
+				{
+					mysqlConnectionString = ToMySqlConnectionString(connectionString);
+				}
+				return mysqlConnectionString;
 			}
 		}
 
@@ -182,7 +248,7 @@ namespace rennenex.db
 			{
 				return transConnection;
 			}
-			MySqlConnection conn = new MySqlConnection(ToMySqlConnectionString(connectionString));
+			MySqlConnection conn = new MySqlConnection(MySqlConnectionString);
 			conn.Open();
 			return conn;
 		}
@@ -222,7 +288,7 @@ namespace rennenex.db
 		{
 			if (transaction == null)
 			{
-				transConnection = new MySqlConnection(ToMySqlConnectionString(connectionString));
+				transConnection = new MySqlConnection(MySqlConnectionString);
 				transConnection.Open();
 				transaction = transConnection.BeginTransaction();
 				transLevel = 0;

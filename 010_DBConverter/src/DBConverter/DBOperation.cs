@@ -491,5 +491,41 @@ namespace DBConverter
             }
             return flag;
         }
+    
+
+        // The HR screens (014 DBLoginFrm, 016 SalaryMainForm) call these under the names below.
+        public static string ConnectionString
+        {
+            get { return DBOperation.ConnString; }
+            set { DBOperation.ConnString = value; }
+        }
+
+        public static bool BuckupDB(string filepath, string dbname)
+        {
+            return DBOperation.BackupDB(filepath, dbname);
+        }
+
+        // A SQL Server Agent job that backs dbname up to filepath every day at 00:00.
+        public static bool AddDayBackupJob(string jobname, string dbname, string filepath)
+        {
+            return DBOperation.UpdateJob(DBOperation.BackupJobSql(jobname, dbname, filepath, 4, 1));
+        }
+
+        // The same, once a week on the given day (freq_interval: Sunday 1, Monday 2, ... Saturday 64).
+        public static bool AddWeekBackupJob(string jobname, string dbname, string filepath, DayOfWeek day)
+        {
+            return DBOperation.UpdateJob(DBOperation.BackupJobSql(jobname, dbname, filepath, 8, 1 << (int)day));
+        }
+
+        private static string BackupJobSql(string jobname, string dbname, string filepath, int freqtype, int freqinterval)
+        {
+            string job = "N'" + DBOperation.QuoteLiteral(jobname) + "'";
+            string command = "BACKUP DATABASE " + DBOperation.QuoteIdentifier(dbname) + " TO DISK='" + DBOperation.QuoteLiteral(filepath) + "' WITH INIT";
+            return "IF EXISTS (SELECT job_id FROM msdb.dbo.sysjobs WHERE name=" + job + ") EXEC msdb.dbo.sp_delete_job @job_name=" + job + Environment.NewLine
+                + "EXEC msdb.dbo.sp_add_job @job_name=" + job + Environment.NewLine
+                + "EXEC msdb.dbo.sp_add_jobstep @job_name=" + job + ", @step_name=N'backup', @subsystem=N'TSQL', @database_name=N'master', @command=N'" + DBOperation.QuoteLiteral(command) + "'" + Environment.NewLine
+                + "EXEC msdb.dbo.sp_add_jobschedule @job_name=" + job + ", @name=" + job + ", @freq_type=" + freqtype + ", @freq_interval=" + freqinterval + ", @freq_recurrence_factor=1, @active_start_time=0" + Environment.NewLine
+                + "EXEC msdb.dbo.sp_add_jobserver @job_name=" + job + ", @server_name=N'(local)'";
+        }
     }
 }

@@ -5,7 +5,7 @@ using System.Security.Permissions;
 using System.Security;
 using System.Security.Policy;
 using humanresource.business;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 using humanresource.business.bi;
 using humanresource.business.security;
 using rennenex.windows.ui;

@@ -9,7 +9,7 @@ using rennenex.util.sundry;
 using rennenex.util.exceptions;
 using humanresource.business.bi;
 using humanresource.business;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 
 namespace HumanResource.common
 {

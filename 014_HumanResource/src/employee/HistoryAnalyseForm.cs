@@ -9,7 +9,7 @@ namespace HumanResource.employee
 	using System.Data;
 	using humanresource;
 	using humanresource.business;
-	using humanresource.business.ABusinessFactory;
+	using static humanresource.business.ABusinessFactory;
 	using humanresource.business.bi;
 	using humanresource.util;
 	using rennenex.windows.util;

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Data;
 using rennenex.windows.ui;
 using HumanResource.Util;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 
 
 namespace HumanResource.employee

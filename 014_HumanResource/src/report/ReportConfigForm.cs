@@ -3,7 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
-using rennenex.business.ABusinessFactory;
+using static rennenex.business.ABusinessFactory;
 using rennenex.business.bi;
 using rennenex.business;
 

@@ -12,6 +12,7 @@ using System.IO;
 using rennenex.windows;
 using rennenex.windows.ui;
 using rennenex.business.bi;
+using DBConverter;
 
 namespace HumanResource
 {

@@ -8,10 +8,10 @@ using rennenex.util.system;
 using rennenex.business;
 using salary.business.bi;
 using salary.business.entity;
-using salary.business.ABOFactory;
+using static salary.business.ABOFactory;
 using humanresource.business.bi;
 using humanresource.business.entity;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 
 
 namespace salaryui.insurance

@@ -7,7 +7,7 @@ using rennenex.business;
 using Comm = salary.util.PEItemType;
 using HumanResource;
 using salary.business.bi;
-using salary.business.ABOFactory;
+using static salary.business.ABOFactory;
 namespace salaryui.performance
 {
 	/// <summary>

@@ -11,7 +11,7 @@ using rennenex.util;
 using rennenex.util.common;
 using rennenex.business.common;
 using rennenex.cacheinfo;
-using salary.business.ABOFactory;
+using static salary.business.ABOFactory;
 using salary.business.bi;
 using salary.module;
 using salary.SBOFactory;

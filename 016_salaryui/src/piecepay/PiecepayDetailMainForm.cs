@@ -3,11 +3,12 @@ namespace salaryui.piecepay
     using HumanResource;
     using HumanResource.common;
     using humanresource.business;
+    using ABusinessFactory = humanresource.business.ABusinessFactory;
     using humanresource.business.bi;
     using Janus.Windows.GridEX;
     using salary.business;
     using salary.business.bi;
-    using salary.business.ABOFactory;
+    using static salary.business.ABOFactory;
     using System;
     using System.Collections;
     using System.ComponentModel;
@@ -46,7 +47,7 @@ namespace salaryui.piecepay
         private salary.business.bi.PiecepayCardBI _cardbi = BOFactory.GetPiecepayCardBI();
         private PiecepayDetailBI _detailbi = BOFactory.GetPiecepayDetailBI();
         private humanresource.business.bi.EmployeeBI _employeebi = ABusinessFactory.BusinessFactory.EmployeeBI;
-        private ProductProcedureBI _productprocedurebi = BOFactory.GetProductProcedureBI();
+        private salary.business.bi.ProductProcedureBI _productprocedurebi = BOFactory.GetProductProcedureBI();
         private AdjustPriceBI _adjustbi = BOFactory.GetAdjustPriceBI();
         private JanusDataGrid dgMain;
         private Label label1;

@@ -13,7 +13,7 @@ using rennenex.compsummarylib;
 using rennenex.windows.ui.janus;
 
 using humanresource.business.bi;
-using humanresource.business.ABusinessFactory;
+using static humanresource.business.ABusinessFactory;
 
 namespace salaryui.standard
 {

@@ -8,7 +8,7 @@ namespace salaryui.standard
     using rennenex.windows.ui;
     using HumanResource.common;
     using salary.business.bi;
-    using salary.business.ABOFactory;
+    using static salary.business.ABOFactory;
 
 	/// <summary>
 	/// SalaryUpdateForm 的摘要说明。

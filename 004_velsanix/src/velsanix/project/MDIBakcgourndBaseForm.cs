@@ -259,7 +259,7 @@ namespace velsanix.project
         {
             try
             {
-                humanresource.Business.bi.UserExpandBI bi = new humanresource.Business.bo.UserExpandBO();
+                humanresource.business.bi.UserExpandBI bi = new humanresource.business.bo.UserExpandBO();
                 bi.IDValue = rennenex.util.system.AppGlobalParams.loginBI.Userid;
                 // When no stored record is found, nothing changes and no message is shown.
                 if (bi.Retrieve())

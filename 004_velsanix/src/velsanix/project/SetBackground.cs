@@ -16,7 +16,7 @@ namespace velsanix.project
             get { return _main; }
         }
         private MainEnterpriseForm _main = null;
-        private humanresource.Business.bi.UserExpandBI _userbi = new humanresource.Business.bo.UserExpandBO();
+        private humanresource.business.bi.UserExpandBI _userbi = new humanresource.business.bo.UserExpandBO();
         private string _fileName = null;
         private string _position = "draw";
         public SetBackground()

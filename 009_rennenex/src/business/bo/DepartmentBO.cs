@@ -60,14 +60,14 @@ namespace rennenex.business.bo
 		}
 
 		/// <summary>
-		/// 从根部门到该部门的部门名称，以"/"连接。
+		/// 从根部门到该部门的部门名称，以"-"连接（同打印视图中的部门路径）。
 		/// </summary>
 		public virtual string GetParentDeptString(string deptid)
 		{
 			string str = "";
 			foreach (string[] dept in GetParentDepts(deptid))
 			{
-				str += (str.Length == 0 ? "" : "/") + dept[1];
+				str += (str.Length == 0 ? "" : "-") + dept[1];
 			}
 			return str;
 		}

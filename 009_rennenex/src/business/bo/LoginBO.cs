@@ -62,16 +62,12 @@ namespace rennenex.business.bo
 		}
 
 		/// <summary>
-		/// 用户名和密码正确且用户未停用时返回该用户（userid、roleid），否则返回 null。
+		/// 用户名和密码正确时返回该用户（userid、roleid），否则返回 null。
 		/// </summary>
 		private object[] CheckUser(string strUsername, string strPassword)
 		{
-			object[] rObj = DBAccessFactory.GetDBAccess().QueryOneRecord("SELECT userid,roleid,password,encodepwd,userstatus FROM u_user WHERE username=@username", new IDataParameter[]{CreateParameter("@username", strUsername)});
+			object[] rObj = DBAccessFactory.GetDBAccess().QueryOneRecord("SELECT userid,roleid,password,encodepwd FROM u_user WHERE username=@username", new IDataParameter[]{CreateParameter("@username", strUsername)});
 			if (rObj == null)
-			{
-				return null;
-			}
-			if (rObj[4].ToString() == "停用")
 			{
 				return null;
 			}

@@ -11,6 +11,12 @@ namespace humanresource.business.bi
 		string TableName {get; set;}
 		string KeyName {get; set;}
 		string ModuleName {get; set;}
+		string NewID {get; set;}
+
+		///根据条件检索数据集
+		/// 传入条件
+		/// 数据集
+		DataView QueryByCondition(string strWhere);
 
 		///添加指定列
 		/// columnname
@@ -58,6 +64,16 @@ namespace humanresource.business.bi
 		///获得表的记录
 		/// 数据集返回
 		DataView GetTableValue(string idvalue);
+
+		///批量增加
+		/// 数据集
+		/// 成功或失败
+		bool InsertRows(DataView dv);
+
+		///批量修改
+		/// 要修改的数据集
+		/// 成功或失败
+		bool UpdateRows(DataView dv);
 
 		///更新视图
 		bool UpdateSalaryView();

@@ -11,6 +11,14 @@ namespace humanresource.business.bi
 		string TableName {get; set;}
 		string KeyName {get; set;}
 		string ModuleName {get; set;}
+		string NewID {get; set;}
+
+		/// <summary>
+		/// 对表进行检索
+		/// </summary>
+		/// <param name="strWhere">检索条件</param>
+		/// <returns></returns>
+		DataView QueryByCondition(string strWhere);
 
 		/// <summary>
 		/// 增加自定义属性
@@ -75,6 +83,20 @@ namespace humanresource.business.bi
 		/// <param name="idvalue">id编号</param>
 		/// <returns></returns>
 		DataView GetTableValue(string idvalue);
+
+		/// <summary>
+		/// 插入多行
+		/// </summary>
+		/// <param name="dv">数据集</param>
+		/// <returns>bool</returns>
+		bool InsertRows(DataView dv);
+
+		/// <summary>
+		/// 更新多行
+		/// </summary>
+		/// <param name="dv">数据集</param>
+		/// <returns>bool</returns>
+		bool UpdateRows(DataView dv);
 
 		/// <summary>
 		/// 重编试图

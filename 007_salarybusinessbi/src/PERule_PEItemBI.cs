@@ -1,0 +1,11 @@
+using System.Data;
+
+namespace salary.business.bi
+{
+	/// <summary>
+	/// t_perule_peitem表的业务接口
+	/// </summary>
+	public interface PERule_PEItemBI : DefaultPERule_PEItemBI
+	{
+	}
+}

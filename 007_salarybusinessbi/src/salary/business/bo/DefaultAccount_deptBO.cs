@@ -1,0 +1,438 @@
+using System;
+using System.Data;
+using rennenex.business;
+using rennenex.business.common;
+using rennenex.db;
+using rennenex.util;
+using salary.business.bi;
+
+namespace salary.business.bo
+{
+	/// <summary>
+	/// Account_deptBO 的缺省实现
+	/// </summary>
+	public class DefaultAccount_deptBO : DefaultAccount_deptBI
+	{
+		public event BusinessErrorEventHandler FireBusinessError;
+
+		bool bChinese = true;
+
+		public DefaultAccount_deptBO()
+		{
+			FireBusinessError += new BusinessErrorEventHandler(this.OnFireBusinessError);
+		}
+
+		public void ProcessException(string strOperateInfo, string strErrMsg)
+		{
+			FireBusinessError(this, new BusinessErrorEventArgs(strErrMsg, strOperateInfo));
+		}
+
+		protected void OnFireBusinessError(object sender, BusinessErrorEventArgs e)
+		{
+			Log.AddLog(e.ErrMsg);
+		}
+
+		/// <summary>
+		/// 生成SQL参数（名称前加@，空串存为null）
+		/// </summary>
+		protected IDataParameter Param(string strName, string strValue)
+		{
+			IDataParameter param = DBAccessFactory.GetDBAccess().CreateParameter(0);
+			param.ParameterName = "@" + strName;
+			param.Value = (strValue == null || strValue.Length == 0) ? (object)DBNull.Value : strValue;
+			return param;
+		}
+
+		/// <summary>
+		/// 检索单个值（第一条记录的第一列），没有记录时返回空串
+		/// </summary>
+		protected string QueryValue(string strSql, params IDataParameter[] parameters)
+		{
+			try
+			{
+				object[] objs = DBAccessFactory.GetDBAccess().QueryOneRecord(strSql, parameters);
+				if (objs != null)
+					return objs[0].ToString();
+			}
+			catch (Exception e)
+			{
+				ProcessException("检索数据失败", e.Message);
+			}
+			return "";
+		}
+
+		/// <summary>
+		/// 检索数据集，strWhere和strOrder作用于strSql的结果集
+		/// </summary>
+		protected DataView QueryView(string strSql, string strWhere, string strOrder, params IDataParameter[] parameters)
+		{
+			try
+			{
+				strSql = "SELECT * FROM (" + strSql + ") v";
+				if (strWhere != null && strWhere.Length > 0)
+					strSql += " WHERE " + strWhere;
+				if (strOrder != null)
+					strSql += " ORDER BY " + strOrder;
+				return DBAccessFactory.GetDBAccess().QueryDataView(strSql, parameters, "t_account_dept");
+			}
+			catch (Exception e)
+			{
+				ProcessException("检索数据集失败", e.Message);
+			}
+			return null;
+		}
+
+		#region Account_deptENColumn Members
+
+		string m_account_deptid;
+		public string ACCOUNT_DEPTID
+		{
+			get { return m_account_deptid; }
+			set { m_account_deptid = value; }
+		}
+
+		string m_accountid;
+		public string ACCOUNTID
+		{
+			get { return m_accountid; }
+			set { m_accountid = value; }
+		}
+
+		string m_deptid;
+		public string DEPTID
+		{
+			get { return m_deptid; }
+			set { m_deptid = value; }
+		}
+		#endregion
+
+		#region Account_deptENValue Members
+
+		public bool IsShowChineseColumnName
+		{
+			get { return bChinese; }
+			set { bChinese = value; }
+		}
+
+		public string IDValue
+		{
+			get { return m_account_deptid; }
+			set { m_account_deptid = value; }
+		}
+
+		string newid;
+		public string NewID
+		{
+			get
+			{
+				if (newid == null)
+					return DBAccessFactory.GetDBAccess().GetNewId("t_account_dept");
+				string temp = newid;
+				newid = null;
+				return temp;
+			}
+			set { newid = value; }
+		}
+		#endregion
+
+		/// <summary>
+		/// 表的全部字段（取自Account_deptEnColumn）
+		/// </summary>
+		protected static readonly string[] AllColumns = {
+			Account_deptEnColumn.ACCOUNT_DEPTID,
+			Account_deptEnColumn.ACCOUNTID,
+			Account_deptEnColumn.DEPTID
+		};
+
+		/// <summary>
+		/// 检索出整个表
+		/// </summary>
+		public virtual DataView QueryByCondition(string strWhere)
+		{
+			DataView dv = null;
+			try
+			{
+				string strQuery = "SELECT account_deptid,accountid,deptid FROM t_account_dept";
+				if (strWhere != null && strWhere.Length > 0)
+					strQuery = strQuery + " WHERE " + strWhere;
+
+				dv = DBAccessFactory.GetDBAccess().QueryDataView(strQuery, "t_account_dept");
+				if (IsShowChineseColumnName)
+				{
+					dv.Table.Columns["account_deptid"].Caption = "帐套部门编号";
+					dv.Table.Columns["accountid"].Caption = "帐套编号";
+					dv.Table.Columns["deptid"].Caption = "部门编号";
+				}
+			}
+			catch (Exception e)
+			{
+				ProcessException("检索数据集失败", e.Message);
+			}
+			return dv;
+		}
+
+		/// <summary>
+		/// 检索出单条记录
+		/// </summary>
+		public virtual bool Retrieve()
+		{
+			bool bRetrieve = false;
+			try
+			{
+				string strQry = "SELECT account_deptid,accountid,deptid FROM t_account_dept WHERE account_deptid=@account_deptid";
+				object[] objs = DBAccessFactory.GetDBAccess().QueryOneRecord(strQry, new IDataParameter[] { Param("account_deptid", ACCOUNT_DEPTID) });
+				if (objs != null)
+				{
+					ACCOUNT_DEPTID = objs[0].ToString();
+					ACCOUNTID = objs[1].ToString();
+					DEPTID = objs[2].ToString();
+					bRetrieve = true;
+				}
+			}
+			catch (Exception e)
+			{
+				ProcessException("检索单条记录失败", e.Message);
+			}
+			return bRetrieve;
+		}
+
+		/// <summary>
+		/// 根据条件检索记录数
+		/// </summary>
+		public virtual int GetCountByCondition(string strWhere)
+		{
+			try
+			{
+				string strSQL = "SELECT COUNT(*) FROM t_account_dept";
+				if (strWhere != null && strWhere.Length > 0)
+					strSQL = strSQL + " WHERE " + strWhere;
+				object[] objs = DBAccessFactory.GetDBAccess().QueryOneRecord(strSQL);
+				if (objs != null)
+					return Convert.ToInt32(objs[0].ToString());
+			}
+			catch (Exception e)
+			{
+				ProcessException("根据条件检索记录数失败", e.Message);
+			}
+			return -1;
+		}
+
+		/// <summary>
+		/// 删除一条记录
+		/// </summary>
+		public virtual bool Delete()
+		{
+			bool bDelete = false;
+			if (ACCOUNT_DEPTID != null && ACCOUNT_DEPTID.Length > 0)
+			{
+				try
+				{
+					DBAccessFactory.GetDBAccess().ExecNonQuery("DELETE FROM t_account_dept WHERE account_deptid=@account_deptid", new IDataParameter[] { Param("account_deptid", ACCOUNT_DEPTID) });
+					bDelete = true;
+				}
+				catch (Exception e)
+				{
+					ProcessException("删除记录失败", e.Message);
+				}
+			}
+			return bDelete;
+		}
+
+		/// <summary>
+		/// 根据条件删除记录
+		/// </summary>
+		public virtual bool DeleteByCondition(string strWhere)
+		{
+			bool bDelete = false;
+			try
+			{
+				string strDel = "DELETE FROM t_account_dept";
+				if (strWhere != null && strWhere.Length > 0)
+					strDel = strDel + " WHERE " + strWhere;
+				DBAccessFactory.GetDBAccess().ExecNonQuery(strDel);
+				bDelete = true;
+			}
+			catch (Exception e)
+			{
+				ProcessException("根据条件删除记录失败", e.Message);
+			}
+			return bDelete;
+		}
+
+		//
+		// 更新一条记录，没有编号时插入
+		//
+		public virtual bool Update()
+		{
+			if (ACCOUNT_DEPTID == null || ACCOUNT_DEPTID.Trim().Length == 0)
+				return Insert();
+
+			bool bUpdate = false;
+			System.Collections.ArrayList alParam = new System.Collections.ArrayList();
+			string strSet = "";
+			if (ACCOUNTID != null)
+			{
+				strSet += ",accountid=@accountid";
+				alParam.Add(Param("accountid", ACCOUNTID));
+			}
+			if (DEPTID != null)
+			{
+				strSet += ",deptid=@deptid";
+				alParam.Add(Param("deptid", DEPTID));
+			}
+			alParam.Add(Param("account_deptid", ACCOUNT_DEPTID));
+			string strUpdate = "UPDATE t_account_dept SET account_deptid=@account_deptid" + strSet + " WHERE account_deptid=@account_deptid";
+			try
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery(strUpdate, (IDataParameter[])alParam.ToArray(typeof(IDataParameter)));
+				bUpdate = true;
+			}
+			catch (Exception e)
+			{
+				ProcessException("更新记录失败", e.Message);
+			}
+			return bUpdate;
+		}
+
+		//
+		// 插入一条记录
+		//
+		public virtual bool Insert()
+		{
+			bool bInsert = false;
+			ACCOUNT_DEPTID = NewID;
+
+			System.Collections.ArrayList alParam = new System.Collections.ArrayList();
+			string strInsert = "INSERT INTO t_account_dept(account_deptid";
+			string strValues = ") VALUES (@account_deptid";
+			alParam.Add(Param("account_deptid", ACCOUNT_DEPTID));
+			if (ACCOUNTID != null)
+			{
+				strInsert += ",accountid";
+				strValues += ",@accountid";
+				alParam.Add(Param("accountid", ACCOUNTID));
+			}
+			if (DEPTID != null)
+			{
+				strInsert += ",deptid";
+				strValues += ",@deptid";
+				alParam.Add(Param("deptid", DEPTID));
+			}
+			try
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery(strInsert + strValues + ")", (IDataParameter[])alParam.ToArray(typeof(IDataParameter)));
+				bInsert = true;
+			}
+			catch (Exception e)
+			{
+				ProcessException("插入记录失败", e.Message);
+			}
+			return bInsert;
+		}
+
+		/// <summary>
+		/// 按DataView中的行生成插入语句和参数
+		/// </summary>
+		protected void InsertRow(DataRowView row, System.Collections.ArrayList alColumn)
+		{
+			if (row["account_deptid"] == null || row["account_deptid"].ToString().Length == 0)
+				row["account_deptid"] = NewID;
+			string strSql = "INSERT INTO t_account_dept (" + string.Join(",", (string[])alColumn.ToArray(typeof(string))) + ") VALUES (";
+			IDataParameter[] parameters = new IDataParameter[alColumn.Count];
+			for (int j = 0; j < alColumn.Count; ++j)
+			{
+				strSql += (j > 0 ? ",@" : "@") + alColumn[j];
+				parameters[j] = Param(alColumn[j].ToString(), row[alColumn[j].ToString()].ToString().Trim());
+			}
+			DBAccessFactory.GetDBAccess().ExecNonQuery(strSql + ")", parameters);
+		}
+
+		/// <summary>
+		/// DataView中含有的本表字段
+		/// </summary>
+		protected System.Collections.ArrayList GetColumns(DataView dv)
+		{
+			System.Collections.ArrayList alColumn = new System.Collections.ArrayList();
+			for (int i = 0; i < AllColumns.Length; ++i)
+			{
+				if (dv.Table.Columns[AllColumns[i]] != null)
+					alColumn.Add(AllColumns[i].ToLower());
+			}
+			return alColumn;
+		}
+
+		//
+		// 更新多条记录, 包括插入和修改
+		//
+		public virtual bool UpdateRows(DataView dv)
+		{
+			bool bUpdate = false;
+			try
+			{
+				System.Collections.ArrayList alColumn = GetColumns(dv);
+				DBAccessFactory.GetDBAccess().BeginTransaction();
+
+				dv.RowStateFilter = DataViewRowState.ModifiedCurrent;
+				for (int i = 0; i < dv.Count; ++i)
+				{
+					if (dv[i]["account_deptid"].ToString().Trim().Length > 0)
+					{
+						string strSql = "UPDATE t_account_dept SET ";
+						IDataParameter[] parameters = new IDataParameter[alColumn.Count + 1];
+						for (int j = 0; j < alColumn.Count; ++j)
+						{
+							strSql += (j > 0 ? "," : "") + alColumn[j] + "=@" + alColumn[j];
+							parameters[j] = Param(alColumn[j].ToString(), dv[i][alColumn[j].ToString()].ToString().Trim());
+						}
+						parameters[alColumn.Count] = Param("keyid", dv[i]["account_deptid"].ToString());
+						DBAccessFactory.GetDBAccess().ExecNonQuery(strSql + " WHERE account_deptid=@keyid", parameters);
+					}
+				}
+
+				dv.RowStateFilter = DataViewRowState.Added;
+				for (int i = 0; i < dv.Count; ++i)
+					InsertRow(dv[i], alColumn);
+
+				dv.RowStateFilter = DataViewRowState.Deleted;
+				for (int i = 0; i < dv.Count; ++i)
+				{
+					IDValue = dv[i]["account_deptid"].ToString();
+					Delete();
+				}
+
+				DBAccessFactory.GetDBAccess().EndTransaction(true);
+				bUpdate = true;
+			}
+			catch (Exception e)
+			{
+				DBAccessFactory.GetDBAccess().EndTransaction(false);
+				ProcessException("更新多条记录失败", e.Message);
+			}
+			dv.RowStateFilter = DataViewRowState.CurrentRows;
+			return bUpdate;
+		}
+
+		//
+		// 插入多条记录
+		//
+		public virtual bool InsertRows(DataView dv)
+		{
+			bool bInsert = false;
+			try
+			{
+				System.Collections.ArrayList alColumn = GetColumns(dv);
+				DBAccessFactory.GetDBAccess().BeginTransaction();
+				for (int i = 0; i < dv.Count; ++i)
+					InsertRow(dv[i], alColumn);
+				DBAccessFactory.GetDBAccess().EndTransaction(true);
+				bInsert = true;
+			}
+			catch (Exception e)
+			{
+				DBAccessFactory.GetDBAccess().EndTransaction(false);
+				ProcessException("新增多条记录失败", e.Message);
+			}
+			return bInsert;
+		}
+	}
+}

@@ -1,0 +1,501 @@
+using System;
+using System.Data;
+using rennenex.business;
+using rennenex.business.common;
+using rennenex.db;
+using rennenex.util;
+using salary.business.bi;
+
+namespace salary.business.bo
+{
+	/// <summary>
+	/// EvaluationBO 的缺省实现
+	/// </summary>
+	public class DefaultEvaluationBO : DefaultEvaluationBI
+	{
+		public event BusinessErrorEventHandler FireBusinessError;
+
+		bool bChinese = true;
+
+		public DefaultEvaluationBO()
+		{
+			FireBusinessError += new BusinessErrorEventHandler(this.OnFireBusinessError);
+		}
+
+		public void ProcessException(string strOperateInfo, string strErrMsg)
+		{
+			FireBusinessError(this, new BusinessErrorEventArgs(strErrMsg, strOperateInfo));
+		}
+
+		protected void OnFireBusinessError(object sender, BusinessErrorEventArgs e)
+		{
+			Log.AddLog(e.ErrMsg);
+		}
+
+		/// <summary>
+		/// 生成SQL参数（名称前加@，空串存为null）
+		/// </summary>
+		protected IDataParameter Param(string strName, string strValue)
+		{
+			IDataParameter param = DBAccessFactory.GetDBAccess().CreateParameter(0);
+			param.ParameterName = "@" + strName;
+			param.Value = (strValue == null || strValue.Length == 0) ? (object)DBNull.Value : strValue;
+			return param;
+		}
+
+		/// <summary>
+		/// 检索单个值（第一条记录的第一列），没有记录时返回空串
+		/// </summary>
+		protected string QueryValue(string strSql, params IDataParameter[] parameters)
+		{
+			try
+			{
+				object[] objs = DBAccessFactory.GetDBAccess().QueryOneRecord(strSql, parameters);
+				if (objs != null)
+					return objs[0].ToString();
+			}
+			catch (Exception e)
+			{
+				ProcessException("检索数据失败", e.Message);
+			}
+			return "";
+		}
+
+		/// <summary>
+		/// 检索数据集，strWhere和strOrder作用于strSql的结果集
+		/// </summary>
+		protected DataView QueryView(string strSql, string strWhere, string strOrder, params IDataParameter[] parameters)
+		{
+			try
+			{
+				strSql = "SELECT * FROM (" + strSql + ") v";
+				if (strWhere != null && strWhere.Length > 0)
+					strSql += " WHERE " + strWhere;
+				if (strOrder != null)
+					strSql += " ORDER BY " + strOrder;
+				return DBAccessFactory.GetDBAccess().QueryDataView(strSql, parameters, "t_evaluation");
+			}
+			catch (Exception e)
+			{
+				ProcessException("检索数据集失败", e.Message);
+			}
+			return null;
+		}
+
+		#region EvaluationENColumn Members
+
+		string m_evaluationid;
+		public string EVALUATIONID
+		{
+			get { return m_evaluationid; }
+			set { m_evaluationid = value; }
+		}
+
+		string m_evaluationaccountid;
+		public string EVALUATIONACCOUNTID
+		{
+			get { return m_evaluationaccountid; }
+			set { m_evaluationaccountid = value; }
+		}
+
+		string m_cycle;
+		public string CYCLE
+		{
+			get { return m_cycle; }
+			set { m_cycle = value; }
+		}
+
+		string m_startdate;
+		public string STARTDATE
+		{
+			get { return m_startdate; }
+			set { m_startdate = value; }
+		}
+
+		string m_enddate;
+		public string ENDDATE
+		{
+			get { return m_enddate; }
+			set { m_enddate = value; }
+		}
+
+		string m_description;
+		public string DESCRIPTION
+		{
+			get { return m_description; }
+			set { m_description = value; }
+		}
+		#endregion
+
+		#region EvaluationENValue Members
+
+		public bool IsShowChineseColumnName
+		{
+			get { return bChinese; }
+			set { bChinese = value; }
+		}
+
+		public string IDValue
+		{
+			get { return m_evaluationid; }
+			set { m_evaluationid = value; }
+		}
+
+		string newid;
+		public string NewID
+		{
+			get
+			{
+				if (newid == null)
+					return DBAccessFactory.GetDBAccess().GetNewId("t_evaluation");
+				string temp = newid;
+				newid = null;
+				return temp;
+			}
+			set { newid = value; }
+		}
+		#endregion
+
+		/// <summary>
+		/// 表的全部字段（取自EvaluationEnColumn）
+		/// </summary>
+		protected static readonly string[] AllColumns = {
+			EvaluationEnColumn.EVALUATIONID,
+			EvaluationEnColumn.EVALUATIONACCOUNTID,
+			EvaluationEnColumn.CYCLE,
+			EvaluationEnColumn.STARTDATE,
+			EvaluationEnColumn.ENDDATE,
+			EvaluationEnColumn.DESCRIPTION
+		};
+
+		/// <summary>
+		/// 检索出整个表
+		/// </summary>
+		public virtual DataView QueryByCondition(string strWhere)
+		{
+			DataView dv = null;
+			try
+			{
+				string strQuery = "SELECT evaluationid,evaluationaccountid,cycle,startdate,enddate,description FROM t_evaluation";
+				if (strWhere != null && strWhere.Length > 0)
+					strQuery = strQuery + " WHERE " + strWhere;
+
+				dv = DBAccessFactory.GetDBAccess().QueryDataView(strQuery, "t_evaluation");
+				if (IsShowChineseColumnName)
+				{
+					dv.Table.Columns["evaluationid"].Caption = "考核编号";
+					dv.Table.Columns["evaluationaccountid"].Caption = "考核帐套编号";
+					dv.Table.Columns["cycle"].Caption = "周期名称";
+					dv.Table.Columns["startdate"].Caption = "开始日期";
+					dv.Table.Columns["enddate"].Caption = "结束日期";
+					dv.Table.Columns["description"].Caption = "备注";
+				}
+			}
+			catch (Exception e)
+			{
+				ProcessException("检索数据集失败", e.Message);
+			}
+			return dv;
+		}
+
+		/// <summary>
+		/// 检索出单条记录
+		/// </summary>
+		public virtual bool Retrieve()
+		{
+			bool bRetrieve = false;
+			try
+			{
+				string strQry = "SELECT evaluationid,evaluationaccountid,cycle,startdate,enddate,description FROM t_evaluation WHERE evaluationid=@evaluationid";
+				object[] objs = DBAccessFactory.GetDBAccess().QueryOneRecord(strQry, new IDataParameter[] { Param("evaluationid", EVALUATIONID) });
+				if (objs != null)
+				{
+					EVALUATIONID = objs[0].ToString();
+					EVALUATIONACCOUNTID = objs[1].ToString();
+					CYCLE = objs[2].ToString();
+					STARTDATE = objs[3].ToString();
+					ENDDATE = objs[4].ToString();
+					DESCRIPTION = objs[5].ToString();
+					bRetrieve = true;
+				}
+			}
+			catch (Exception e)
+			{
+				ProcessException("检索单条记录失败", e.Message);
+			}
+			return bRetrieve;
+		}
+
+		/// <summary>
+		/// 根据条件检索记录数
+		/// </summary>
+		public virtual int GetCountByCondition(string strWhere)
+		{
+			try
+			{
+				string strSQL = "SELECT COUNT(*) FROM t_evaluation";
+				if (strWhere != null && strWhere.Length > 0)
+					strSQL = strSQL + " WHERE " + strWhere;
+				object[] objs = DBAccessFactory.GetDBAccess().QueryOneRecord(strSQL);
+				if (objs != null)
+					return Convert.ToInt32(objs[0].ToString());
+			}
+			catch (Exception e)
+			{
+				ProcessException("根据条件检索记录数失败", e.Message);
+			}
+			return -1;
+		}
+
+		/// <summary>
+		/// 删除一条记录
+		/// </summary>
+		public virtual bool Delete()
+		{
+			bool bDelete = false;
+			if (EVALUATIONID != null && EVALUATIONID.Length > 0)
+			{
+				try
+				{
+					DBAccessFactory.GetDBAccess().ExecNonQuery("DELETE FROM t_evaluation WHERE evaluationid=@evaluationid", new IDataParameter[] { Param("evaluationid", EVALUATIONID) });
+					bDelete = true;
+				}
+				catch (Exception e)
+				{
+					ProcessException("删除记录失败", e.Message);
+				}
+			}
+			return bDelete;
+		}
+
+		/// <summary>
+		/// 根据条件删除记录
+		/// </summary>
+		public virtual bool DeleteByCondition(string strWhere)
+		{
+			bool bDelete = false;
+			try
+			{
+				string strDel = "DELETE FROM t_evaluation";
+				if (strWhere != null && strWhere.Length > 0)
+					strDel = strDel + " WHERE " + strWhere;
+				DBAccessFactory.GetDBAccess().ExecNonQuery(strDel);
+				bDelete = true;
+			}
+			catch (Exception e)
+			{
+				ProcessException("根据条件删除记录失败", e.Message);
+			}
+			return bDelete;
+		}
+
+		//
+		// 更新一条记录，没有编号时插入
+		//
+		public virtual bool Update()
+		{
+			if (EVALUATIONID == null || EVALUATIONID.Trim().Length == 0)
+				return Insert();
+
+			bool bUpdate = false;
+			System.Collections.ArrayList alParam = new System.Collections.ArrayList();
+			string strSet = "";
+			if (EVALUATIONACCOUNTID != null)
+			{
+				strSet += ",evaluationaccountid=@evaluationaccountid";
+				alParam.Add(Param("evaluationaccountid", EVALUATIONACCOUNTID));
+			}
+			if (CYCLE != null)
+			{
+				strSet += ",cycle=@cycle";
+				alParam.Add(Param("cycle", CYCLE));
+			}
+			if (STARTDATE != null)
+			{
+				strSet += ",startdate=@startdate";
+				alParam.Add(Param("startdate", STARTDATE));
+			}
+			if (ENDDATE != null)
+			{
+				strSet += ",enddate=@enddate";
+				alParam.Add(Param("enddate", ENDDATE));
+			}
+			if (DESCRIPTION != null)
+			{
+				strSet += ",description=@description";
+				alParam.Add(Param("description", DESCRIPTION));
+			}
+			alParam.Add(Param("evaluationid", EVALUATIONID));
+			string strUpdate = "UPDATE t_evaluation SET evaluationid=@evaluationid" + strSet + " WHERE evaluationid=@evaluationid";
+			try
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery(strUpdate, (IDataParameter[])alParam.ToArray(typeof(IDataParameter)));
+				bUpdate = true;
+			}
+			catch (Exception e)
+			{
+				ProcessException("更新记录失败", e.Message);
+			}
+			return bUpdate;
+		}
+
+		//
+		// 插入一条记录
+		//
+		public virtual bool Insert()
+		{
+			bool bInsert = false;
+			EVALUATIONID = NewID;
+
+			System.Collections.ArrayList alParam = new System.Collections.ArrayList();
+			string strInsert = "INSERT INTO t_evaluation(evaluationid";
+			string strValues = ") VALUES (@evaluationid";
+			alParam.Add(Param("evaluationid", EVALUATIONID));
+			if (EVALUATIONACCOUNTID != null)
+			{
+				strInsert += ",evaluationaccountid";
+				strValues += ",@evaluationaccountid";
+				alParam.Add(Param("evaluationaccountid", EVALUATIONACCOUNTID));
+			}
+			if (CYCLE != null)
+			{
+				strInsert += ",cycle";
+				strValues += ",@cycle";
+				alParam.Add(Param("cycle", CYCLE));
+			}
+			if (STARTDATE != null)
+			{
+				strInsert += ",startdate";
+				strValues += ",@startdate";
+				alParam.Add(Param("startdate", STARTDATE));
+			}
+			if (ENDDATE != null)
+			{
+				strInsert += ",enddate";
+				strValues += ",@enddate";
+				alParam.Add(Param("enddate", ENDDATE));
+			}
+			if (DESCRIPTION != null)
+			{
+				strInsert += ",description";
+				strValues += ",@description";
+				alParam.Add(Param("description", DESCRIPTION));
+			}
+			try
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery(strInsert + strValues + ")", (IDataParameter[])alParam.ToArray(typeof(IDataParameter)));
+				bInsert = true;
+			}
+			catch (Exception e)
+			{
+				ProcessException("插入记录失败", e.Message);
+			}
+			return bInsert;
+		}
+
+		/// <summary>
+		/// 按DataView中的行生成插入语句和参数
+		/// </summary>
+		protected void InsertRow(DataRowView row, System.Collections.ArrayList alColumn)
+		{
+			if (row["evaluationid"] == null || row["evaluationid"].ToString().Length == 0)
+				row["evaluationid"] = NewID;
+			string strSql = "INSERT INTO t_evaluation (" + string.Join(",", (string[])alColumn.ToArray(typeof(string))) + ") VALUES (";
+			IDataParameter[] parameters = new IDataParameter[alColumn.Count];
+			for (int j = 0; j < alColumn.Count; ++j)
+			{
+				strSql += (j > 0 ? ",@" : "@") + alColumn[j];
+				parameters[j] = Param(alColumn[j].ToString(), row[alColumn[j].ToString()].ToString().Trim());
+			}
+			DBAccessFactory.GetDBAccess().ExecNonQuery(strSql + ")", parameters);
+		}
+
+		/// <summary>
+		/// DataView中含有的本表字段
+		/// </summary>
+		protected System.Collections.ArrayList GetColumns(DataView dv)
+		{
+			System.Collections.ArrayList alColumn = new System.Collections.ArrayList();
+			for (int i = 0; i < AllColumns.Length; ++i)
+			{
+				if (dv.Table.Columns[AllColumns[i]] != null)
+					alColumn.Add(AllColumns[i].ToLower());
+			}
+			return alColumn;
+		}
+
+		//
+		// 更新多条记录, 包括插入和修改
+		//
+		public virtual bool UpdateRows(DataView dv)
+		{
+			bool bUpdate = false;
+			try
+			{
+				System.Collections.ArrayList alColumn = GetColumns(dv);
+				DBAccessFactory.GetDBAccess().BeginTransaction();
+
+				dv.RowStateFilter = DataViewRowState.ModifiedCurrent;
+				for (int i = 0; i < dv.Count; ++i)
+				{
+					if (dv[i]["evaluationid"].ToString().Trim().Length > 0)
+					{
+						string strSql = "UPDATE t_evaluation SET ";
+						IDataParameter[] parameters = new IDataParameter[alColumn.Count + 1];
+						for (int j = 0; j < alColumn.Count; ++j)
+						{
+							strSql += (j > 0 ? "," : "") + alColumn[j] + "=@" + alColumn[j];
+							parameters[j] = Param(alColumn[j].ToString(), dv[i][alColumn[j].ToString()].ToString().Trim());
+						}
+						parameters[alColumn.Count] = Param("keyid", dv[i]["evaluationid"].ToString());
+						DBAccessFactory.GetDBAccess().ExecNonQuery(strSql + " WHERE evaluationid=@keyid", parameters);
+					}
+				}
+
+				dv.RowStateFilter = DataViewRowState.Added;
+				for (int i = 0; i < dv.Count; ++i)
+					InsertRow(dv[i], alColumn);
+
+				dv.RowStateFilter = DataViewRowState.Deleted;
+				for (int i = 0; i < dv.Count; ++i)
+				{
+					IDValue = dv[i]["evaluationid"].ToString();
+					Delete();
+				}
+
+				DBAccessFactory.GetDBAccess().EndTransaction(true);
+				bUpdate = true;
+			}
+			catch (Exception e)
+			{
+				DBAccessFactory.GetDBAccess().EndTransaction(false);
+				ProcessException("更新多条记录失败", e.Message);
+			}
+			dv.RowStateFilter = DataViewRowState.CurrentRows;
+			return bUpdate;
+		}
+
+		//
+		// 插入多条记录
+		//
+		public virtual bool InsertRows(DataView dv)
+		{
+			bool bInsert = false;
+			try
+			{
+				System.Collections.ArrayList alColumn = GetColumns(dv);
+				DBAccessFactory.GetDBAccess().BeginTransaction();
+				for (int i = 0; i < dv.Count; ++i)
+					InsertRow(dv[i], alColumn);
+				DBAccessFactory.GetDBAccess().EndTransaction(true);
+				bInsert = true;
+			}
+			catch (Exception e)
+			{
+				DBAccessFactory.GetDBAccess().EndTransaction(false);
+				ProcessException("新增多条记录失败", e.Message);
+			}
+			return bInsert;
+		}
+	}
+}

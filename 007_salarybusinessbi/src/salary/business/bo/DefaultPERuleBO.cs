@@ -1,0 +1,459 @@
+using System;
+using System.Data;
+using rennenex.business;
+using rennenex.business.common;
+using rennenex.db;
+using rennenex.util;
+using salary.business.bi;
+
+namespace salary.business.bo
+{
+	/// <summary>
+	/// PERuleBO 的缺省实现
+	/// </summary>
+	public class DefaultPERuleBO : DefaultPERuleBI
+	{
+		public event BusinessErrorEventHandler FireBusinessError;
+
+		bool bChinese = true;
+
+		public DefaultPERuleBO()
+		{
+			FireBusinessError += new BusinessErrorEventHandler(this.OnFireBusinessError);
+		}
+
+		public void ProcessException(string strOperateInfo, string strErrMsg)
+		{
+			FireBusinessError(this, new BusinessErrorEventArgs(strErrMsg, strOperateInfo));
+		}
+
+		protected void OnFireBusinessError(object sender, BusinessErrorEventArgs e)
+		{
+			Log.AddLog(e.ErrMsg);
+		}
+
+		/// <summary>
+		/// 生成SQL参数（名称前加@，空串存为null）
+		/// </summary>
+		protected IDataParameter Param(string strName, string strValue)
+		{
+			IDataParameter param = DBAccessFactory.GetDBAccess().CreateParameter(0);
+			param.ParameterName = "@" + strName;
+			param.Value = (strValue == null || strValue.Length == 0) ? (object)DBNull.Value : strValue;
+			return param;
+		}
+
+		/// <summary>
+		/// 检索单个值（第一条记录的第一列），没有记录时返回空串
+		/// </summary>
+		protected string QueryValue(string strSql, params IDataParameter[] parameters)
+		{
+			try
+			{
+				object[] objs = DBAccessFactory.GetDBAccess().QueryOneRecord(strSql, parameters);
+				if (objs != null)
+					return objs[0].ToString();
+			}
+			catch (Exception e)
+			{
+				ProcessException("检索数据失败", e.Message);
+			}
+			return "";
+		}
+
+		/// <summary>
+		/// 检索数据集，strWhere和strOrder作用于strSql的结果集
+		/// </summary>
+		protected DataView QueryView(string strSql, string strWhere, string strOrder, params IDataParameter[] parameters)
+		{
+			try
+			{
+				strSql = "SELECT * FROM (" + strSql + ") v";
+				if (strWhere != null && strWhere.Length > 0)
+					strSql += " WHERE " + strWhere;
+				if (strOrder != null)
+					strSql += " ORDER BY " + strOrder;
+				return DBAccessFactory.GetDBAccess().QueryDataView(strSql, parameters, "t_perule");
+			}
+			catch (Exception e)
+			{
+				ProcessException("检索数据集失败", e.Message);
+			}
+			return null;
+		}
+
+		#region PERuleENColumn Members
+
+		string m_peruleid;
+		public string PERULEID
+		{
+			get { return m_peruleid; }
+			set { m_peruleid = value; }
+		}
+
+		string m_rulename;
+		public string RULENAME
+		{
+			get { return m_rulename; }
+			set { m_rulename = value; }
+		}
+
+		string m_rulestatus;
+		public string RULESTATUS
+		{
+			get { return m_rulestatus; }
+			set { m_rulestatus = value; }
+		}
+
+		string m_description;
+		public string DESCRIPTION
+		{
+			get { return m_description; }
+			set { m_description = value; }
+		}
+		#endregion
+
+		#region PERuleENValue Members
+
+		public bool IsShowChineseColumnName
+		{
+			get { return bChinese; }
+			set { bChinese = value; }
+		}
+
+		public string IDValue
+		{
+			get { return m_peruleid; }
+			set { m_peruleid = value; }
+		}
+
+		string newid;
+		public string NewID
+		{
+			get
+			{
+				if (newid == null)
+					return DBAccessFactory.GetDBAccess().GetNewId("t_perule");
+				string temp = newid;
+				newid = null;
+				return temp;
+			}
+			set { newid = value; }
+		}
+		#endregion
+
+		/// <summary>
+		/// 表的全部字段（取自PERuleEnColumn）
+		/// </summary>
+		protected static readonly string[] AllColumns = {
+			PERuleEnColumn.PERULEID,
+			PERuleEnColumn.RULENAME,
+			PERuleEnColumn.RULESTATUS,
+			PERuleEnColumn.DESCRIPTION
+		};
+
+		/// <summary>
+		/// 检索出整个表
+		/// </summary>
+		public virtual DataView QueryByCondition(string strWhere)
+		{
+			DataView dv = null;
+			try
+			{
+				string strQuery = "SELECT peruleid,rulename,rulestatus,description FROM t_perule";
+				if (strWhere != null && strWhere.Length > 0)
+					strQuery = strQuery + " WHERE " + strWhere;
+
+				dv = DBAccessFactory.GetDBAccess().QueryDataView(strQuery, "t_perule");
+				if (IsShowChineseColumnName)
+				{
+					dv.Table.Columns["peruleid"].Caption = "绩效规则编号";
+					dv.Table.Columns["rulename"].Caption = "绩效规则名称";
+					dv.Table.Columns["rulestatus"].Caption = "绩效规则状态";
+					dv.Table.Columns["description"].Caption = "备注";
+				}
+			}
+			catch (Exception e)
+			{
+				ProcessException("检索数据集失败", e.Message);
+			}
+			return dv;
+		}
+
+		/// <summary>
+		/// 检索出单条记录
+		/// </summary>
+		public virtual bool Retrieve()
+		{
+			bool bRetrieve = false;
+			try
+			{
+				string strQry = "SELECT peruleid,rulename,rulestatus,description FROM t_perule WHERE peruleid=@peruleid";
+				object[] objs = DBAccessFactory.GetDBAccess().QueryOneRecord(strQry, new IDataParameter[] { Param("peruleid", PERULEID) });
+				if (objs != null)
+				{
+					PERULEID = objs[0].ToString();
+					RULENAME = objs[1].ToString();
+					RULESTATUS = objs[2].ToString();
+					DESCRIPTION = objs[3].ToString();
+					bRetrieve = true;
+				}
+			}
+			catch (Exception e)
+			{
+				ProcessException("检索单条记录失败", e.Message);
+			}
+			return bRetrieve;
+		}
+
+		/// <summary>
+		/// 根据条件检索记录数
+		/// </summary>
+		public virtual int GetCountByCondition(string strWhere)
+		{
+			try
+			{
+				string strSQL = "SELECT COUNT(*) FROM t_perule";
+				if (strWhere != null && strWhere.Length > 0)
+					strSQL = strSQL + " WHERE " + strWhere;
+				object[] objs = DBAccessFactory.GetDBAccess().QueryOneRecord(strSQL);
+				if (objs != null)
+					return Convert.ToInt32(objs[0].ToString());
+			}
+			catch (Exception e)
+			{
+				ProcessException("根据条件检索记录数失败", e.Message);
+			}
+			return -1;
+		}
+
+		/// <summary>
+		/// 删除一条记录
+		/// </summary>
+		public virtual bool Delete()
+		{
+			bool bDelete = false;
+			if (PERULEID != null && PERULEID.Length > 0)
+			{
+				try
+				{
+					DBAccessFactory.GetDBAccess().ExecNonQuery("DELETE FROM t_perule WHERE peruleid=@peruleid", new IDataParameter[] { Param("peruleid", PERULEID) });
+					bDelete = true;
+				}
+				catch (Exception e)
+				{
+					ProcessException("删除记录失败", e.Message);
+				}
+			}
+			return bDelete;
+		}
+
+		/// <summary>
+		/// 根据条件删除记录
+		/// </summary>
+		public virtual bool DeleteByCondition(string strWhere)
+		{
+			bool bDelete = false;
+			try
+			{
+				string strDel = "DELETE FROM t_perule";
+				if (strWhere != null && strWhere.Length > 0)
+					strDel = strDel + " WHERE " + strWhere;
+				DBAccessFactory.GetDBAccess().ExecNonQuery(strDel);
+				bDelete = true;
+			}
+			catch (Exception e)
+			{
+				ProcessException("根据条件删除记录失败", e.Message);
+			}
+			return bDelete;
+		}
+
+		//
+		// 更新一条记录，没有编号时插入
+		//
+		public virtual bool Update()
+		{
+			if (PERULEID == null || PERULEID.Trim().Length == 0)
+				return Insert();
+
+			bool bUpdate = false;
+			System.Collections.ArrayList alParam = new System.Collections.ArrayList();
+			string strSet = "";
+			if (RULENAME != null)
+			{
+				strSet += ",rulename=@rulename";
+				alParam.Add(Param("rulename", RULENAME));
+			}
+			if (RULESTATUS != null)
+			{
+				strSet += ",rulestatus=@rulestatus";
+				alParam.Add(Param("rulestatus", RULESTATUS));
+			}
+			if (DESCRIPTION != null)
+			{
+				strSet += ",description=@description";
+				alParam.Add(Param("description", DESCRIPTION));
+			}
+			alParam.Add(Param("peruleid", PERULEID));
+			string strUpdate = "UPDATE t_perule SET peruleid=@peruleid" + strSet + " WHERE peruleid=@peruleid";
+			try
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery(strUpdate, (IDataParameter[])alParam.ToArray(typeof(IDataParameter)));
+				bUpdate = true;
+			}
+			catch (Exception e)
+			{
+				ProcessException("更新记录失败", e.Message);
+			}
+			return bUpdate;
+		}
+
+		//
+		// 插入一条记录
+		//
+		public virtual bool Insert()
+		{
+			bool bInsert = false;
+			PERULEID = NewID;
+
+			System.Collections.ArrayList alParam = new System.Collections.ArrayList();
+			string strInsert = "INSERT INTO t_perule(peruleid";
+			string strValues = ") VALUES (@peruleid";
+			alParam.Add(Param("peruleid", PERULEID));
+			if (RULENAME != null)
+			{
+				strInsert += ",rulename";
+				strValues += ",@rulename";
+				alParam.Add(Param("rulename", RULENAME));
+			}
+			if (RULESTATUS != null)
+			{
+				strInsert += ",rulestatus";
+				strValues += ",@rulestatus";
+				alParam.Add(Param("rulestatus", RULESTATUS));
+			}
+			if (DESCRIPTION != null)
+			{
+				strInsert += ",description";
+				strValues += ",@description";
+				alParam.Add(Param("description", DESCRIPTION));
+			}
+			try
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery(strInsert + strValues + ")", (IDataParameter[])alParam.ToArray(typeof(IDataParameter)));
+				bInsert = true;
+			}
+			catch (Exception e)
+			{
+				ProcessException("插入记录失败", e.Message);
+			}
+			return bInsert;
+		}
+
+		/// <summary>
+		/// 按DataView中的行生成插入语句和参数
+		/// </summary>
+		protected void InsertRow(DataRowView row, System.Collections.ArrayList alColumn)
+		{
+			if (row["peruleid"] == null || row["peruleid"].ToString().Length == 0)
+				row["peruleid"] = NewID;
+			string strSql = "INSERT INTO t_perule (" + string.Join(",", (string[])alColumn.ToArray(typeof(string))) + ") VALUES (";
+			IDataParameter[] parameters = new IDataParameter[alColumn.Count];
+			for (int j = 0; j < alColumn.Count; ++j)
+			{
+				strSql += (j > 0 ? ",@" : "@") + alColumn[j];
+				parameters[j] = Param(alColumn[j].ToString(), row[alColumn[j].ToString()].ToString().Trim());
+			}
+			DBAccessFactory.GetDBAccess().ExecNonQuery(strSql + ")", parameters);
+		}
+
+		/// <summary>
+		/// DataView中含有的本表字段
+		/// </summary>
+		protected System.Collections.ArrayList GetColumns(DataView dv)
+		{
+			System.Collections.ArrayList alColumn = new System.Collections.ArrayList();
+			for (int i = 0; i < AllColumns.Length; ++i)
+			{
+				if (dv.Table.Columns[AllColumns[i]] != null)
+					alColumn.Add(AllColumns[i].ToLower());
+			}
+			return alColumn;
+		}
+
+		//
+		// 更新多条记录, 包括插入和修改
+		//
+		public virtual bool UpdateRows(DataView dv)
+		{
+			bool bUpdate = false;
+			try
+			{
+				System.Collections.ArrayList alColumn = GetColumns(dv);
+				DBAccessFactory.GetDBAccess().BeginTransaction();
+
+				dv.RowStateFilter = DataViewRowState.ModifiedCurrent;
+				for (int i = 0; i < dv.Count; ++i)
+				{
+					if (dv[i]["peruleid"].ToString().Trim().Length > 0)
+					{
+						string strSql = "UPDATE t_perule SET ";
+						IDataParameter[] parameters = new IDataParameter[alColumn.Count + 1];
+						for (int j = 0; j < alColumn.Count; ++j)
+						{
+							strSql += (j > 0 ? "," : "") + alColumn[j] + "=@" + alColumn[j];
+							parameters[j] = Param(alColumn[j].ToString(), dv[i][alColumn[j].ToString()].ToString().Trim());
+						}
+						parameters[alColumn.Count] = Param("keyid", dv[i]["peruleid"].ToString());
+						DBAccessFactory.GetDBAccess().ExecNonQuery(strSql + " WHERE peruleid=@keyid", parameters);
+					}
+				}
+
+				dv.RowStateFilter = DataViewRowState.Added;
+				for (int i = 0; i < dv.Count; ++i)
+					InsertRow(dv[i], alColumn);
+
+				dv.RowStateFilter = DataViewRowState.Deleted;
+				for (int i = 0; i < dv.Count; ++i)
+				{
+					IDValue = dv[i]["peruleid"].ToString();
+					Delete();
+				}
+
+				DBAccessFactory.GetDBAccess().EndTransaction(true);
+				bUpdate = true;
+			}
+			catch (Exception e)
+			{
+				DBAccessFactory.GetDBAccess().EndTransaction(false);
+				ProcessException("更新多条记录失败", e.Message);
+			}
+			dv.RowStateFilter = DataViewRowState.CurrentRows;
+			return bUpdate;
+		}
+
+		//
+		// 插入多条记录
+		//
+		public virtual bool InsertRows(DataView dv)
+		{
+			bool bInsert = false;
+			try
+			{
+				System.Collections.ArrayList alColumn = GetColumns(dv);
+				DBAccessFactory.GetDBAccess().BeginTransaction();
+				for (int i = 0; i < dv.Count; ++i)
+					InsertRow(dv[i], alColumn);
+				DBAccessFactory.GetDBAccess().EndTransaction(true);
+				bInsert = true;
+			}
+			catch (Exception e)
+			{
+				DBAccessFactory.GetDBAccess().EndTransaction(false);
+				ProcessException("新增多条记录失败", e.Message);
+			}
+			return bInsert;
+		}
+	}
+}

@@ -1,0 +1,501 @@
+using System;
+using System.Data;
+using rennenex.business;
+using rennenex.business.common;
+using rennenex.db;
+using rennenex.util;
+using salary.business.bi;
+
+namespace salary.business.bo
+{
+	/// <summary>
+	/// PerformanceDetailBO 的缺省实现
+	/// </summary>
+	public class DefaultPerformanceDetailBO : DefaultPerformanceDetailBI
+	{
+		public event BusinessErrorEventHandler FireBusinessError;
+
+		bool bChinese = true;
+
+		public DefaultPerformanceDetailBO()
+		{
+			FireBusinessError += new BusinessErrorEventHandler(this.OnFireBusinessError);
+		}
+
+		public void ProcessException(string strOperateInfo, string strErrMsg)
+		{
+			FireBusinessError(this, new BusinessErrorEventArgs(strErrMsg, strOperateInfo));
+		}
+
+		protected void OnFireBusinessError(object sender, BusinessErrorEventArgs e)
+		{
+			Log.AddLog(e.ErrMsg);
+		}
+
+		/// <summary>
+		/// 生成SQL参数（名称前加@，空串存为null）
+		/// </summary>
+		protected IDataParameter Param(string strName, string strValue)
+		{
+			IDataParameter param = DBAccessFactory.GetDBAccess().CreateParameter(0);
+			param.ParameterName = "@" + strName;
+			param.Value = (strValue == null || strValue.Length == 0) ? (object)DBNull.Value : strValue;
+			return param;
+		}
+
+		/// <summary>
+		/// 检索单个值（第一条记录的第一列），没有记录时返回空串
+		/// </summary>
+		protected string QueryValue(string strSql, params IDataParameter[] parameters)
+		{
+			try
+			{
+				object[] objs = DBAccessFactory.GetDBAccess().QueryOneRecord(strSql, parameters);
+				if (objs != null)
+					return objs[0].ToString();
+			}
+			catch (Exception e)
+			{
+				ProcessException("检索数据失败", e.Message);
+			}
+			return "";
+		}
+
+		/// <summary>
+		/// 检索数据集，strWhere和strOrder作用于strSql的结果集
+		/// </summary>
+		protected DataView QueryView(string strSql, string strWhere, string strOrder, params IDataParameter[] parameters)
+		{
+			try
+			{
+				strSql = "SELECT * FROM (" + strSql + ") v";
+				if (strWhere != null && strWhere.Length > 0)
+					strSql += " WHERE " + strWhere;
+				if (strOrder != null)
+					strSql += " ORDER BY " + strOrder;
+				return DBAccessFactory.GetDBAccess().QueryDataView(strSql, parameters, "t_performancedetail");
+			}
+			catch (Exception e)
+			{
+				ProcessException("检索数据集失败", e.Message);
+			}
+			return null;
+		}
+
+		#region PerformanceDetailENColumn Members
+
+		string m_performancedetailid;
+		public string PERFORMANCEDETAILID
+		{
+			get { return m_performancedetailid; }
+			set { m_performancedetailid = value; }
+		}
+
+		string m_performanceid;
+		public string PERFORMANCEID
+		{
+			get { return m_performanceid; }
+			set { m_performanceid = value; }
+		}
+
+		string m_peitemid;
+		public string PEITEMID
+		{
+			get { return m_peitemid; }
+			set { m_peitemid = value; }
+		}
+
+		string m_pesubitemid;
+		public string PESUBITEMID
+		{
+			get { return m_pesubitemid; }
+			set { m_pesubitemid = value; }
+		}
+
+		string m_itemvalue;
+		public string ITEMVALUE
+		{
+			get { return m_itemvalue; }
+			set { m_itemvalue = value; }
+		}
+
+		string m_description;
+		public string DESCRIPTION
+		{
+			get { return m_description; }
+			set { m_description = value; }
+		}
+		#endregion
+
+		#region PerformanceDetailENValue Members
+
+		public bool IsShowChineseColumnName
+		{
+			get { return bChinese; }
+			set { bChinese = value; }
+		}
+
+		public string IDValue
+		{
+			get { return m_performancedetailid; }
+			set { m_performancedetailid = value; }
+		}
+
+		string newid;
+		public string NewID
+		{
+			get
+			{
+				if (newid == null)
+					return DBAccessFactory.GetDBAccess().GetNewId("t_performancedetail");
+				string temp = newid;
+				newid = null;
+				return temp;
+			}
+			set { newid = value; }
+		}
+		#endregion
+
+		/// <summary>
+		/// 表的全部字段（取自PerformanceDetailEnColumn）
+		/// </summary>
+		protected static readonly string[] AllColumns = {
+			"performancedetailid",
+			"performanceid",
+			"peitemid",
+			"pesubitemid",
+			"itemvalue",
+			"description"
+		};
+
+		/// <summary>
+		/// 检索出整个表
+		/// </summary>
+		public virtual DataView QueryByCondition(string strWhere)
+		{
+			DataView dv = null;
+			try
+			{
+				string strQuery = "SELECT performancedetailid,performanceid,peitemid,pesubitemid,itemvalue,description FROM t_performancedetail";
+				if (strWhere != null && strWhere.Length > 0)
+					strQuery = strQuery + " WHERE " + strWhere;
+
+				dv = DBAccessFactory.GetDBAccess().QueryDataView(strQuery, "t_performancedetail");
+				if (IsShowChineseColumnName)
+				{
+					dv.Table.Columns["performancedetailid"].Caption = "明细编号";
+					dv.Table.Columns["performanceid"].Caption = "绩效编号";
+					dv.Table.Columns["peitemid"].Caption = "考核项目编号";
+					dv.Table.Columns["pesubitemid"].Caption = "考核子项编号";
+					dv.Table.Columns["itemvalue"].Caption = "得分";
+					dv.Table.Columns["description"].Caption = "备注";
+				}
+			}
+			catch (Exception e)
+			{
+				ProcessException("检索数据集失败", e.Message);
+			}
+			return dv;
+		}
+
+		/// <summary>
+		/// 检索出单条记录
+		/// </summary>
+		public virtual bool Retrieve()
+		{
+			bool bRetrieve = false;
+			try
+			{
+				string strQry = "SELECT performancedetailid,performanceid,peitemid,pesubitemid,itemvalue,description FROM t_performancedetail WHERE performancedetailid=@performancedetailid";
+				object[] objs = DBAccessFactory.GetDBAccess().QueryOneRecord(strQry, new IDataParameter[] { Param("performancedetailid", PERFORMANCEDETAILID) });
+				if (objs != null)
+				{
+					PERFORMANCEDETAILID = objs[0].ToString();
+					PERFORMANCEID = objs[1].ToString();
+					PEITEMID = objs[2].ToString();
+					PESUBITEMID = objs[3].ToString();
+					ITEMVALUE = objs[4].ToString();
+					DESCRIPTION = objs[5].ToString();
+					bRetrieve = true;
+				}
+			}
+			catch (Exception e)
+			{
+				ProcessException("检索单条记录失败", e.Message);
+			}
+			return bRetrieve;
+		}
+
+		/// <summary>
+		/// 根据条件检索记录数
+		/// </summary>
+		public virtual int GetCountByCondition(string strWhere)
+		{
+			try
+			{
+				string strSQL = "SELECT COUNT(*) FROM t_performancedetail";
+				if (strWhere != null && strWhere.Length > 0)
+					strSQL = strSQL + " WHERE " + strWhere;
+				object[] objs = DBAccessFactory.GetDBAccess().QueryOneRecord(strSQL);
+				if (objs != null)
+					return Convert.ToInt32(objs[0].ToString());
+			}
+			catch (Exception e)
+			{
+				ProcessException("根据条件检索记录数失败", e.Message);
+			}
+			return -1;
+		}
+
+		/// <summary>
+		/// 删除一条记录
+		/// </summary>
+		public virtual bool Delete()
+		{
+			bool bDelete = false;
+			if (PERFORMANCEDETAILID != null && PERFORMANCEDETAILID.Length > 0)
+			{
+				try
+				{
+					DBAccessFactory.GetDBAccess().ExecNonQuery("DELETE FROM t_performancedetail WHERE performancedetailid=@performancedetailid", new IDataParameter[] { Param("performancedetailid", PERFORMANCEDETAILID) });
+					bDelete = true;
+				}
+				catch (Exception e)
+				{
+					ProcessException("删除记录失败", e.Message);
+				}
+			}
+			return bDelete;
+		}
+
+		/// <summary>
+		/// 根据条件删除记录
+		/// </summary>
+		public virtual bool DeleteByCondition(string strWhere)
+		{
+			bool bDelete = false;
+			try
+			{
+				string strDel = "DELETE FROM t_performancedetail";
+				if (strWhere != null && strWhere.Length > 0)
+					strDel = strDel + " WHERE " + strWhere;
+				DBAccessFactory.GetDBAccess().ExecNonQuery(strDel);
+				bDelete = true;
+			}
+			catch (Exception e)
+			{
+				ProcessException("根据条件删除记录失败", e.Message);
+			}
+			return bDelete;
+		}
+
+		//
+		// 更新一条记录，没有编号时插入
+		//
+		public virtual bool Update()
+		{
+			if (PERFORMANCEDETAILID == null || PERFORMANCEDETAILID.Trim().Length == 0)
+				return Insert();
+
+			bool bUpdate = false;
+			System.Collections.ArrayList alParam = new System.Collections.ArrayList();
+			string strSet = "";
+			if (PERFORMANCEID != null)
+			{
+				strSet += ",performanceid=@performanceid";
+				alParam.Add(Param("performanceid", PERFORMANCEID));
+			}
+			if (PEITEMID != null)
+			{
+				strSet += ",peitemid=@peitemid";
+				alParam.Add(Param("peitemid", PEITEMID));
+			}
+			if (PESUBITEMID != null)
+			{
+				strSet += ",pesubitemid=@pesubitemid";
+				alParam.Add(Param("pesubitemid", PESUBITEMID));
+			}
+			if (ITEMVALUE != null)
+			{
+				strSet += ",itemvalue=@itemvalue";
+				alParam.Add(Param("itemvalue", ITEMVALUE));
+			}
+			if (DESCRIPTION != null)
+			{
+				strSet += ",description=@description";
+				alParam.Add(Param("description", DESCRIPTION));
+			}
+			alParam.Add(Param("performancedetailid", PERFORMANCEDETAILID));
+			string strUpdate = "UPDATE t_performancedetail SET performancedetailid=@performancedetailid" + strSet + " WHERE performancedetailid=@performancedetailid";
+			try
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery(strUpdate, (IDataParameter[])alParam.ToArray(typeof(IDataParameter)));
+				bUpdate = true;
+			}
+			catch (Exception e)
+			{
+				ProcessException("更新记录失败", e.Message);
+			}
+			return bUpdate;
+		}
+
+		//
+		// 插入一条记录
+		//
+		public virtual bool Insert()
+		{
+			bool bInsert = false;
+			PERFORMANCEDETAILID = NewID;
+
+			System.Collections.ArrayList alParam = new System.Collections.ArrayList();
+			string strInsert = "INSERT INTO t_performancedetail(performancedetailid";
+			string strValues = ") VALUES (@performancedetailid";
+			alParam.Add(Param("performancedetailid", PERFORMANCEDETAILID));
+			if (PERFORMANCEID != null)
+			{
+				strInsert += ",performanceid";
+				strValues += ",@performanceid";
+				alParam.Add(Param("performanceid", PERFORMANCEID));
+			}
+			if (PEITEMID != null)
+			{
+				strInsert += ",peitemid";
+				strValues += ",@peitemid";
+				alParam.Add(Param("peitemid", PEITEMID));
+			}
+			if (PESUBITEMID != null)
+			{
+				strInsert += ",pesubitemid";
+				strValues += ",@pesubitemid";
+				alParam.Add(Param("pesubitemid", PESUBITEMID));
+			}
+			if (ITEMVALUE != null)
+			{
+				strInsert += ",itemvalue";
+				strValues += ",@itemvalue";
+				alParam.Add(Param("itemvalue", ITEMVALUE));
+			}
+			if (DESCRIPTION != null)
+			{
+				strInsert += ",description";
+				strValues += ",@description";
+				alParam.Add(Param("description", DESCRIPTION));
+			}
+			try
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery(strInsert + strValues + ")", (IDataParameter[])alParam.ToArray(typeof(IDataParameter)));
+				bInsert = true;
+			}
+			catch (Exception e)
+			{
+				ProcessException("插入记录失败", e.Message);
+			}
+			return bInsert;
+		}
+
+		/// <summary>
+		/// 按DataView中的行生成插入语句和参数
+		/// </summary>
+		protected void InsertRow(DataRowView row, System.Collections.ArrayList alColumn)
+		{
+			if (row["performancedetailid"] == null || row["performancedetailid"].ToString().Length == 0)
+				row["performancedetailid"] = NewID;
+			string strSql = "INSERT INTO t_performancedetail (" + string.Join(",", (string[])alColumn.ToArray(typeof(string))) + ") VALUES (";
+			IDataParameter[] parameters = new IDataParameter[alColumn.Count];
+			for (int j = 0; j < alColumn.Count; ++j)
+			{
+				strSql += (j > 0 ? ",@" : "@") + alColumn[j];
+				parameters[j] = Param(alColumn[j].ToString(), row[alColumn[j].ToString()].ToString().Trim());
+			}
+			DBAccessFactory.GetDBAccess().ExecNonQuery(strSql + ")", parameters);
+		}
+
+		/// <summary>
+		/// DataView中含有的本表字段
+		/// </summary>
+		protected System.Collections.ArrayList GetColumns(DataView dv)
+		{
+			System.Collections.ArrayList alColumn = new System.Collections.ArrayList();
+			for (int i = 0; i < AllColumns.Length; ++i)
+			{
+				if (dv.Table.Columns[AllColumns[i]] != null)
+					alColumn.Add(AllColumns[i].ToLower());
+			}
+			return alColumn;
+		}
+
+		//
+		// 更新多条记录, 包括插入和修改
+		//
+		public virtual bool UpdateRows(DataView dv)
+		{
+			bool bUpdate = false;
+			try
+			{
+				System.Collections.ArrayList alColumn = GetColumns(dv);
+				DBAccessFactory.GetDBAccess().BeginTransaction();
+
+				dv.RowStateFilter = DataViewRowState.ModifiedCurrent;
+				for (int i = 0; i < dv.Count; ++i)
+				{
+					if (dv[i]["performancedetailid"].ToString().Trim().Length > 0)
+					{
+						string strSql = "UPDATE t_performancedetail SET ";
+						IDataParameter[] parameters = new IDataParameter[alColumn.Count + 1];
+						for (int j = 0; j < alColumn.Count; ++j)
+						{
+							strSql += (j > 0 ? "," : "") + alColumn[j] + "=@" + alColumn[j];
+							parameters[j] = Param(alColumn[j].ToString(), dv[i][alColumn[j].ToString()].ToString().Trim());
+						}
+						parameters[alColumn.Count] = Param("keyid", dv[i]["performancedetailid"].ToString());
+						DBAccessFactory.GetDBAccess().ExecNonQuery(strSql + " WHERE performancedetailid=@keyid", parameters);
+					}
+				}
+
+				dv.RowStateFilter = DataViewRowState.Added;
+				for (int i = 0; i < dv.Count; ++i)
+					InsertRow(dv[i], alColumn);
+
+				dv.RowStateFilter = DataViewRowState.Deleted;
+				for (int i = 0; i < dv.Count; ++i)
+				{
+					IDValue = dv[i]["performancedetailid"].ToString();
+					Delete();
+				}
+
+				DBAccessFactory.GetDBAccess().EndTransaction(true);
+				bUpdate = true;
+			}
+			catch (Exception e)
+			{
+				DBAccessFactory.GetDBAccess().EndTransaction(false);
+				ProcessException("更新多条记录失败", e.Message);
+			}
+			dv.RowStateFilter = DataViewRowState.CurrentRows;
+			return bUpdate;
+		}
+
+		//
+		// 插入多条记录
+		//
+		public virtual bool InsertRows(DataView dv)
+		{
+			bool bInsert = false;
+			try
+			{
+				System.Collections.ArrayList alColumn = GetColumns(dv);
+				DBAccessFactory.GetDBAccess().BeginTransaction();
+				for (int i = 0; i < dv.Count; ++i)
+					InsertRow(dv[i], alColumn);
+				DBAccessFactory.GetDBAccess().EndTransaction(true);
+				bInsert = true;
+			}
+			catch (Exception e)
+			{
+				DBAccessFactory.GetDBAccess().EndTransaction(false);
+				ProcessException("新增多条记录失败", e.Message);
+			}
+			return bInsert;
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace salaryui.emp
+{
+	public class DimissionEmployeeMainUI : System.Windows.Forms.Form
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace salaryui.emp
+{
+	public class EmployeeInfoUI : System.Windows.Forms.Form
+	{
+	}
+}
