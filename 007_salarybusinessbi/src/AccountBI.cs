@@ -7,5 +7,8 @@ namespace salary.business.bi
 	/// </summary>
 	public interface AccountBI : DefaultAccountBI
 	{
+		DataView QueryByDeptCondition(string strDeptCondition);
+		DataView GetCurrentAccountByDeptCondition(string strDeptCondition);
+		bool CopyAccount(string accountid, string accountname);
 	}
 }

@@ -7,5 +7,8 @@ namespace salary.business.bi
 	/// </summary>
 	public interface EmployeeAccountBI : DefaultEmployeeAccountBI
 	{
+		bool SetEmployeeAccount(string[] employeeids, string accountid);
+		bool CancelEmployeeAccount(string[] employeeaccountids);
+		bool ReplaceEmployeeAccount(string oldaccountid, string newaccountid);
 	}
 }

@@ -7,5 +7,6 @@ namespace salary.business.bi
 	/// </summary>
 	public interface EvaluationItemBI : DefaultEvaluationItemBI
 	{
+		DataView QueryItemByAccountID(string strWhere);
 	}
 }

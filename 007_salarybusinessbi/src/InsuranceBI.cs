@@ -7,5 +7,6 @@ namespace salary.business.bi
 	/// </summary>
 	public interface InsuranceBI : DefaultInsuranceBI
 	{
+		bool RetrieveByName(string insurancename);
 	}
 }

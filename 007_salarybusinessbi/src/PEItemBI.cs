@@ -7,5 +7,7 @@ namespace salary.business.bi
 	/// </summary>
 	public interface PEItemBI : DefaultPEItemBI
 	{
+		DataView QueryByItemClass(string itemclass);
+		bool UpdateFormular();
 	}
 }

@@ -7,5 +7,7 @@ namespace salary.business.bi
 	/// </summary>
 	public interface PERule_EmployeeBI : DefaultPERule_EmployeeBI
 	{
+		bool SetEmployeeRule(string[] employeeids, string peruleid);
+		bool CancelEmployeeRule(string[] perule_employeeids);
 	}
 }

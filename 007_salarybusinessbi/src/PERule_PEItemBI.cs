@@ -7,5 +7,8 @@ namespace salary.business.bi
 	/// </summary>
 	public interface PERule_PEItemBI : DefaultPERule_PEItemBI
 	{
+		bool CopyRule(string peruleid, string rulename);
+		DataView GetItemsByRuleID(string peruleid);
+		bool SetRuleItem(string[] peitemids, string peruleid);
 	}
 }

@@ -7,5 +7,6 @@ namespace salary.business.bi
 	/// </summary>
 	public interface PESubItemBI : DefaultPESubItemBI
 	{
+		DataView QueryByPEItemID(string peitemid);
 	}
 }

@@ -7,5 +7,7 @@ namespace salary.business.bi
 	/// </summary>
 	public interface PiecepayCardBI : DefaultPiecepayCardBI
 	{
+		DataView QueryByDateEmployeeID(string piecepaydate, string employeeid);
+		bool UpdateTotals(string[] piecepaycardids);
 	}
 }

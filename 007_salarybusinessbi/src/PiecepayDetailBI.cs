@@ -7,5 +7,6 @@ namespace salary.business.bi
 	/// </summary>
 	public interface PiecepayDetailBI : DefaultPiecepayDetailBI
 	{
+		DataView QueryDetailByCondition(string strWhere);
 	}
 }

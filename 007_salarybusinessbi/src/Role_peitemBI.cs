@@ -7,5 +7,6 @@ namespace salary.business.bi
 	/// </summary>
 	public interface Role_peitemBI : DefaultRole_peitemBI
 	{
+		DataView GetRolesByPEItemId(string peitemid);
 	}
 }

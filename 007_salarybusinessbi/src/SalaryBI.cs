@@ -7,5 +7,9 @@ namespace salary.business.bi
 	/// </summary>
 	public interface SalaryBI : DefaultSalaryBI
 	{
+		DataView GetMonthByAccountID(string accountid);
+		DataView GetHistoryMonthByAccountID(string accountid);
+		DataView GetAllSalary(string strDeptCondition);
+		bool UpdateAllSalary(DataView dv);
 	}
 }

@@ -7,5 +7,7 @@ namespace salary.business.bi
 	/// </summary>
 	public interface SalaryItemBI : DefaultSalaryItemBI
 	{
+		DataView QueryByAccountID(string accountid);
+		bool SaveOrderByDataView(DataView dv);
 	}
 }

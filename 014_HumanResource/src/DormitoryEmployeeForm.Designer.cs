@@ -337,7 +337,9 @@ namespace HumanResource
             this.LoadRoom(dormitoryid);
 
             string conditiondept = humanresource.business.ABusinessFactory.BusinessFactory.CreatePrivilegeBI().GetDeptConditionByUserID(rennenex.util.system.AppGlobalParams.loginBI.Userid);//限制查询的部门
-            conditiondept += " and hassalary='是' and employeeid not in (select employeeid from t_bed)";
+            // The subquery's column is written in capitals: QueryWithMultiDept prefixes every
+            // lower-case "employeeid" with "a.", which would turn the subquery into the outer row.
+            conditiondept += " and hassalary='是' and employeeid not in (select t.EMPLOYEEID from t_bed t)";
             DataView dv = _employeebi.QueryWithMultiDept(conditiondept);
             new rennenexQueryResultForm() { Text = "住宿未得到安排的员工", DataSource = dv }.ShowDialog();
         }

@@ -15,6 +15,7 @@ namespace HumanResource
 		private DataGridView dgPosition;
 		private Panel panel1;
 		private Button btnSelect;
+		private Button btnAdd;
 		private Button btnDelete;
 		private Button btnSave;
 		private Button btnClose;
@@ -30,6 +31,7 @@ namespace HumanResource
 			this.dgPosition = new DataGridView();
 			this.panel1 = new Panel();
 			this.btnSelect = new Button();
+			this.btnAdd = new Button();
 			this.btnDelete = new Button();
 			this.btnSave = new Button();
 			this.btnClose = new Button();
@@ -37,11 +39,12 @@ namespace HumanResource
 			this.dgPosition.Name = "dgPosition";
 			this.dgPosition.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			this.dgPosition.MultiSelect = false;
+			this.dgPosition.AllowUserToAddRows = false;
 			this.dgPosition.CellDoubleClick += new DataGridViewCellEventHandler(this.dgPosition_CellDoubleClick);
 			this.panel1.Dock = DockStyle.Bottom;
 			this.panel1.Height = 40;
 			int x = 10;
-			foreach (Button b in new Button[] { this.btnSelect, this.btnDelete, this.btnSave, this.btnClose })
+			foreach (Button b in new Button[] { this.btnSelect, this.btnAdd, this.btnDelete, this.btnSave, this.btnClose })
 			{
 				b.Location = new Point(x, 8);
 				x += 90;
@@ -49,6 +52,8 @@ namespace HumanResource
 			}
 			this.btnSelect.Text = "选择";
 			this.btnSelect.Click += new EventHandler(this.btnSelect_Click);
+			this.btnAdd.Text = "增加";
+			this.btnAdd.Click += new EventHandler(this.btnAdd_Click);
 			this.btnDelete.Text = "删除";
 			this.btnDelete.Click += new EventHandler(this.btnDelete_Click);
 			this.btnSave.Text = "保存";
@@ -127,6 +132,13 @@ namespace HumanResource
 		private void dgPosition_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
 		{
 			if (_isselect && e.RowIndex >= 0) btnSelect_Click(sender, e);
+		}
+
+		private void btnAdd_Click(object sender, EventArgs e)
+		{
+			if (_typedv == null) return;
+			DataRowView drv = _typedv.AddNew();
+			drv.EndEdit();
 		}
 
 		private void btnDelete_Click(object sender, EventArgs e)

@@ -13,6 +13,7 @@ namespace HumanResource
 	{
 		private DataGridView dgRooms;
 		private Panel panel1;
+		private Button btnAdd;
 		private Button btnDelete;
 		private Button btnSave;
 		private Button btnClose;
@@ -31,14 +32,18 @@ namespace HumanResource
 		{
 			this.dgRooms = new DataGridView();
 			this.panel1 = new Panel();
+			this.btnAdd = new Button();
 			this.btnDelete = new Button();
 			this.btnSave = new Button();
 			this.btnClose = new Button();
 			this.dgRooms.Dock = DockStyle.Fill;
 			this.dgRooms.Name = "dgRooms";
-			this.dgRooms.AllowUserToAddRows = true;
+			this.dgRooms.AllowUserToAddRows = false;
 			this.panel1.Dock = DockStyle.Bottom;
 			this.panel1.Height = 40;
+			this.btnAdd.Text = "增加";
+			this.btnAdd.Location = new Point(210, 8);
+			this.btnAdd.Click += new EventHandler(this.btnAdd_Click);
 			this.btnDelete.Text = "删除";
 			this.btnDelete.Location = new Point(300, 8);
 			this.btnDelete.Click += new EventHandler(this.btnDelete_Click);
@@ -48,7 +53,7 @@ namespace HumanResource
 			this.btnClose.Text = "关闭";
 			this.btnClose.Location = new Point(480, 8);
 			this.btnClose.DialogResult = DialogResult.Cancel;
-			this.panel1.Controls.AddRange(new Control[] { this.btnDelete, this.btnSave, this.btnClose });
+			this.panel1.Controls.AddRange(new Control[] { this.btnAdd, this.btnDelete, this.btnSave, this.btnClose });
 			this.Controls.Add(this.dgRooms);
 			this.Controls.Add(this.panel1);
 			this.CancelButton = this.btnClose;
@@ -87,6 +92,13 @@ namespace HumanResource
 		{
 			this.Text = _dormitoryname + " 配置房间";
 			LoadRooms();
+		}
+
+		private void btnAdd_Click(object sender, EventArgs e)
+		{
+			if (_roomdv == null) return;
+			DataRowView drv = _roomdv.AddNew();
+			drv.EndEdit();
 		}
 
 		private void btnDelete_Click(object sender, EventArgs e)

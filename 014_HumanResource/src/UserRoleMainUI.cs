@@ -15,6 +15,8 @@ namespace HumanResource
 		private DataGridView dgUser;
 		private Splitter splitter1;
 		private Panel panel1;
+		private Button btnAddRole;
+		private Button btnAddUser;
 		private Button btnSave;
 		private Button btnClose;
 		private RoleBI _rolebi = rennenex.business.ABusinessFactory.BusinessFactory.CreateRoleBI();
@@ -28,24 +30,34 @@ namespace HumanResource
 			this.dgUser = new DataGridView();
 			this.splitter1 = new Splitter();
 			this.panel1 = new Panel();
+			this.btnAddRole = new Button();
+			this.btnAddUser = new Button();
 			this.btnSave = new Button();
 			this.btnClose = new Button();
 			this.dgRole.Dock = DockStyle.Top;
 			this.dgRole.Height = 160;
 			this.dgRole.Name = "dgRole";
+			this.dgRole.AllowUserToAddRows = false;
 			this.splitter1.Dock = DockStyle.Top;
 			this.dgUser.Dock = DockStyle.Fill;
 			this.dgUser.Name = "dgUser";
+			this.dgUser.AllowUserToAddRows = false;
 			this.dgUser.DataError += new DataGridViewDataErrorEventHandler(this.dgUser_DataError);
 			this.panel1.Dock = DockStyle.Bottom;
 			this.panel1.Height = 40;
+			this.btnAddRole.Text = "增加角色";
+			this.btnAddRole.Location = new Point(190, 8);
+			this.btnAddRole.Click += new EventHandler(this.btnAddRole_Click);
+			this.btnAddUser.Text = "增加用户";
+			this.btnAddUser.Location = new Point(280, 8);
+			this.btnAddUser.Click += new EventHandler(this.btnAddUser_Click);
 			this.btnSave.Text = "保存";
 			this.btnSave.Location = new Point(10, 8);
 			this.btnSave.Click += new EventHandler(this.btnSave_Click);
 			this.btnClose.Text = "关闭";
 			this.btnClose.Location = new Point(100, 8);
 			this.btnClose.Click += new EventHandler(this.btnClose_Click);
-			this.panel1.Controls.AddRange(new Control[] { this.btnSave, this.btnClose });
+			this.panel1.Controls.AddRange(new Control[] { this.btnSave, this.btnClose, this.btnAddRole, this.btnAddUser });
 			this.Controls.Add(this.dgUser);
 			this.Controls.Add(this.splitter1);
 			this.Controls.Add(this.dgRole);
@@ -89,6 +101,19 @@ namespace HumanResource
 		private void UserRoleMainUI_Load(object sender, EventArgs e)
 		{
 			LoadData();
+		}
+
+		private void btnAddRole_Click(object sender, EventArgs e)
+		{
+			DataRowView drv = _roledv.AddNew();
+			drv.EndEdit();
+		}
+
+		private void btnAddUser_Click(object sender, EventArgs e)
+		{
+			DataRowView drv = _userdv.AddNew();
+			drv["userstatus"] = "正常";
+			drv.EndEdit();
 		}
 
 		private void btnSave_Click(object sender, EventArgs e)

@@ -13,6 +13,7 @@ namespace HumanResource
 	{
 		private DataGridView dgWebsite;
 		private Panel panel1;
+		private Button btnAdd;
 		private Button btnDelete;
 		private Button btnSave;
 		private Button btnClose;
@@ -23,13 +24,18 @@ namespace HumanResource
 		{
 			this.dgWebsite = new DataGridView();
 			this.panel1 = new Panel();
+			this.btnAdd = new Button();
 			this.btnDelete = new Button();
 			this.btnSave = new Button();
 			this.btnClose = new Button();
 			this.dgWebsite.Dock = DockStyle.Fill;
 			this.dgWebsite.Name = "dgWebsite";
+			this.dgWebsite.AllowUserToAddRows = false;
 			this.panel1.Dock = DockStyle.Bottom;
 			this.panel1.Height = 40;
+			this.btnAdd.Text = "增加";
+			this.btnAdd.Location = new Point(280, 8);
+			this.btnAdd.Click += new EventHandler(this.btnAdd_Click);
 			this.btnDelete.Text = "删除";
 			this.btnDelete.Location = new Point(10, 8);
 			this.btnDelete.Click += new EventHandler(this.btnDelete_Click);
@@ -39,7 +45,7 @@ namespace HumanResource
 			this.btnClose.Text = "关闭";
 			this.btnClose.Location = new Point(190, 8);
 			this.btnClose.Click += new EventHandler(this.btnClose_Click);
-			this.panel1.Controls.AddRange(new Control[] { this.btnDelete, this.btnSave, this.btnClose });
+			this.panel1.Controls.AddRange(new Control[] { this.btnAdd, this.btnDelete, this.btnSave, this.btnClose });
 			this.Controls.Add(this.dgWebsite);
 			this.Controls.Add(this.panel1);
 			this.ClientSize = new Size(720, 360);
@@ -60,6 +66,13 @@ namespace HumanResource
 		private void WebSiteUpdateForm_Load(object sender, EventArgs e)
 		{
 			LoadWebsites();
+		}
+
+		private void btnAdd_Click(object sender, EventArgs e)
+		{
+			if (_websitedv == null) return;
+			DataRowView drv = _websitedv.AddNew();
+			drv.EndEdit();
 		}
 
 		private void btnDelete_Click(object sender, EventArgs e)

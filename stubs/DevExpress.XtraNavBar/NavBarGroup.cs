@@ -14,7 +14,6 @@ namespace DevExpress.XtraNavBar
 		private string caption = "";
 		private string name = "";
 		private bool expanded;
-		private bool visible = true;
 		private int smallImageIndex = -1;
 		private NavBarItemLinkCollection itemLinks;
 		private NavBarGroupControlContainer controlContainer;
@@ -29,7 +28,6 @@ namespace DevExpress.XtraNavBar
 		public string Caption { get { return caption; } set { caption = value; Changed(); } }
 		public string Name { get { return name; } set { name = value; } }
 		public bool Expanded { get { return expanded; } set { expanded = value; Changed(); } }
-		public bool Visible { get { return visible; } set { visible = value; Changed(); } }
 		public int SmallImageIndex { get { return smallImageIndex; } set { smallImageIndex = value; Changed(); } }
 		public NavBarItemLinkCollection ItemLinks { get { return itemLinks; } }
 

@@ -27,7 +27,6 @@ namespace DevExpress.XtraNavBar
 		private string caption = "";
 		private string name = "";
 		private int largeImageIndex = -1;
-		private int smallImageIndex = -1;
 		private bool visible = true;
 		internal NavBarControl navBar;
 
@@ -36,7 +35,6 @@ namespace DevExpress.XtraNavBar
 		public string Caption { get { return caption; } set { caption = value; Changed(); } }
 		public string Name { get { return name; } set { name = value; } }
 		public int LargeImageIndex { get { return largeImageIndex; } set { largeImageIndex = value; Changed(); } }
-		public int SmallImageIndex { get { return smallImageIndex; } set { smallImageIndex = value; Changed(); } }
 
 		/// <summary>A hidden item's links are not shown.</summary>
 		public bool Visible { get { return visible; } set { visible = value; Changed(); } }
@@ -56,7 +54,6 @@ namespace DevExpress.XtraNavBar
 	public class NavBarItemLink
 	{
 		private NavBarItem item;
-		internal NavBarGroup group;
 
 		public NavBarItemLink(NavBarItem item)
 		{
@@ -64,9 +61,7 @@ namespace DevExpress.XtraNavBar
 		}
 
 		public NavBarItem Item { get { return item; } }
-		public NavBarGroup Group { get { return group; } }
 		public string Caption { get { return item.Caption; } }
-		public bool Visible { get { return item.Visible; } }
 	}
 
 	public class NavBarItemCollection : CollectionBase
@@ -110,7 +105,6 @@ namespace DevExpress.XtraNavBar
 
 		protected override void OnInsertComplete(int index, object value)
 		{
-			((NavBarItemLink)value).group = group;
 			group.Changed();
 		}
 	}

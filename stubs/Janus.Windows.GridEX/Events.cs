@@ -10,17 +10,14 @@ namespace Janus.Windows.GridEX
 	{
 		private GridEXColumn column;
 		private object value;
-		private object initialValue;
 
-		public UpdatingCellEventArgs(GridEXColumn column, object initialValue, object value)
+		public UpdatingCellEventArgs(GridEXColumn column, object value)
 		{
 			this.column = column;
-			this.initialValue = initialValue;
 			this.value = value;
 		}
 
 		public GridEXColumn Column { get { return column; } }
-		public object InitialValue { get { return initialValue; } }
 		public object Value { get { return value; } set { this.value = value; } }
 	}
 
@@ -30,16 +27,13 @@ namespace Janus.Windows.GridEX
 	public class EditingCellEventArgs : CancelEventArgs
 	{
 		private GridEXColumn column;
-		private object value;
 
-		public EditingCellEventArgs(GridEXColumn column, object value)
+		public EditingCellEventArgs(GridEXColumn column)
 		{
 			this.column = column;
-			this.value = value;
 		}
 
 		public GridEXColumn Column { get { return column; } }
-		public object Value { get { return value; } }
 	}
 
 	public delegate void EditingCellEventHandler(object sender, EditingCellEventArgs e);

@@ -285,7 +285,7 @@ namespace Janus.Windows.GridEX
 			try
 			{
 				if (grid.IsCurrentCellInEditMode) grid.EndEdit();
-				CommitRow(false);
+				CommitRow();
 				grid.Rows.Clear();
 				properties = dataSource == null ? null : ListBindingHelper.GetListItemProperties(dataSource);
 				foreach (DataGridViewColumn v in grid.Columns)
@@ -311,16 +311,9 @@ namespace Janus.Windows.GridEX
 						setHeaders = rootTable.ColumnSetHeaders != InheritableBoolean.False;
 					}
 				}
-				if (setHeaders)
-				{
-					grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-					grid.ColumnHeadersHeight = 2 * (Font.Height + 9);
-				}
-				else
-				{
-					grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-					grid.ColumnHeadersHeight = Font.Height + 9;
-				}
+				// column-set captions take an upper half of the header
+				grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+				grid.ColumnHeadersHeight = (setHeaders ? 2 : 1) * (Font.Height + 9);
 				FillRows();
 				if (!newBinding && row >= 0 && row < grid.Rows.Count && col >= 0 && col < grid.Columns.Count && grid.Columns[col].Visible)
 					grid.CurrentCell = grid[col, row];
@@ -345,14 +338,19 @@ namespace Janus.Windows.GridEX
 			PropertyDescriptor[] pds = new PropertyDescriptor[grid.Columns.Count];
 			foreach (DataGridViewColumn v in grid.Columns)
 				pds[v.Index] = FindProperty(v.DataPropertyName);
-			foreach (object item in list)
+			// added all at once: the grid lays itself out once instead of once per row
+			DataGridViewRow[] rows = new DataGridViewRow[list.Count];
+			for (int r = 0; r < rows.Length; r++)
 			{
+				object item = list[r];
 				object[] values = new object[pds.Length];
 				for (int i = 0; i < pds.Length; i++)
 					values[i] = pds[i] == null ? null : pds[i].GetValue(item);
-				int index = grid.Rows.Add(values);
-				grid.Rows[index].Tag = item;
+				rows[r] = new DataGridViewRow();
+				rows[r].CreateCells(grid, values);
+				rows[r].Tag = item;
 			}
+			grid.Rows.AddRange(rows);
 		}
 
 		/// <summary>Shows the item's values again in its row.</summary>
@@ -560,7 +558,7 @@ namespace Janus.Windows.GridEX
 		}
 
 		/// <summary>Ends the edit of the dirty row's item (the record is written to the list).</summary>
-		private void CommitRow(bool refresh)
+		private void CommitRow()
 		{
 			if (dirtyRow < 0 || dirtyRow >= grid.Rows.Count) { dirtyRow = -1; return; }
 			DataGridViewRow row = grid.Rows[dirtyRow];
@@ -640,8 +638,8 @@ namespace Janus.Windows.GridEX
 
 		private int FirstVisibleColumn()
 		{
-			DataGridViewColumn v = grid.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
-			return v == null ? -1 : v.Index;
+			DataGridViewColumn[] shown = VisibleViews();
+			return shown.Length == 0 ? -1 : shown[0].Index;
 		}
 
 		[Browsable(false)]
@@ -695,25 +693,12 @@ namespace Janus.Windows.GridEX
 			return ReadCell(ApiRow, ColumnOrField(columnKey));
 		}
 
-		public object GetValue(GridEXColumn column)
-		{
-			EnsureStructure();
-			return ApiRow == null ? null : ReadCell(ApiRow, column);
-		}
-
 		/// <summary>Writes a value into the current row; on the new-record row this starts a new record.</summary>
 		public void SetValue(string columnKey, object value)
 		{
 			EnsureStructure();
 			if (ApiRow == null) return;
 			WriteCell(ApiRow, ColumnOrField(columnKey), value);
-		}
-
-		public void SetValue(GridEXColumn column, object value)
-		{
-			EnsureStructure();
-			if (ApiRow == null) return;
-			WriteCell(ApiRow, column, value);
 		}
 
 		/// <summary>A RootTable column, or a loose column for a field of the source the table doesn't show.</summary>
@@ -844,7 +829,7 @@ namespace Janus.Windows.GridEX
 			recordRow = row.Index;
 			try { if (!RaiseRecordEvent(row)) return; }
 			finally { recordRow = -1; }
-			CommitRow(true);
+			CommitRow();
 		}
 
 		/// <summary>Deletes the selected records from the data source.</summary>
@@ -853,7 +838,7 @@ namespace Janus.Windows.GridEX
 			EnsureStructure();
 			ArrayList items = new ArrayList();
 			foreach (GridEXSelectedItem item in SelectedItems)
-				if (item.RowType == RowType.Record && item.GetRow().DataRow != null) items.Add(item.GetRow().DataRow);
+				if (item.GetRow().RowType == RowType.Record && item.GetRow().DataRow != null) items.Add(item.GetRow().DataRow);
 			if (items.Count == 0) return;
 			if (grid.IsCurrentCellInEditMode) grid.CancelEdit();
 			dirtyRow = -1;
@@ -942,7 +927,7 @@ namespace Janus.Windows.GridEX
 			GridEXColumn column = cell.OwningColumn.Tag as GridEXColumn;
 			if (column != null)
 			{
-				EditingCellEventArgs args = new EditingCellEventArgs(column, cell.Value);
+				EditingCellEventArgs args = new EditingCellEventArgs(column);
 				OnEditingCell(args);
 				if (args.Cancel) { e.Cancel = true; return; }
 			}
@@ -966,7 +951,7 @@ namespace Janus.Windows.GridEX
 				catch (Exception) { return; } // a value that doesn't parse goes to DataError
 			}
 			if (SameValue(value, editStartValue)) return;
-			UpdatingCellEventArgs args = new UpdatingCellEventArgs(column, editStartValue, value);
+			UpdatingCellEventArgs args = new UpdatingCellEventArgs(column, value);
 			validating = true;
 			try { OnUpdatingCell(args); }
 			finally { validating = false; }
@@ -1061,7 +1046,7 @@ namespace Janus.Windows.GridEX
 			try { written = RaiseRecordEvent(grid.Rows[index]); }
 			finally { recordRow = -1; }
 			if (written)
-				CommitRow(true);
+				CommitRow();
 			else if (IsHandleCreated)
 				BeginInvoke(new MethodInvoker(delegate
 				{
@@ -1470,13 +1455,18 @@ namespace Janus.Windows.GridEX
 		{
 			EnsureStructure();
 			ArrayList list = new ArrayList();
-			DataGridViewColumn v = grid.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
-			while (v != null)
-			{
-				list.Add(v);
-				v = grid.Columns.GetNextColumn(v, DataGridViewElementStates.Visible, DataGridViewElementStates.None);
-			}
+			foreach (DataGridViewColumn v in grid.Columns)
+				if (v.Visible) list.Add(v);
+			list.Sort(new DisplayIndexComparer());
 			return (DataGridViewColumn[])list.ToArray(typeof(DataGridViewColumn));
+		}
+
+		private class DisplayIndexComparer : IComparer
+		{
+			public int Compare(object x, object y)
+			{
+				return ((DataGridViewColumn)x).DisplayIndex.CompareTo(((DataGridViewColumn)y).DisplayIndex);
+			}
 		}
 
 		internal DataGridViewRow ViewRow(int index)

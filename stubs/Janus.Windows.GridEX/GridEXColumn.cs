@@ -34,7 +34,6 @@ namespace Janus.Windows.GridEX
 			valueList.Changed += new EventHandler(ValueList_Changed);
 		}
 
-		public GridEXTable Table { get { return table; } }
 		public string Key { get { return key; } }
 		public int Index { get { return table == null ? -1 : table.Columns.IndexOf(this); } }
 

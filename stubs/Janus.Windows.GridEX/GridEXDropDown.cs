@@ -27,29 +27,18 @@ namespace Janus.Windows.GridEX
 			{
 				dataSource = value;
 				position = -1;
-				if (value != null && rootTable == null) RetrieveStructure();
+				if (value != null && rootTable == null) rootTable = GridEX.BuildTable(value);
 			}
 		}
 
-		public GridEXTable RootTable { get { return rootTable; } set { rootTable = value; } }
-
-		public void RetrieveStructure()
-		{
-			rootTable = dataSource == null ? null : GridEX.BuildTable(dataSource);
-		}
+		/// <summary>The drop-down's columns, one per field of its DataSource.</summary>
+		public GridEXTable RootTable { get { return rootTable; } }
 
 		/// <summary>The field whose value is written into the grid cell.</summary>
 		public string ValueMember { get { return valueMember; } set { valueMember = value; } }
 
 		/// <summary>The field shown for the picked row (ValueMember when empty).</summary>
 		public string DisplayMember { get { return displayMember; } set { displayMember = value; } }
-
-		/// <summary>The index of the picked row, -1 when none is picked.</summary>
-		public int Row
-		{
-			get { return position; }
-			set { SelectPosition(value); }
-		}
 
 		internal IList List { get { return dataSource == null ? null : ListBindingHelper.GetList(dataSource) as IList; } }
 
@@ -81,11 +70,6 @@ namespace Janus.Windows.GridEX
 			PropertyDescriptor pd = ListBindingHelper.GetListItemProperties(dataSource).Find(columnKey, true);
 			if (pd == null) throw new ArgumentException("没有这个列: " + columnKey, "columnKey");
 			return pd.GetValue(list[position]);
-		}
-
-		public object GetValue(int columnIndex)
-		{
-			return GetValue(rootTable.Columns[columnIndex].DataMember);
 		}
 	}
 }

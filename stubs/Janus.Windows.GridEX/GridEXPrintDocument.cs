@@ -13,24 +13,17 @@ namespace Janus.Windows.GridEX
 		private GridEX gridEX;
 		private string pageHeaderLeft = "";
 		private string pageHeaderCenter = "";
-		private string pageHeaderRight = "";
 		private string pageFooterCenter = "";
 		private int nextRow;
 		private int page;
-
-		public GridEXPrintDocument()
-		{
-		}
 
 		public GridEXPrintDocument(GridEX gridEX)
 		{
 			this.gridEX = gridEX;
 		}
 
-		public GridEX GridEX { get { return gridEX; } set { gridEX = value; } }
 		public string PageHeaderLeft { get { return pageHeaderLeft; } set { pageHeaderLeft = value; } }
 		public string PageHeaderCenter { get { return pageHeaderCenter; } set { pageHeaderCenter = value; } }
-		public string PageHeaderRight { get { return pageHeaderRight; } set { pageHeaderRight = value; } }
 		public string PageFooterCenter { get { return pageFooterCenter; } set { pageFooterCenter = value; } }
 
 		protected override void OnBeginPrint(PrintEventArgs e)
@@ -58,7 +51,7 @@ namespace Janus.Windows.GridEX
 
 			// page header
 			float top = area.Top;
-			int headerLines = Math.Max(Lines(pageHeaderLeft), Math.Max(Lines(pageHeaderCenter), Lines(pageHeaderRight)));
+			int headerLines = Math.Max(Lines(pageHeaderLeft), Lines(pageHeaderCenter));
 			if (headerLines > 0)
 			{
 				RectangleF headerRect = new RectangleF(area.Left, top, area.Width, lineHeight * headerLines);
@@ -70,9 +63,6 @@ namespace Janus.Windows.GridEX
 					multiCenter.Alignment = StringAlignment.Center;
 					g.DrawString(pageHeaderCenter, bold, Brushes.Black, headerRect, multiCenter);
 				}
-				StringFormat multiRight = new StringFormat();
-				multiRight.Alignment = StringAlignment.Far;
-				g.DrawString(pageHeaderRight, font, Brushes.Black, headerRect, multiRight);
 				top += headerRect.Height + lineHeight / 2;
 			}
 			float bottom = area.Bottom - lineHeight;

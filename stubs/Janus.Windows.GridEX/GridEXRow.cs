@@ -45,9 +45,6 @@ namespace Janus.Windows.GridEX
 			this.column = column;
 		}
 
-		public GridEXColumn Column { get { return column; } }
-		public GridEXRow Row { get { return row; } }
-
 		public object Value
 		{
 			get { return row.Grid.ReadCell(row.View, column); }
@@ -66,10 +63,6 @@ namespace Janus.Windows.GridEX
 		{
 			this.row = row;
 		}
-
-		public int Count { get { return row.Grid.RootTable == null ? 0 : row.Grid.RootTable.Columns.Count; } }
-
-		public GridEXCell this[int index] { get { return new GridEXCell(row, row.Grid.RootTable.Columns[index]); } }
 
 		public GridEXCell this[string key]
 		{
@@ -96,9 +89,6 @@ namespace Janus.Windows.GridEX
 		{
 			return row;
 		}
-
-		public RowType RowType { get { return row.RowType; } }
-		public int Position { get { return row.Position; } }
 	}
 
 	public class GridEXSelectedItemCollection : ReadOnlyCollectionBase

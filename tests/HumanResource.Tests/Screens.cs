@@ -116,6 +116,26 @@ namespace HumanResource.Tests
 			m.Invoke(form, new object[] { null, EventArgs.Empty });
 		}
 
+		/// <summary>Clicks the row of a DataGrid whose column holds the value, as the mouse would.</summary>
+		public static void PickRow(DataGrid grid, int column, string value)
+		{
+			int row = -1;
+			for (int i = 0; i < ((System.Data.DataView)grid.DataSource).Count; i++)
+				if (grid[i, column].ToString() == value) row = i;
+			Assert.True(row >= 0, value + " not in grid");
+			System.Drawing.Rectangle rc = grid.GetCellBounds(row, column);
+			MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, rc.X + 2, rc.Y + 2, 0);
+			foreach (string name in new string[] { "OnMouseDown", "OnMouseUp" })
+				typeof(DataGrid).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { e });
+		}
+
+		/// <summary>Answers the employee picker with one employee.</summary>
+		public static void PickEmployee(Form dialog, string employeeid)
+		{
+			PickRow(Field<DataGrid>(dialog, "dataGrid"), 0, employeeid);
+			Field<Button>(dialog, "btnSelect").PerformClick();
+		}
+
 		public static object Scalar(string sql)
 		{
 			object[] row = DBAccessFactory.GetDBAccess().QueryOneRecord(sql);

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 
 using hr.special;
-using humanresource.business;
+using ABusinessParams = humanresource.business.ABusinessParams;
 using HumanResource;
 using RenneNex.util;
 using velsanix.project;

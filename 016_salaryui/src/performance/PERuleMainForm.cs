@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using rennenex.business;
 using Comm = salary.util.PEItemType;
+using salaryui.account;
 using HumanResource;
 using salary.business.bi;
 using static salary.business.ABOFactory;

@@ -15,8 +15,6 @@ namespace DevExpress.XtraNavBar.ViewInfo
 		internal const int HeaderHeight = 25;
 		internal const int LinkHeight = 22;
 
-		public string ViewName { get { return "ExplorerBarView"; } }
-
 		internal void DrawBackground(Graphics g, Rectangle bounds)
 		{
 			using (Brush brush = new LinearGradientBrush(bounds, Color.FromArgb(123, 162, 231), Color.FromArgb(99, 117, 214), LinearGradientMode.Vertical))

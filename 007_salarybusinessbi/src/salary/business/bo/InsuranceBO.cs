@@ -1,4 +1,6 @@
+using System;
 using System.Data;
+using rennenex.db;
 using salary.business.bi;
 
 namespace salary.business.bo
@@ -8,5 +10,13 @@ namespace salary.business.bo
 	/// </summary>
 	public class InsuranceBO : DefaultInsuranceBO, InsuranceBI
 	{
+		/// <summary>
+		/// 按保险名称读取险种
+		/// </summary>
+		public bool RetrieveByName(string insurancename)
+		{
+			INSURANCEID = QueryValue("SELECT insuranceid FROM t_insurance WHERE insurancename=@insurancename", Param("insurancename", insurancename));
+			return INSURANCEID.Length > 0 && Retrieve();
+		}
 	}
 }

@@ -1,4 +1,6 @@
+using System;
 using System.Data;
+using rennenex.db;
 using salary.business.bi;
 
 namespace salary.business.bo
@@ -8,5 +10,31 @@ namespace salary.business.bo
 	/// </summary>
 	public class PiecepayCardBO : DefaultPiecepayCardBO, PiecepayCardBI
 	{
+		/// <summary>
+		/// 员工某月（yyyy-MM）的计件卡
+		/// </summary>
+		public DataView QueryByDateEmployeeID(string piecepaydate, string employeeid)
+		{
+			return QueryView("SELECT piecepaycardid,employeeid,piecepaycardno,piecepaydate,holidayrate,piecepaytotal FROM t_piecepaycard WHERE piecepaydate=@piecepaydate AND employeeid=@employeeid", null, null, Param("piecepaydate", piecepaydate), Param("employeeid", employeeid));
+		}
+
+		/// <summary>
+		/// 计件卡的合计金额重算为其明细金额之和
+		/// </summary>
+		public bool UpdateTotals(string[] piecepaycardids)
+		{
+			bool bUpdate = false;
+			try
+			{
+				for (int i = 0; i < piecepaycardids.Length; i++)
+					DBAccessFactory.GetDBAccess().ExecNonQuery("UPDATE t_piecepaycard SET piecepaytotal=(SELECT IFNULL(SUM(total),0) FROM t_piecepaydetail WHERE piecepaycardid=@id) WHERE piecepaycardid=@id", new IDataParameter[] { Param("id", piecepaycardids[i]) });
+				bUpdate = true;
+			}
+			catch (Exception e)
+			{
+				ProcessException("更新计件合计失败", e.Message);
+			}
+			return bUpdate;
+		}
 	}
 }

@@ -1,4 +1,6 @@
+using System;
 using System.Data;
+using rennenex.db;
 using salary.business.bi;
 
 namespace salary.business.bo
@@ -8,5 +10,12 @@ namespace salary.business.bo
 	/// </summary>
 	public class PiecepayDetailBO : DefaultPiecepayDetailBO, PiecepayDetailBI
 	{
+		/// <summary>
+		/// 计件明细，带员工、部门和产品工序，条件可用这些列
+		/// </summary>
+		public DataView QueryDetailByCondition(string strWhere)
+		{
+			return QueryView("SELECT * FROM v_piecepaydetail", strWhere, "piecepaydetaildate,employeeno");
+		}
 	}
 }

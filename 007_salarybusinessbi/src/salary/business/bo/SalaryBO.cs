@@ -1,4 +1,6 @@
+using System;
 using System.Data;
+using rennenex.db;
 using salary.business.bi;
 
 namespace salary.business.bo
@@ -8,5 +10,38 @@ namespace salary.business.bo
 	/// </summary>
 	public class SalaryBO : DefaultSalaryBO, SalaryBI
 	{
+		/// <summary>
+		/// 使用帐套的新开（未结算）工资月份，没有时返回null
+		/// </summary>
+		public DataView GetMonthByAccountID(string accountid)
+		{
+			DataView dv = QueryView("SELECT DISTINCT salarydate FROM t_salary WHERE accountid=@accountid", null, "salarydate", Param("accountid", accountid));
+			return (dv != null && dv.Count > 0) ? dv : null;
+		}
+
+		/// <summary>
+		/// 使用帐套的已结算工资月份，没有时返回null
+		/// </summary>
+		public DataView GetHistoryMonthByAccountID(string accountid)
+		{
+			DataView dv = QueryView("SELECT DISTINCT salarydate FROM t_salaryhistory WHERE accountid=@accountid", null, "salarydate", Param("accountid", accountid));
+			return (dv != null && dv.Count > 0) ? dv : null;
+		}
+
+		/// <summary>
+		/// 部门条件所含部门的全部新开工资，带员工工号和姓名
+		/// </summary>
+		public DataView GetAllSalary(string strDeptCondition)
+		{
+			return QueryView("SELECT * FROM v_salary", strDeptCondition, "salarydate,employeeno");
+		}
+
+		/// <summary>
+		/// 保存批量修改的工资
+		/// </summary>
+		public bool UpdateAllSalary(DataView dv)
+		{
+			return UpdateRows(dv);
+		}
 	}
 }

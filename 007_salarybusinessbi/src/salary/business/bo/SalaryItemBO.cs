@@ -1,4 +1,6 @@
+using System;
 using System.Data;
+using rennenex.db;
 using salary.business.bi;
 
 namespace salary.business.bo
@@ -8,5 +10,38 @@ namespace salary.business.bo
 	/// </summary>
 	public class SalaryItemBO : DefaultSalaryItemBO, SalaryItemBI
 	{
+		/// <summary>
+		/// 帐套的工资项目，按顺序号排列
+		/// </summary>
+		public DataView QueryByAccountID(string accountid)
+		{
+			return QueryView("SELECT salaryitemid,accountid,itemname,itemtype,displayformular,dbformular,description,oid FROM t_salaryitem WHERE accountid=@accountid", null, "CAST(oid AS SIGNED),salaryitemid", Param("accountid", accountid));
+		}
+
+		/// <summary>
+		/// 按DataView中行的先后重写项目的顺序号（0起）
+		/// </summary>
+		public bool SaveOrderByDataView(DataView dv)
+		{
+			bool bSave = false;
+			try
+			{
+				DBAccessFactory.GetDBAccess().BeginTransaction();
+				for (int i = 0; i < dv.Count; i++)
+				{
+					DBAccessFactory.GetDBAccess().ExecNonQuery("UPDATE t_salaryitem SET oid=@oid WHERE salaryitemid=@salaryitemid", new IDataParameter[] { Param("oid", i.ToString()), Param("salaryitemid", dv[i]["salaryitemid"].ToString()) });
+					dv[i]["oid"] = i;
+				}
+				DBAccessFactory.GetDBAccess().EndTransaction(true);
+				dv.Table.AcceptChanges();
+				bSave = true;
+			}
+			catch (Exception e)
+			{
+				DBAccessFactory.GetDBAccess().EndTransaction(false);
+				ProcessException("保存项目顺序失败", e.Message);
+			}
+			return bSave;
+		}
 	}
 }

@@ -1,0 +1,139 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using rennenex.db;
+using salary.business.bi;
+
+namespace salaryui.evaluation
+{
+	/// <summary>
+	/// 考核帐套
+	/// </summary>
+	public class EvaluationAccountEditForm : System.Windows.Forms.Form
+	{
+		private EvaluationAccountBI _bi = salary.business.ABOFactory.BOFactory.GetEvaluationAccountBI();
+		private string _id;
+		private bool _isupdated = false;
+		private System.Windows.Forms.TextBox txtACCOUNTNAME;
+		private System.Windows.Forms.ComboBox cmbCYCLETYPE;
+		private System.Windows.Forms.ComboBox cmbOBJECTTYPE;
+		private System.Windows.Forms.TextBox txtDESCRIPTION;
+		private System.Windows.Forms.Button btnOK;
+		private System.Windows.Forms.Button btnCancel;
+
+		public EvaluationAccountEditForm()
+		{
+			InitializeComponent();
+		}
+
+		/// <summary>
+		/// 编辑的记录编号，为空时新增
+		/// </summary>
+		public string ID
+		{
+			get { return _id; }
+			set { _id = value; }
+		}
+
+		/// <summary>
+		/// 是否保存过
+		/// </summary>
+		public bool IsUpdated
+		{
+			get { return _isupdated; }
+		}
+
+		private void AddField(string caption, Control control, int y, int height)
+		{
+			Label label = new Label();
+			label.Text = caption + "：";
+			label.TextAlign = ContentAlignment.MiddleRight;
+			label.SetBounds(10, y, 90, 21);
+			control.SetBounds(105, y, 260, height);
+			this.Controls.Add(label);
+			this.Controls.Add(control);
+		}
+
+		private void InitializeComponent()
+		{
+			this.SuspendLayout();
+			AddField("帐套名称", this.txtACCOUNTNAME = new System.Windows.Forms.TextBox(), 15, 21);
+			AddField("考核周期", this.cmbCYCLETYPE = new System.Windows.Forms.ComboBox(), 45, 21);
+			this.cmbCYCLETYPE.Items.AddRange(salary.util.EvaluationCycleType.Types);
+			AddField("考核对象", this.cmbOBJECTTYPE = new System.Windows.Forms.ComboBox(), 75, 21);
+			this.cmbOBJECTTYPE.Items.AddRange(new object[] { "员工", "部门" });
+			AddField("描述", this.txtDESCRIPTION = new System.Windows.Forms.TextBox(), 105, 60);
+			this.txtDESCRIPTION.Multiline = true;
+			this.btnOK = new System.Windows.Forms.Button();
+			this.btnOK.Text = "确定";
+			this.btnOK.SetBounds(190, 184, 80, 25);
+			this.btnOK.Click += new EventHandler(this.btnOK_Click);
+			this.btnCancel = new System.Windows.Forms.Button();
+			this.btnCancel.Text = "取消";
+			this.btnCancel.SetBounds(285, 184, 80, 25);
+			this.btnCancel.DialogResult = DialogResult.Cancel;
+			this.Controls.Add(this.btnOK);
+			this.Controls.Add(this.btnCancel);
+			this.AcceptButton = this.btnOK;
+			this.CancelButton = this.btnCancel;
+			this.ClientSize = new System.Drawing.Size(385, 219);
+			this.FormBorderStyle = FormBorderStyle.FixedDialog;
+			this.MaximizeBox = false;
+			this.MinimizeBox = false;
+			this.StartPosition = FormStartPosition.CenterParent;
+			this.Text = "考核帐套";
+			this.Load += new EventHandler(this.Form_Load);
+			this.ResumeLayout(false);
+		}
+
+		private void bi_FireBusinessError(object sender, rennenex.business.BusinessErrorEventArgs e)
+		{
+			MessageBox.Show(e.ErrMsg, e.OperateInfo, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+		}
+
+		private void Form_Load(object sender, EventArgs e)
+		{
+			_bi.FireBusinessError += new rennenex.business.BusinessErrorEventHandler(bi_FireBusinessError);
+
+			if (_id != null && _id.Length > 0)
+			{
+				_bi.IDValue = _id;
+				if (_bi.Retrieve())
+				{
+					this.txtACCOUNTNAME.Text = _bi.ACCOUNTNAME;
+					this.cmbCYCLETYPE.Text = _bi.CYCLETYPE;
+					this.cmbOBJECTTYPE.Text = _bi.OBJECTTYPE;
+					this.txtDESCRIPTION.Text = _bi.DESCRIPTION;
+				}
+			}
+
+		}
+
+		private void btnOK_Click(object sender, EventArgs e)
+		{
+			if (this.txtACCOUNTNAME.Text.Trim().Length == 0)
+			{
+				MessageBox.Show("请输入帐套名称！", "提示");
+				return;
+			}
+			if (_id == null || _id.Length == 0)
+			{
+				_bi.IDValue = null;
+
+			}
+			_bi.ACCOUNTNAME = this.txtACCOUNTNAME.Text.Trim();
+			_bi.CYCLETYPE = this.cmbCYCLETYPE.Text.Trim();
+			_bi.OBJECTTYPE = this.cmbOBJECTTYPE.Text.Trim();
+			_bi.DESCRIPTION = this.txtDESCRIPTION.Text.Trim();
+
+			if (_bi.Update())
+			{
+				_id = _bi.IDValue;
+				_isupdated = true;
+
+				this.DialogResult = DialogResult.OK;
+			}
+		}
+	}
+}
