@@ -2,7 +2,8 @@
 -- system and user parameters, flows, files, regions, statistics and report definitions, and the
 -- id counter behind IDBAccess.GetNewId. Column names follow the En column structs / BO properties.
 -- Seed rows: the administrator (admin / admin), the root department, the kinds and system
--- parameters the code looks up by name.
+-- parameters the code looks up by name (职务类型 is kind 48, as 014 names it), and the modules
+-- the shells check by name (granted to the administrators' role).
 
 create table if not exists s_newid (
 	tablename varchar(100) not null primary key,
@@ -128,7 +129,7 @@ create table if not exists s_system (
 );
 
 create table if not exists s_kind (
-	kindid varchar(50) not null primary key,
+	kindid int not null primary key,
 	kindname varchar(100),
 	parentkindid varchar(50),
 	attr1 varchar(200),
@@ -138,7 +139,7 @@ create table if not exists s_kind (
 );
 
 create table if not exists s_type (
-	typeid varchar(50) not null primary key,
+	typeid int not null primary key,
 	typename varchar(100),
 	kindid varchar(50),
 	parenttypeid varchar(50),
@@ -300,9 +301,20 @@ insert ignore into u_user (userid, roleid, username, password, userstatus, descr
 insert ignore into u_department (deptid, deptname, parentdeptid, status, ordernumber) values ('1', '本公司', '-1', '正常', '1');
 insert ignore into u_parentdepts (deptid, parent1name) values ('1', '本公司');
 insert ignore into s_kind (kindid, kindname, parentkindid) values
-	('1', '员工类型', '0'), ('2', '职务类型', '0'), ('3', '工种类型', '0'), ('4', '当前状态', '0'),
+	('1', '员工类型', '0'), ('48', '职务类型', '0'), ('3', '工种类型', '0'), ('4', '当前状态', '0'),
 	('5', '复职类型', '0'), ('6', '产品规格', '0'), ('7', '产品型号', '0');
 insert ignore into s_systemparam (paramid, paramname, paramvalue, description) values
 	('1', '企业名称', '本公司', '打印和报表上的企业名称'),
 	('2', '提醒提前天数', '3', '工作提醒提前的天数'),
 	('3', 'dbversion', '1.0', '数据库版本');
+insert ignore into u_module (moduleid, parentmoduleid, modulename, ordercolumn) values
+	('1', '0', '人力资源管理系统', '01'),
+	('2', '1', '组织结构管理', '02'), ('3', '1', '人事档案管理', '03'), ('4', '1', '薪酬管理', '04'), ('5', '1', '系统操作管理', '05'),
+	('6', '2', '企业基本信息', '06'), ('7', '2', '部门结构信息', '07'), ('8', '2', '企业职务配置', '08'),
+	('9', '3', '人员信息', '09'), ('10', '3', '离职档案', '10'), ('11', '3', '统计分析', '11'),
+	('12', '4', '薪酬帐套建立', '12'), ('13', '4', '人员账套配置', '13'), ('14', '4', '人员薪酬管理', '14'), ('15', '4', '薪酬历史查询', '15'), ('16', '4', '计件工资', '16'),
+	('17', '5', '数据库操作', '17'), ('18', '5', '用户角色', '18'), ('19', '5', '权限管理', '19'), ('20', '5', '修改密码', '20');
+insert ignore into u_rolemodule (rolemoduleid, roleid, moduleid) values
+	('1', '1', '1'), ('2', '1', '2'), ('3', '1', '3'), ('4', '1', '4'), ('5', '1', '5'), ('6', '1', '6'), ('7', '1', '7'),
+	('8', '1', '8'), ('9', '1', '9'), ('10', '1', '10'), ('11', '1', '11'), ('12', '1', '12'), ('13', '1', '13'), ('14', '1', '14'),
+	('15', '1', '15'), ('16', '1', '16'), ('17', '1', '17'), ('18', '1', '18'), ('19', '1', '19'), ('20', '1', '20');

@@ -517,7 +517,7 @@ create table t_positionfactorref (
 
 drop table if exists t_positionlevel;
 create table t_positionlevel (
-	positionlevelid varchar(50) not null,
+	positionlevelid int not null,
 	positionlevelname varchar(100),
 	bottomsalarylevel varchar(100),
 	topsalarylevel varchar(100),
@@ -851,12 +851,12 @@ create table t_training (
 	purpose varchar(500),
 	description varchar(500),
 	trainingfees decimal(18,2),
-	companypaid varchar(100),
+	companypaid decimal(18,2),
 	result varchar(100),
 	ispassed varchar(100),
 	comment varchar(500),
 	certification varchar(100),
-	selfpaid varchar(100),
+	selfpaid decimal(18,2),
 	isstay varchar(100),
 	staydate varchar(100),
 	primary key (trainingid)
@@ -1478,3 +1478,13 @@ from u_flowlog l
 	left join t_employee e on ui.employeeid = e.employeeid
 	left join u_activity a on l.activityid = a.activityid
 	left join u_status s on l.statusid = s.statusid;
+
+-- The items of the employee statistics (EmployeeAnalyseForm, statistic 员工信息统计): the fields it groups by and sums.
+insert ignore into s_statitem (statitemid, statname, statitemname, tablename, fieldname, isnumber, isgroup) values
+	('hr1', '员工信息统计', '部门', 'v_employee', 'deptname', '否', '是'),
+	('hr2', '员工信息统计', '性别', 'v_employee', 'sex', '否', '是'),
+	('hr3', '员工信息统计', '学历', 'v_employee', 'degree', '否', '是'),
+	('hr4', '员工信息统计', '职务', 'v_employee', 'positionname', '否', '是'),
+	('hr5', '员工信息统计', '员工类型', 'v_employee', 'employeetype', '否', '是'),
+	('hr6', '员工信息统计', '基本工资', 'v_employee', 'basesalary', '是', '否'),
+	('hr7', '员工信息统计', '工龄', 'v_employee', 'servicelength', '是', '否');

@@ -26,7 +26,7 @@ namespace HumanResource
         private System.Windows.Forms.Button btnPrint;
         private System.Windows.Forms.Label label2;
         private rennenex.business.bi.StatItemBI _statitembi = new rennenex.business.bo.StatItemBO();
-        private string _statName = null;
+        private string _statName = "员工信息统计";
         private string _tablename = null;
         private System.Windows.Forms.Button btnLinkQuery;
 
@@ -315,8 +315,8 @@ namespace HumanResource
         #endregion
 
         /// <summary>
-        /// The name of the statistic whose items the form loads. It must be set before the form is
-        /// shown.
+        /// The name of the statistic whose items the form loads (员工信息统计 unless set before the
+        /// form is shown).
         /// </summary>
         public string StaticsticsName
         {

@@ -268,7 +268,7 @@ namespace HumanResource
 					for(int i = 0;i<sumdat.Table.Rows.Count;i++)
 					{
 						this._employeefeesbi.EMPLOYEEFEESMONTH = sumdat.Table.Rows[i]["MONTHNAME"].ToString();;
-						this._employeefeesbi.EMPLOYEEID = dat.Table.Select("employeeno='" + sumdat.Table.Rows[i]["employeeno"].ToString().Replace("'", "''") + "'")[0]["employeeid"].ToString();
+						this._employeefeesbi.EMPLOYEEID = dat.Table.Select("ISNULL(employeeno,'')='" + sumdat.Table.Rows[i]["employeeno"].ToString().Replace("'", "''") + "'")[0]["employeeid"].ToString();
 						this._employeefeesbi.ELECFEES = sumdat.Table.Rows[i]["ELECFEES"].ToString();
 						this._employeefeesbi.WATERFEES = sumdat.Table.Rows[i]["WATERFEES"].ToString();
 						this._employeefeesbi.MANAGEFEES = sumdat.Table.Rows[i]["MANAGEFEES"].ToString();

@@ -32,6 +32,8 @@ namespace Framework.Tests
 			Assert.True(user.Insert());
 			try
 			{
+				Assert.True(user.Retrieve() && user.Update());
+				Assert.Equal(DBNull.Value, DBAccessFactory.GetDBAccess().QueryOneRecord("select userdesk from u_user where userid='" + user.USERID + "'")[0]);
 				LoginBI login = new LoginBO();
 				Assert.False(login.Login(tag, "wrong"));
 				Assert.True(login.Login(tag, "old"));
@@ -95,6 +97,7 @@ namespace Framework.Tests
 				DataView dv = ABusinessFactory.BusinessFactory.CreateTypeBI().QueryByKindName(tag);
 				Assert.Equal(1, dv.Count);
 				Assert.Equal("甲", dv[0]["typename"]);
+				Assert.Equal(int.Parse(type.TYPEID), dv[0]["typeid"]);
 				Assert.Equal("小类名称", dv.Table.Columns["typename"].Caption);
 			}
 			finally
@@ -143,6 +146,26 @@ namespace Framework.Tests
 			Assert.Equal("[a]+dbo.x", r[0]);
 			Assert.Equal(3L, Convert.ToInt64(r[1]));
 			Assert.Equal("admin", r[2]);
+
+			IDBAccess db = DBAccessFactory.GetDBAccess();
+			DataView dv = db.QueryDataView("select (select character from (select 'character' as character) c where character='character') as ecount,* from dbo.u_user b where b.userid='1'", "u");
+			Assert.Equal("character", dv[0]["ecount"]);
+			Assert.Equal("admin", dv[0]["username"]);
+			Assert.Equal("admin", db.QueryDataView("select 1 as n,* from u_user where userid='1'", "u")[0]["username"]);
+
+			db.ExecNonQuery("create procedure " + tag + "(a varchar(20), b varchar(20)) select concat(a, b) as ab");
+			db.ExecNonQuery("create table " + tag + "(c varchar(10))");
+			try
+			{
+				Assert.Equal("exec 'x'y", db.QueryDataView(" exec " + tag + " 'exec ''x''', 'y' ", "p")[0]["ab"]);
+				db.ExecNonQuery("  alter table " + tag + " alter column [c] int");
+				Assert.Equal("int", db.QueryOneRecord("select data_type from information_schema.columns where table_schema=database() and table_name='" + tag + "'")[0]);
+			}
+			finally
+			{
+				db.ExecNonQuery("drop procedure " + tag);
+				db.ExecNonQuery("drop table " + tag);
+			}
 		}
 
 		[Fact]
@@ -175,6 +198,7 @@ namespace Framework.Tests
 			{
 				Environment.SetEnvironmentVariable(ConnectInfo.ENVIRONMENTNAME, env);
 				DBAccessFactory.Reset();
+				Directory.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), tag), true);
 			}
 			Assert.True(ConnectInfo.TestCurrentConnection());
 		}
@@ -208,6 +232,8 @@ namespace Framework.Tests
 		{
 			IDBAccess db = DBAccessFactory.GetDBAccess();
 			Assert.True(PrivilegeHelper.CanRoleAccessProcess("1", tag, "编辑"));
+			Assert.True(PrivilegeHelper.CanRoleAccessModule("1", "薪酬管理", "计件工资"));
+			Assert.False(PrivilegeHelper.CanRoleAccessModule("2", "薪酬管理", "计件工资"));
 			string moduleid = db.GetNewId("u_module");
 			string processid = db.GetNewId("u_process");
 			db.ExecNonQuery("INSERT INTO u_module(moduleid,modulename) VALUES('" + moduleid + "','" + tag + "')");

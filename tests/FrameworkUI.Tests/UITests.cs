@@ -109,6 +109,16 @@ namespace FrameworkUI.Tests
 		}
 
 		[Fact]
+		public void QueryResultFormOpensOnAnEmptyResult()
+		{
+			rennenexQueryResultForm frm = new rennenexQueryResultForm();
+			frm.DataSource = ABusinessFactory.BusinessFactory.CreateDepartmentBI().QueryByCondition("1=0");
+			frm.Show();
+			Assert.True(frm.Visible);
+			frm.Dispose();
+		}
+
+		[Fact]
 		public void SetTextFormReturnsTheTypedText()
 		{
 			rennenexSetTextForm frm = new rennenexSetTextForm();

@@ -83,7 +83,15 @@ namespace HumanResource.Tests
 			CheckedListBox list = Screens.Field<CheckedListBox>(form, "checkedListBox1");
 			Assert.Contains(Screens.Scalar("select dormitoryname from t_dormitory where dormitoryid='" + dormitoryid + "'"), list.Items.Cast());
 			Assert.NotNull(Screens.Field<DataGrid>(form, "rennenexDataGrid1").DataSource);
+			// 打印: the preview's print prints to the default printer (CUPS-PDF writes ~/PDF)
+			string pdf = System.IO.Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+			int before = System.IO.Directory.Exists(pdf) ? System.IO.Directory.GetFiles(pdf).Length : 0;
+			Screens.OnDialog = f => ((PrintPreviewDialog)f).Document.Print();
+			Screens.Handler(form, "btnPrint_Click");
 			form.Close();
+			for (int i = 0; i < 50 && (!System.IO.Directory.Exists(pdf) || System.IO.Directory.GetFiles(pdf).Length == before); i++)
+				System.Threading.Thread.Sleep(200);
+			Assert.True(System.IO.Directory.GetFiles(pdf).Length > before);
 		}
 
 		[Fact]
@@ -102,8 +110,10 @@ namespace HumanResource.Tests
 			DataView rows = (DataView)Screens.Field<Janus.Windows.GridEX.GridEX>(fees, "dgMain").DataSource;
 			rows.RowFilter = "roomid='" + roomid + "'";
 			Assert.Equal(1, rows.Count);
-			rows[0]["WaterPricee"] = 30;
-			rows[0]["ELECPRICE"] = 50;
+			rows[0]["watermeterend"] = Convert.ToDecimal(rows[0]["watermeterstart"]) + 10;
+			rows[0]["danWaterPricee"] = 3;
+			rows[0]["elecmeterend"] = Convert.ToDecimal(rows[0]["elecmeterstart"]) + 100;
+			rows[0]["danElecPrice"] = 0.5;
 			rows.RowFilter = "";
 			Screens.Handler(fees, "button1_Click");
 			Assert.Equal(30m, Convert.ToDecimal(Screens.Scalar("select waterfees from t_roomfees where roomid='" + roomid + "' and roomfeesmonth='" + month + "'")));
@@ -115,6 +125,38 @@ namespace HumanResource.Tests
 			audit.Close();
 			Assert.Equal(employee.EMPLOYEENO, Screens.Scalar("select employeeno from t_waterelecfees where roomid='" + roomid + "' and monthname='" + month + "'"));
 			Assert.Equal(1, Convert.ToInt32(Screens.Scalar("select count(*) from t_employeefees where employeeid='" + employee.EMPLOYEEID + "' and employeefeesmonth='" + month + "'")));
+		}
+
+		[Fact]
+		public void RoomFeeEnteredForOneRoom()
+		{
+			RoomBI room = Screens.F.RoomBI;
+			room.ROOMID = null;
+			room.DORMITORYID = dormitoryid;
+			room.ROOMNO = "201";
+			room.BEDNUMBER = "2";
+			room.WATERFEESALLOWANCE = "0";
+			room.ELECPRICESALLOWANCE = "0";
+			Assert.True(room.Update());
+			string roomid = Screens.Scalar("select roomid from t_room where dormitoryid='" + dormitoryid + "'").ToString();
+			RoomFeesEditForm form = new RoomFeesEditForm();
+			form.Show();
+			Screens.Field<DateTimePicker>(form, "dtpMonth").Value = new DateTime(2032, 3, 1);
+			Screens.OnDialog = f =>
+			{
+				Screens.PickRow(Screens.Field<DataGrid>(f, "dataGrid"), 0, roomid);
+				Screens.Handler(f, "btnSelect_Click");
+			};
+			Screens.Handler(form, "btnSelect_Click");
+			Assert.Equal("201", form.RoomName);
+			Screens.Field<TextBox>(form, "txtWaterEnd").Text = (decimal.Parse(Screens.Field<TextBox>(form, "txtWaterStart").Text) + 10).ToString();
+			Screens.Field<TextBox>(form, "txtWaterPrice").Text = "2";
+			Screens.Handler(form, "txtWaterStart_Leave");
+			Screens.Field<TextBox>(form, "txtElecEnd").Text = Screens.Field<TextBox>(form, "txtElecStart").Text;
+			Screens.Handler(form, "txtElecStart_Leave");
+			Screens.Handler(form, "btnOk_Click_1");
+			Assert.True(form.IsUpdated);
+			Assert.Equal(20m, Convert.ToDecimal(Screens.Scalar("select waterfees from t_roomfees where roomid='" + roomid + "' and roomfeesmonth='2032-03'")));
 		}
 	}
 

@@ -74,10 +74,16 @@ namespace HumanResource.Tests
 				}
 				else if (OnDialog != null)
 				{
+					// Run outside the tick, so a dialog the handler opens is answered too.
 					seen.Add(form);
 					Action<Form> a = OnDialog;
-					a(form);
-					if (form.Visible) form.Close();
+					Form dialog = form;
+					dialog.BeginInvoke(new MethodInvoker(delegate
+					{
+						try { a(dialog); }
+						catch (Exception ex) { Messages.Add(dialog.GetType().Name + ": " + ex.Message); }
+						if (dialog.Visible) dialog.Close();
+					}));
 				}
 			}
 		}
@@ -112,28 +118,41 @@ namespace HumanResource.Tests
 		/// <summary>Runs a private handler of a screen, as its control's event would.</summary>
 		public static void Handler(object form, string name)
 		{
-			MethodInfo m = form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance);
-			m.Invoke(form, new object[] { null, EventArgs.Empty });
+			Type t = form.GetType();
+			MethodInfo m = null;
+			while (m == null && t != null)
+			{
+				m = t.GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+				t = t.BaseType;
+			}
+			try
+			{
+				m.Invoke(form, new object[] { null, EventArgs.Empty });
+			}
+			catch (TargetInvocationException e)
+			{
+				throw e.InnerException;
+			}
 		}
 
-		/// <summary>Clicks the row of a DataGrid whose column holds the value, as the mouse would.</summary>
+		/// <summary>Makes the row of a DataGrid whose column holds the value the current, selected row.</summary>
 		public static void PickRow(DataGrid grid, int column, string value)
 		{
 			int row = -1;
 			for (int i = 0; i < ((System.Data.DataView)grid.DataSource).Count; i++)
 				if (grid[i, column].ToString() == value) row = i;
 			Assert.True(row >= 0, value + " not in grid");
-			System.Drawing.Rectangle rc = grid.GetCellBounds(row, column);
-			MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, rc.X + 2, rc.Y + 2, 0);
-			foreach (string name in new string[] { "OnMouseDown", "OnMouseUp" })
-				typeof(DataGrid).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { e });
+			for (int i = 0; i < ((System.Data.DataView)grid.DataSource).Count; i++)
+				grid.UnSelect(i);
+			grid.CurrentCell = new DataGridCell(row, column);
+			grid.Select(row);
 		}
 
 		/// <summary>Answers the employee picker with one employee.</summary>
 		public static void PickEmployee(Form dialog, string employeeid)
 		{
 			PickRow(Field<DataGrid>(dialog, "dataGrid"), 0, employeeid);
-			Field<Button>(dialog, "btnSelect").PerformClick();
+			Handler(dialog, "btnSelect_Click");
 		}
 
 		public static object Scalar(string sql)

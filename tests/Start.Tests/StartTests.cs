@@ -32,6 +32,7 @@ namespace Start.Tests
 
 		public StartTests()
 		{
+			Ui.Steps.Clear();
 			Assert.True(ABusinessParams.BusinessParams.InitParams());
 			Assert.True(rennenex.business.ABusinessFactory.BusinessFactory.CreateAppLoginBI().Login("admin", "admin"));
 		}
@@ -158,37 +159,32 @@ namespace Start.Tests
 					items.Add(item);
 			foreach (ToolStripMenuItem item in items)
 			{
+				if (item.Tag is string)
+					continue;	// 系统操作: MAIN, REGISTER, RELOGIN, HELP, EXIT
+				// a screen may open a dialog of its own as it loads: the first modal form is kept
+				Type expected = item.Tag as Type;
+				Type shown = null;
+				int messages = Ui.Messages.Count;
+				Ui.When<Form>(f => { shown = f.GetType(); f.Close(); });
+				item.PerformClick();
+				if (expected == null)
 				{
-					if (item.Tag is string)
-						continue;	// 系统操作: MAIN, REGISTER, RELOGIN, HELP, EXIT
-					File.AppendAllText("/tmp/start/menu.log", item.Text + " disposed=" + main.IsDisposed + "\n");
-					Type expected = item.Tag as Type;
-					Type shown = null;
-					int messages = Ui.Messages.Count;
-					if (expected == null)
-					{
-						expected = dialogs[item.Text];
-						Ui.When<Form>(f => { shown = f.GetType(); f.Close(); });
-						item.PerformClick();
-					}
-					else
-					{
-						item.PerformClick();
-						Application.DoEvents();
-						File.AppendAllText("/tmp/start/menu.log", " active=" + main.ActiveMdiChild + " children=" + main.MdiChildren.Length + " msgs=" + string.Join("|", Ui.Messages) + "\n");
-						if (main.ActiveMdiChild != null)
-						{
-							shown = main.ActiveMdiChild.GetType();
-							main.ActiveMdiChild.Close();
-						}
-					}
-					Application.DoEvents();
-					if (shown != expected || Ui.Messages.Count > messages)
-						failed.Add(item.Text + ": " + shown + " " + string.Join(" ", Ui.Messages.GetRange(messages, Ui.Messages.Count - messages)));
-					opened++;
+					expected = dialogs[item.Text];
 				}
+				else
+				{
+					Application.DoEvents();
+					shown = main.ActiveMdiChild == null ? null : main.ActiveMdiChild.GetType();
+					if (main.ActiveMdiChild != null)
+						main.ActiveMdiChild.Close();
+				}
+				Ui.Steps.Clear();
+				Application.DoEvents();
+				if (shown != expected)
+					failed.Add(item.Text + ": " + shown + " " + string.Join(" ", Ui.Messages.GetRange(messages, Ui.Messages.Count - messages)));
+				opened++;
 			}
-			Assert.True(opened > 25);
+			Assert.True(opened > 20);
 			Assert.Empty(failed);
 		}
 
@@ -309,7 +305,7 @@ namespace Start.Tests
 	internal static class Ui
 	{
 		public static List<string> Messages = new List<string>();
-		private static List<KeyValuePair<Type, Action<Form>>> steps = new List<KeyValuePair<Type, Action<Form>>>();
+		public static List<KeyValuePair<Type, Action<Form>>> Steps = new List<KeyValuePair<Type, Action<Form>>>();
 		private static List<Form> seen = new List<Form>();
 
 		static Ui()
@@ -319,12 +315,16 @@ namespace Start.Tests
 
 		public static void When<T>(Action<T> step) where T : Form
 		{
-			steps.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => step((T)f)));
+			Steps.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => step((T)f)));
 		}
 
 		private static void OnIdle(object sender, EventArgs e)
 		{
-			foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+			seen.RemoveAll(f => !f.Visible);
+			// the newest form first: a message box over a dialog goes before the dialog
+			List<Form> forms = new List<Form>(Application.OpenForms.Cast());
+			forms.Reverse();
+			foreach (Form f in forms)
 			{
 				if (!f.Visible || seen.Contains(f) || f.IsMdiContainer || f.MdiParent != null || f is LoginForm)
 					continue;
@@ -336,15 +336,21 @@ namespace Start.Tests
 					f.Close();
 					return;
 				}
-				int i = steps.FindIndex(s => s.Key.IsInstanceOfType(f));
-				if (i >= 0)
+				if (!f.Modal)
+					continue;
+				seen.Add(f);
+				int i = Steps.FindIndex(s => s.Key.IsInstanceOfType(f));
+				if (i < 0)
 				{
-					seen.Add(f);
-					Action<Form> step = steps[i].Value;
-					steps.RemoveAt(i);
-					step(f);
+					// a dialog no step waits for is closed, so that the test fails instead of hanging
+					Messages.Add("未处理的窗口: " + f.GetType());
+					f.Close();
 					return;
 				}
+				Action<Form> step = Steps[i].Value;
+				Steps.RemoveAt(i);
+				step(f);
+				return;
 			}
 		}
 

@@ -33,11 +33,17 @@ namespace rennenex.db
 		private static readonly Regex reLen = new Regex(@"\blen\s*\(", RegexOptions.IgnoreCase);
 		private static readonly Regex reBracket = new Regex(@"\[([^\[\]]+)\]");
 		private static readonly Regex reTop = new Regex(@"\b(select\s+(?:distinct\s+)?)(top\s+(\d+)\s+)", RegexOptions.IgnoreCase);
+		private static readonly Regex reExec = new Regex(@"^\s*exec(?:ute)?\s+([\w.]+)\s*(.*?)[\s;]*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+		private static readonly Regex reAlterColumn = new Regex(@"\balter(\s+column\s+(?:`[^`]*`|\w+)\s+)(?!set\b|drop\b)(?=\w)", RegexOptions.IgnoreCase);
+		private static readonly Regex reCharacter = new Regex(@"(?<![`\w@])character\b(?!\s+set\b)", RegexOptions.IgnoreCase);
+		private static readonly Regex reStar = new Regex(@",\s*\*(\s+from\s+(\w+)(?:\s+(?:as\s+)?(?!(?:where|group|order|left|right|inner|join|cross|union|limit|having)\b)(\w+))?)", RegexOptions.IgnoreCase);
 
 		/// <summary>
 		/// 给定 SQL 按 SQL Server 写成，MariaDB 缺少其中几种写法，只在这里转换（字符串常量内不动）：
 		/// dbo.表名 -> 表名；isnull(a,b) -> ifnull(a,b)；getdate() -> now()；len( -> char_length(；
-		/// [名称] -> `名称`；select top N ... -> select ... LIMIT N（子查询中的也转换）。
+		/// [名称] -> `名称`；select top N ... -> select ... LIMIT N（子查询中的也转换）；
+		/// 列名 character（MariaDB 的保留字）-> `character`；跟在其他选择项后的 ,* from 表 [别名] -> ,别名.* from 表 别名；
+		/// alter column 列名 类型 -> modify column 列名 类型；exec 过程名 '参数', ... -> call 过程名('参数', ...)。
 		/// </summary>
 		public static string MapSql(string strSql)
 		{
@@ -56,6 +62,9 @@ namespace rennenex.db
 				code = reGetDate.Replace(code, "now()");
 				code = reLen.Replace(code, "char_length(");
 				code = reBracket.Replace(code, "`$1`");
+				code = reCharacter.Replace(code, "`character`");
+				code = reAlterColumn.Replace(code, "modify$1");
+				code = reStar.Replace(code, delegate(Match m) { return ", " + (m.Groups[3].Success ? m.Groups[3].Value : m.Groups[2].Value) + ".*" + m.Groups[1].Value; });
 				sb.Append(code);
 				if (quote < 0)
 				{
@@ -79,7 +88,7 @@ namespace rennenex.db
 				sb.Append(strSql, quote, end - quote);
 				start = end;
 			}
-			return MapTop(sb.ToString());
+			return reExec.Replace(MapTop(sb.ToString()), "call $1($2)");
 		}
 
 		/// <summary>

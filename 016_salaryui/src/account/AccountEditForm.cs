@@ -17,6 +17,8 @@ namespace salaryui.account
 		private bool _isupdated = false;
 		private System.Windows.Forms.TextBox txtACCOUNTNAME;
 		private System.Windows.Forms.TextBox txtDESCRIPTION;
+		private System.Windows.Forms.CheckedListBox lstDept;
+		private DataView _depts;
 		private System.Windows.Forms.Button btnOK;
 		private System.Windows.Forms.Button btnCancel;
 
@@ -59,19 +61,21 @@ namespace salaryui.account
 			AddField("帐套名称", this.txtACCOUNTNAME = new System.Windows.Forms.TextBox(), 15, 21);
 			AddField("描述", this.txtDESCRIPTION = new System.Windows.Forms.TextBox(), 45, 60);
 			this.txtDESCRIPTION.Multiline = true;
+			AddField("适用部门", this.lstDept = new System.Windows.Forms.CheckedListBox(), 114, 150);
+			this.lstDept.CheckOnClick = true;
 			this.btnOK = new System.Windows.Forms.Button();
 			this.btnOK.Text = "确定";
-			this.btnOK.SetBounds(190, 124, 80, 25);
+			this.btnOK.SetBounds(190, 283, 80, 25);
 			this.btnOK.Click += new EventHandler(this.btnOK_Click);
 			this.btnCancel = new System.Windows.Forms.Button();
 			this.btnCancel.Text = "取消";
-			this.btnCancel.SetBounds(285, 124, 80, 25);
+			this.btnCancel.SetBounds(285, 283, 80, 25);
 			this.btnCancel.DialogResult = DialogResult.Cancel;
 			this.Controls.Add(this.btnOK);
 			this.Controls.Add(this.btnCancel);
 			this.AcceptButton = this.btnOK;
 			this.CancelButton = this.btnCancel;
-			this.ClientSize = new System.Drawing.Size(385, 159);
+			this.ClientSize = new System.Drawing.Size(385, 318);
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
@@ -99,8 +103,30 @@ namespace salaryui.account
 					this.txtDESCRIPTION.Text = _bi.DESCRIPTION;
 				}
 			}
-			if (_id == null || _id.Length == 0)
-				_bi.ACCOUNTSTATUS = "2";
+			// 帐套适用的部门，已有帐套勾选其现有部门
+			_depts = DBAccessFactory.GetDBAccess().QueryDataView("SELECT deptid, deptname FROM u_department ORDER BY ordernumber, deptid", "u_department");
+			DataView selected = salary.business.ABOFactory.BOFactory.GetAccount_DeptBI().QueryByCondition("accountid='" + (_id == null ? "" : _id.Replace("'", "''")) + "'");
+			for (int i = 0; i < _depts.Count; i++)
+			{
+				bool check = selected != null && selected.Table.Select("deptid='" + _depts[i]["deptid"].ToString().Replace("'", "''") + "'").Length > 0;
+				this.lstDept.Items.Add(_depts[i]["deptname"].ToString(), check);
+			}
+		}
+
+		/// <summary>
+		/// 保存帐套适用的部门
+		/// </summary>
+		private void SaveDepts()
+		{
+			Account_deptBI deptbi = salary.business.ABOFactory.BOFactory.GetAccount_DeptBI();
+			deptbi.DeleteByCondition("accountid='" + _id.Replace("'", "''") + "'");
+			foreach (int index in this.lstDept.CheckedIndices)
+			{
+				deptbi.IDValue = null;
+				deptbi.ACCOUNTID = _id;
+				deptbi.DEPTID = _depts[index]["deptid"].ToString();
+				deptbi.Insert();
+			}
 		}
 
 		private void btnOK_Click(object sender, EventArgs e)
@@ -122,7 +148,7 @@ namespace salaryui.account
 			{
 				_id = _bi.IDValue;
 				_isupdated = true;
-
+				SaveDepts();
 				this.DialogResult = DialogResult.OK;
 			}
 		}

@@ -107,7 +107,7 @@ namespace salaryui.insurance
 			_bi.FireBusinessError += new rennenex.business.BusinessErrorEventHandler(bi_FireBusinessError);
 			this.cmbEMPLOYEEID.DisplayMember = "employeetext";
 			this.cmbEMPLOYEEID.ValueMember = "employeeid";
-			this.cmbEMPLOYEEID.DataSource = DBAccessFactory.GetDBAccess().QueryDataView("SELECT employeeid, CONCAT(employeeno, \" \", employeename) AS employeetext FROM t_employee WHERE status IS NULL OR status<>'离职' ORDER BY employeeno", "list0");
+			this.cmbEMPLOYEEID.DataSource = DBAccessFactory.GetDBAccess().QueryDataView("SELECT employeeid, CONCAT_WS(\" \", employeeno, employeename) AS employeetext FROM t_employee WHERE status IS NULL OR status<>'离职' ORDER BY employeeno", "list0");
 			this.cmbINSURANCENAME.DisplayMember = "insurancename";
 			this.cmbINSURANCENAME.ValueMember = "insurancename";
 			this.cmbINSURANCENAME.DataSource = DBAccessFactory.GetDBAccess().QueryDataView("SELECT insurancename FROM t_insurance ORDER BY insurancename", "list1");

@@ -110,7 +110,7 @@ namespace salaryui.performance
 			_bi.FireBusinessError += new rennenex.business.BusinessErrorEventHandler(bi_FireBusinessError);
 			this.cmbPELEVELID.DisplayMember = "pelevelname";
 			this.cmbPELEVELID.ValueMember = "pelevelid";
-			this.cmbPELEVELID.DataSource = DBAccessFactory.GetDBAccess().QueryDataView("SELECT pelevelid, pelevelname FROM t_pelevel ORDER BY pelevelvalue", "list1");
+			this.cmbPELEVELID.DataSource = DBAccessFactory.GetDBAccess().QueryDataView("SELECT CAST(pelevelid AS CHAR) AS pelevelid, pelevelname FROM t_pelevel ORDER BY pelevelvalue", "list1");
 			if (_id != null && _id.Length > 0)
 			{
 				_bi.IDValue = _id;

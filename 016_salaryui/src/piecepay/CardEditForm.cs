@@ -95,7 +95,7 @@ namespace salaryui.piecepay
 			_bi.FireBusinessError += new rennenex.business.BusinessErrorEventHandler(bi_FireBusinessError);
 			this.cmbEMPLOYEEID.DisplayMember = "employeetext";
 			this.cmbEMPLOYEEID.ValueMember = "employeeid";
-			this.cmbEMPLOYEEID.DataSource = DBAccessFactory.GetDBAccess().QueryDataView("SELECT employeeid, CONCAT(employeeno, \" \", employeename) AS employeetext FROM t_employee WHERE status IS NULL OR status<>'离职' ORDER BY employeeno", "list1");
+			this.cmbEMPLOYEEID.DataSource = DBAccessFactory.GetDBAccess().QueryDataView("SELECT employeeid, CONCAT_WS(\" \", employeeno, employeename) AS employeetext FROM t_employee WHERE status IS NULL OR status<>'离职' ORDER BY employeeno", "list1");
 			if (_id != null && _id.Length > 0)
 			{
 				_bi.IDValue = _id;

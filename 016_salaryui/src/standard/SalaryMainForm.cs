@@ -20,6 +20,9 @@ namespace salaryui.standard
 		protected System.Windows.Forms.ComboBox cmbMonth;
 		protected System.Windows.Forms.FlowLayoutPanel pnlButtons;
 
+		private static readonly string[] CaptionColumns = { "salarydate", "employeeno", "employeename", "deptname", "total", "status", "description" };
+		private static readonly string[] Captions = { "工资月份", "员工工号", "员工姓名", "部门", "合计", "状态", "备注" };
+
 		public SalaryMainForm()
 		{
 			InitializeComponent();
@@ -47,7 +50,7 @@ namespace salaryui.standard
 			lblMonth.Text = "月份：";
 			lblMonth.SetBounds(215, 10, 45, 21);
 			this.cmbMonth.SetBounds(262, 7, 90, 21);
-			this.pnlButtons.SetBounds(360, 3, 560, 30);
+			this.pnlButtons.SetBounds(360, 3, 575, 30);
 			this.panel1.Controls.AddRange(new Control[] { lblAccount, this.cmbAccount, lblMonth, this.cmbMonth, this.pnlButtons });
 			this.Controls.Add(this.dgMain);
 			this.Controls.Add(this.panel1);
@@ -61,7 +64,7 @@ namespace salaryui.standard
 		{
 			Button button = new Button();
 			button.Text = text;
-			button.Width = 75;
+			button.Width = 70;
 			button.Click += handler;
 			this.pnlButtons.Controls.Add(button);
 		}
@@ -164,6 +167,12 @@ namespace salaryui.standard
 			this.dgMain.DataSource = dv;
 			if (dv == null)
 				return;
+			foreach (DataColumn column in dv.Table.Columns)
+			{
+				int index = Array.IndexOf(CaptionColumns, column.ColumnName);
+				if (index >= 0 && this.dgMain.Columns[column.ColumnName] != null)
+					this.dgMain.Columns[column.ColumnName].HeaderText = Captions[index];
+			}
 			foreach (DataGridViewColumn column in this.dgMain.Columns)
 			{
 				if ((column.Name.StartsWith("col") && column.Name.Length == 5) || column.Name.StartsWith("salarytext") || column.Name.EndsWith("id"))

@@ -59,22 +59,32 @@ namespace RenneNex.util
 			AddItem(menu, "部门结构信息", typeof(DepartmentMainUI));
 			AddItem(menu, "企业职务配置", typeof(PositionConfigForm));
 			AddItem(menu, "组织结构图", typeof(OrgChartForm));
+			AddItem(menu, "类型配置", typeof(TypeConfigForm));
+			AddItem(menu, "地区编码", typeof(LocalConfigForm));
 
 			menu = AddMenu("人事档案管理(&E)");
 			AddItem(menu, "员工导入", typeof(EmployeeImportForm));
 			AddItem(menu, "合同导入", typeof(ContractImportForm));
 			AddItem(menu, "调动导入", typeof(TransferImportForm));
 			AddItem(menu, "历史数据", typeof(HistoryAnalyseForm));
+			AddItem(menu, "人事报表", typeof(HistoryReportForm));
+			AddItem(menu, "员工统计", typeof(EmployeeAnalyseForm));
 			AddItem(menu, "工号配置", typeof(WorkNoConfigForm));
 			AddItem(menu, "属性配置", typeof(EmployeeCustomTableConfigForm));
-			AddItem(menu, "导入配置", typeof(ImportConfigForm));
+			AddItem(menu, "自定义字段", typeof(CustomerColumnConfigForm));
 			AddItem(menu, "报表配置", typeof(ReportConfigForm));
 
 			menu = AddMenu("后勤管理(&L)");
 			AddItem(menu, "住宿管理", typeof(DormitoryEmployeeForm));
 			AddItem(menu, "员工住宿统计", typeof(LodgingStatForm));
+			AddItem(menu, "宿舍配置", typeof(DormitoryConfigForm));
+			AddItem(menu, "房费录入", typeof(HumanResource.lodging.RoomFeesAddFrom));
+			AddItem(menu, "房费修改", typeof(RoomFeesEditForm));
+			AddItem(menu, "水电费明细", typeof(WaterfeesElecfees));
 			AddItem(menu, "物品领用", typeof(RecBorrowMainUI));
 			AddItem(menu, "领用记录", typeof(RecQueryMainUI));
+			AddItem(menu, "产品信息", typeof(ProductModifyForm));
+			AddItem(menu, "工序信息", typeof(WorkProcedureForm));
 
 			menu = AddMenu("招聘管理(&R)");
 			AddItem(menu, "招聘网站", typeof(NetRecruitForm));
@@ -82,6 +92,9 @@ namespace RenneNex.util
 			AddItem(menu, "打开用人预计划申请", new EventHandler(this.mnuRecruitPlanOpen_Click));
 			AddItem(menu, "新建复职申请", new EventHandler(this.mnuRecoverApplyNew_Click));
 			AddItem(menu, "打开复职申请", new EventHandler(this.mnuRecoverApplyOpen_Click));
+
+			menu = AddMenu("薪酬管理(&W)");
+			AddItem(menu, "薪酬系统", typeof(SalaryMainForm));
 
 			menu = AddMenu("系统操作管理(&D)");
 			AddItem(menu, "数据库操作", new EventHandler(this.mnuDBLogin_Click));
@@ -227,9 +240,10 @@ namespace RenneNex.util
 					return child;
 				}
 			}
-			Form form = (Form)Activator.CreateInstance(type);
+			//薪酬系统按注册情况显示注册或升级
+			Form form = type == typeof(SalaryMainForm) ? new SalaryMainForm(_isRegister) : (Form)Activator.CreateInstance(type);
 			form.MdiParent = this;
-			if (form is DockContentEx)
+			if (form is DockContentEx || form is SalaryMainForm)
 			{
 				form.WindowState = FormWindowState.Maximized;
 			}

@@ -265,7 +265,7 @@ namespace rennenex.business.bo
 					USERSTATUS = rObj[4].ToString();
 					DESCRIPTION = rObj[5].ToString();
 					ENCODEPWD = rObj[6].ToString();
-					USERDESK = rObj[7] is byte[] ? null : rObj[7].ToString();
+					USERDESK = rObj[7] is byte[] || rObj[7] == DBNull.Value ? null : rObj[7].ToString();
 					DESKPOSITION = rObj[8].ToString();
 					bReturn = true;
 				}

@@ -102,6 +102,17 @@ namespace rennenex.windows.ui
 		#endregion
 
 		#region 事件处理
+		/// <summary>
+		/// 进入表格时编辑当前单元格；没有数据行时不编辑（Mono 的 DataGrid 取不到第一行的单元格）
+		/// </summary>
+		protected override void OnEnter(EventArgs e)
+		{
+			if(this.Count > 0)
+			{
+				base.OnEnter(e);
+			}
+		}
+
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			base.OnMouseDown(e);

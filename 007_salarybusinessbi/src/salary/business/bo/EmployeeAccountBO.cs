@@ -31,7 +31,15 @@ namespace salary.business.bo
 				string sql = "SELECT * FROM v_employeeaccount";
 				if (strWhere != null && strWhere.Length > 0)
 					sql += " WHERE " + strWhere;
-				return DBAccessFactory.GetDBAccess().QueryDataView(sql + " ORDER BY employeeno", "v_employeeaccount");
+				DataView dv = DBAccessFactory.GetDBAccess().QueryDataView(sql + " ORDER BY employeeno", "v_employeeaccount");
+				if (IsShowChineseColumnName)
+				{
+					string[] columns = { "employeeid", "employeeno", "employeename", "deptid", "deptname", "positionname", "employeeaccountid", "accountid", "accountname" };
+					string[] captions = { "员工编号", "员工工号", "员工姓名", "部门编号", "部门", "职务", "编号", "帐套编号", "帐套名称" };
+					for (int i = 0; i < columns.Length; i++)
+						dv.Table.Columns[columns[i]].Caption = captions[i];
+				}
+				return dv;
 			}
 			catch (Exception e)
 			{

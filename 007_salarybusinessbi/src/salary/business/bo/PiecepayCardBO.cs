@@ -36,5 +36,13 @@ namespace salary.business.bo
 			}
 			return bUpdate;
 		}
+
+		/// <summary>
+		/// 计件卡，带员工工号、姓名和部门，条件可用这些列
+		/// </summary>
+		public override DataView QueryByCondition(string strWhere)
+		{
+			return QueryView("SELECT p.piecepaycardid,p.employeeid,p.piecepaycardno,p.piecepaydate,p.holidayrate,p.piecepaytotal,e.employeeno,e.employeename,e.deptid,d.deptname FROM t_piecepaycard p LEFT JOIN t_employee e ON e.employeeid=p.employeeid LEFT JOIN u_department d ON d.deptid=e.deptid", strWhere, "piecepaydate,employeeno");
+		}
 	}
 }

@@ -19,7 +19,7 @@ namespace salary.business.bo
 		}
 
 		/// <summary>
-		/// 按DataView中行的先后重写项目的顺序号（0起）
+		/// 按DataView中行的先后重写项目的顺序号（0起），项目的工资列为 col + 顺序号
 		/// </summary>
 		public bool SaveOrderByDataView(DataView dv)
 		{
@@ -31,6 +31,15 @@ namespace salary.business.bo
 				{
 					DBAccessFactory.GetDBAccess().ExecNonQuery("UPDATE t_salaryitem SET oid=@oid WHERE salaryitemid=@salaryitemid", new IDataParameter[] { Param("oid", i.ToString()), Param("salaryitemid", dv[i]["salaryitemid"].ToString()) });
 					dv[i]["oid"] = i;
+				}
+				// 项目的工资列随顺序号改变，数据库公式跟着重算
+				for (int i = 0; i < dv.Count; i++)
+				{
+					string formular = dv[i]["displayformular"].ToString();
+					for (int j = 0; j < dv.Count; j++)
+						formular = formular.Replace("[" + dv[j]["itemname"] + "]", "col" + j.ToString("00"));
+					DBAccessFactory.GetDBAccess().ExecNonQuery("UPDATE t_salaryitem SET dbformular=@dbformular WHERE salaryitemid=@salaryitemid", new IDataParameter[] { Param("dbformular", formular), Param("salaryitemid", dv[i]["salaryitemid"].ToString()) });
+					dv[i]["dbformular"] = formular;
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				dv.Table.AcceptChanges();
