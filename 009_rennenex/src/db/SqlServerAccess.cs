@@ -429,7 +429,10 @@ namespace rennenex.db
 			DataSet ds = new DataSet();
 			string name = (strName == null || strName.Length == 0) ? "Table" : strName;
 			FillDataSet(ds, strSql, parameters, name);
-			return ds.Tables[name].DefaultView;
+			// the table leaves its DataSet: callers add it to DataSets of their own (export to XML)
+			DataTable table = ds.Tables[name];
+			ds.Tables.Remove(table);
+			return table.DefaultView;
 		}
 
 		public override object[] QueryOneRecord(string strSql)
