@@ -14,7 +14,7 @@ namespace HumanResource
 		private TreeView tvDept;
 		private Panel panel1;
 		private TextBox txtDeptName;
-		private TextBox txtManager;
+		private HumanResource.common.SelectEmployeeUC ucManager;
 		private TextBox txtTelephone;
 		private TextBox txtOrder;
 		private Button btnAddChild;
@@ -28,7 +28,7 @@ namespace HumanResource
 			this.tvDept = new TreeView();
 			this.panel1 = new Panel();
 			this.txtDeptName = new TextBox();
-			this.txtManager = new TextBox();
+			this.ucManager = new HumanResource.common.SelectEmployeeUC();
 			this.txtTelephone = new TextBox();
 			this.txtOrder = new TextBox();
 			this.btnAddChild = new Button();
@@ -42,7 +42,7 @@ namespace HumanResource
 			this.tvDept.AfterSelect += new TreeViewEventHandler(this.tvDept_AfterSelect);
 			this.panel1.Dock = DockStyle.Fill;
 			string[] captions = new string[] { "部门名称", "负责人", "电话", "排序号" };
-			TextBox[] boxes = new TextBox[] { this.txtDeptName, this.txtManager, this.txtTelephone, this.txtOrder };
+			Control[] boxes = new Control[] { this.txtDeptName, this.ucManager, this.txtTelephone, this.txtOrder };
 			for (int i = 0; i < boxes.Length; i++)
 			{
 				Label label = new Label();
@@ -54,6 +54,7 @@ namespace HumanResource
 				this.panel1.Controls.Add(label);
 				this.panel1.Controls.Add(boxes[i]);
 			}
+			this.ucManager.Width = 320;
 			int x = 12;
 			foreach (Button b in new Button[] { this.btnAddChild, this.btnSave, this.btnDelete, this.btnClose })
 			{
@@ -72,7 +73,7 @@ namespace HumanResource
 			this.btnClose.Click += new EventHandler(this.btnClose_Click);
 			this.Controls.Add(this.panel1);
 			this.Controls.Add(this.tvDept);
-			this.ClientSize = new Size(560, 400);
+			this.ClientSize = new Size(660, 400);
 			this.Font = new Font("宋体", 9F);
 			this.StartPosition = FormStartPosition.CenterScreen;
 			this.Text = "部门结构信息";
@@ -119,7 +120,10 @@ namespace HumanResource
 			if (_deptbi.Retrieve())
 			{
 				this.txtDeptName.Text = _deptbi.DEPTNAME;
-				this.txtManager.Text = _deptbi.MANAGER;
+				// 负责人记员工编号，显示其工号和姓名
+				this.ucManager.EmployeeNO = "";
+				this.ucManager.EmployeeName = "";
+				this.ucManager.EmployeeID = _deptbi.MANAGER;
 				this.txtTelephone.Text = _deptbi.TELEPHONE;
 				this.txtOrder.Text = _deptbi.ORDERNUMBER;
 			}
@@ -151,7 +155,7 @@ namespace HumanResource
 			_deptbi.IDValue = deptid;
 			if (!_deptbi.Retrieve()) return;
 			_deptbi.DEPTNAME = this.txtDeptName.Text.Trim();
-			_deptbi.MANAGER = this.txtManager.Text.Trim();
+			_deptbi.MANAGER = this.ucManager.EmployeeID;
 			_deptbi.TELEPHONE = this.txtTelephone.Text.Trim();
 			_deptbi.ORDERNUMBER = this.txtOrder.Text.Trim();
 			if (_deptbi.Update())

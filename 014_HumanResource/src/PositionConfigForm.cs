@@ -97,6 +97,9 @@ namespace HumanResource
 			if (kinddv != null && kinddv.Count > 0)
 				_typedv.Table.Columns["kindid"].DefaultValue = kinddv[0]["kindid"];
 			_typedv.Sort = "typename";
+			// 按名称排好序的副本不再排序：编辑中的行改名后不会在表格中移动
+			_typedv = _typedv.ToTable().DefaultView;
+			_typedv.Table.AcceptChanges();
 			this.dgPosition.DataSource = _typedv;
 			foreach (DataGridViewColumn col in this.dgPosition.Columns)
 			{
@@ -145,7 +148,7 @@ namespace HumanResource
 		{
 			if (this.dgPosition.CurrentRow == null || this.dgPosition.CurrentRow.IsNewRow) return;
 			if (MessageBox.Show("确定删除选中的职务？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-				this.dgPosition.Rows.Remove(this.dgPosition.CurrentRow);
+				((DataRowView)this.dgPosition.CurrentRow.DataBoundItem).Delete();
 		}
 
 		private void btnSave_Click(object sender, EventArgs e)

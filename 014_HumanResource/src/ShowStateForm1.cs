@@ -60,6 +60,10 @@ namespace HumanResource
 			{
 				if (_work != null) _work(this, EventArgs.Empty);
 			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+			}
 			finally
 			{
 				this.pbState.Style = ProgressBarStyle.Continuous;

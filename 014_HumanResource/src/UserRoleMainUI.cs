@@ -122,6 +122,11 @@ namespace HumanResource
 			this.dgUser.EndEdit();
 			this.BindingContext[_roledv].EndCurrentEdit();
 			this.BindingContext[_userdv].EndCurrentEdit();
+			// 角色下拉框写回的是角色名称，保存为角色编号
+			for (int i = 0; i < _userdv.Count; i++)
+				for (int j = 0; j < _roledv.Count; j++)
+					if (_userdv[i]["roleid"].ToString() == _roledv[j]["rolename"].ToString())
+						_userdv[i]["roleid"] = _roledv[j]["roleid"];
 			if (_rolebi.UpdateRows(_roledv) && _userbi.UpdateRows(_userdv))
 			{
 				// 明文密码加密保存

@@ -118,6 +118,20 @@ namespace HumanResource.Tests
 			form.Close();
 		}
 
+		/// <summary>修改 with a code that is not 2, 4 or 6 long opens the dialog empty.</summary>
+		[Fact]
+		public void RegionCodeOfThreeDigitsOpensEmpty()
+		{
+			LocalConfigForm form = new LocalConfigForm();
+			form.Show();
+			Screens.Field<TextBox>(form, "txtCode").Text = "110";
+			string province = null;
+			Screens.OnDialog = f => province = Screens.Field<TextBox>(f, "txtProvince").Text;
+			Screens.Handler(form, "butmodify_Click");
+			form.Close();
+			Assert.Equal("", province);
+		}
+
 		[Fact]
 		public void WorkNoAnalysisListsTheGaps()
 		{

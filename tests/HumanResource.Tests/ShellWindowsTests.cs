@@ -85,6 +85,27 @@ namespace HumanResource.Tests
 			Assert.Equal("职务类型", Screens.Scalar("select k.kindname from s_type t join s_kind k on t.kindid=k.kindid where t.typename='" + name + "'"));
 		}
 
+		/// <summary>删除 then 保存 removes the position from the database.</summary>
+		[Fact]
+		public void PositionIsDeleted()
+		{
+			Screens.Reset();
+			rennenex.business.bi.TypeBI type = Screens.F.TypeBI;
+			type.TYPEID = null;
+			type.TYPENAME = Screens.Unique("职务");
+			type.KINDID = Screens.Scalar("select kindid from s_kind where kindname='职务类型'").ToString();
+			Assert.True(type.Insert());
+			PositionConfigForm form = Open<PositionConfigForm>();
+			DataGridView grid = Screens.Field<DataGridView>(form, "dgPosition");
+			foreach (DataGridViewRow row in grid.Rows)
+				if (((DataRowView)row.DataBoundItem)["typeid"].ToString() == type.TYPEID)
+					grid.CurrentCell = row.Cells["typename"];
+			Screens.Handler(form, "btnDelete_Click");
+			Screens.Handler(form, "btnSave_Click");
+			form.Close();
+			Assert.Null(Screens.Scalar("select typeid from s_type where typeid='" + type.TYPEID + "'"));
+		}
+
 		/// <summary>A user added with a role can log in with the password typed; it is stored encrypted.</summary>
 		[Fact]
 		public void UserAddedCanLogIn()
@@ -103,6 +124,27 @@ namespace HumanResource.Tests
 			Assert.Contains("保存成功!", Screens.Messages);
 			Assert.Equal(DBNull.Value, Screens.Scalar("select nullif(password,'') from u_user where username='" + name + "'"));
 			Assert.True(new rennenex.business.bo.LoginBO().Login(name, "pw1"));
+		}
+
+		/// <summary>The role picked in a user's drop-down is saved as the role's id.</summary>
+		[Fact]
+		public void UserRoleIsSavedAsId()
+		{
+			Screens.Reset();
+			string name = Screens.Unique("user");
+			UserRoleMainUI form = Open<UserRoleMainUI>();
+			Screens.Handler(form, "btnAddUser_Click");
+			DataView users = Screens.Field<DataView>(form, "_userdv");
+			users[users.Count - 1]["username"] = name;
+			DataGridView grid = Screens.Field<DataGridView>(form, "dgUser");
+			DataGridViewRow row = grid.Rows[users.Count - 1];
+			grid.CurrentCell = row.Cells["roleid"];
+			grid.BeginEdit(true);
+			ComboBox role = (ComboBox)grid.EditingControl;
+			role.SelectedIndex = role.FindStringExact("系统管理员");
+			Screens.Handler(form, "btnSave_Click");
+			form.Close();
+			Assert.Equal("1", Screens.Scalar("select roleid from u_user where username='" + name + "'"));
 		}
 
 		/// <summary>Modules checked for a role are granted to it.</summary>

@@ -100,6 +100,10 @@ namespace rennenex.business.bo
 		public bool Retrieve()
 		{
 			string code = locationCode.Trim();
+			if (code.Length != 2 && code.Length != 4 && code.Length != 6)
+			{
+				return false;
+			}
 			string table = Table();
 			string name = Name(table, code);
 			if (name == null)
