@@ -595,10 +595,11 @@ namespace HumanResource
 					txtElecEnd.Text=_roomfeesbi.ELECMETEREND;
 					txtElecStart.Text=_roomfeesbi.ELECMETERSTART;
 					txtElecPrice.Text=_roomfeesbi.ELECPRICE;
-					// The month is stored as "yyyy-MM", so "-01" makes it a full date the picker
-					// accepts. This fires ValueChanged, but because _id is set there, the loaded
-					// readings are not overwritten.
-					dtpMonth.Text=_roomfeesbi.ROOMFEESMONTH+"-01";
+					// The month is stored as "yyyy-MM", so "-01" makes it a full date for the
+					// picker's Value (Mono's Text setter parses only the "yyyy-MM" format). This
+					// fires ValueChanged, but because _id is set there, the loaded readings are not
+					// overwritten.
+					dtpMonth.Value=DateTime.Parse(_roomfeesbi.ROOMFEESMONTH+"-01");
 					_roomid=_roomfeesbi.ROOMID;
 					roomid=_roomfeesbi.ROOMID;
 					txtWaterFees.Text=_roomfeesbi.WATERFEES;

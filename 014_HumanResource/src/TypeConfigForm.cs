@@ -111,6 +111,7 @@ namespace HumanResource
 			// panel1
 			// 
 			this.panel1.Controls.Add(this.trvType);
+			this.panel1.Dock = System.Windows.Forms.DockStyle.Left;
 			this.panel1.Location = new System.Drawing.Point(0, 0);
 			this.panel1.Name = "panel1";
 			this.panel1.Size = new System.Drawing.Size(144, 463);
@@ -118,6 +119,7 @@ namespace HumanResource
 			// 
 			// trvType
 			// 
+			this.trvType.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.trvType.ImageIndex = -1;
 			this.trvType.Location = new System.Drawing.Point(-32, 0);
 			this.trvType.Name = "trvType";
@@ -316,7 +318,7 @@ namespace HumanResource
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(6, 14);
 			this.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(239)), ((System.Byte)(249)), ((System.Byte)(254)));
-			this.ClientSize = new System.Drawing.Size(474, 319);
+			this.ClientSize = new System.Drawing.Size(618, 319);
 			this.Controls.Add(this.panel2);
 			this.Controls.Add(this.panel1);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;

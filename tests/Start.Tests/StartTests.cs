@@ -54,6 +54,22 @@ namespace Start.Tests
 			return main;
 		}
 
+		private void Click(string text)
+		{
+			ToolStripMenuItem found = null;
+			foreach (ToolStripMenuItem menu in main.MainMenuStrip.Items)
+				foreach (ToolStripMenuItem item in menu.DropDownItems)
+					if (item.Text == text)
+						found = item;
+			found.PerformClick();
+			Application.DoEvents();
+		}
+
+		private static string Unique(string letter)
+		{
+			return letter + Guid.NewGuid().ToString("N").Substring(0, 8);
+		}
+
 		private static T Field<T>(object o, string name)
 		{
 			return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
@@ -150,6 +166,7 @@ namespace Start.Tests
 			dialogs["打开用人预计划申请"] = typeof(rennenexSelectDialog);
 			dialogs["新建复职申请"] = typeof(RecoverApplyModifyForm);
 			dialogs["打开复职申请"] = typeof(rennenexSelectDialog);
+			dialogs["房费修改"] = typeof(rennenexSelectDialog);
 			ShowMain();
 			List<string> failed = new List<string>();
 			int opened = 0;
@@ -173,10 +190,13 @@ namespace Start.Tests
 				}
 				else
 				{
+					// screens written as dialogs are shown modally, the others as MDI children
 					Application.DoEvents();
-					shown = main.ActiveMdiChild == null ? null : main.ActiveMdiChild.GetType();
 					if (main.ActiveMdiChild != null)
+					{
+						shown = main.ActiveMdiChild.GetType();
 						main.ActiveMdiChild.Close();
+					}
 				}
 				Ui.Steps.Clear();
 				Application.DoEvents();
@@ -186,6 +206,116 @@ namespace Start.Tests
 			}
 			Assert.True(opened > 20);
 			Assert.Empty(failed);
+		}
+
+		[Fact]
+		public void TypeConfigListsTheKindsAndEditsOne()
+		{
+			ShowMain();
+			Click("类型配置");
+			TypeConfigForm form = (TypeConfigForm)main.ActiveMdiChild;
+			TreeView tree = Field<TreeView>(form, "trvType");
+			Assert.Equal(Convert.ToInt32(rennenex.db.DBAccessFactory.GetDBAccess().QueryOneRecord("select count(*) from s_kind")[0]), tree.Nodes.Count);
+			tree.SelectedNode = tree.Nodes[0];
+			Assert.True(Field<Panel>(form, "panel2").Enabled);
+		}
+
+		[Fact]
+		public void MenuRefusesAModuleTheRoleLacks()
+		{
+			string id = Unique("R");
+			rennenex.db.IDBAccess db = rennenex.db.DBAccessFactory.GetDBAccess();
+			db.ExecNonQuery("insert into u_role (roleid, rolename) values ('" + id + "', '" + id + "')");
+			db.ExecNonQuery("insert into u_user (userid, roleid, username, password, userstatus) values ('" + id + "', '" + id + "', '" + id + "', 'pw', '正常')");
+			// 组织结构管理 and 企业基本信息 only
+			db.ExecNonQuery("insert into u_rolemodule (rolemoduleid, roleid, moduleid) values ('" + id + "a', '" + id + "', '2'), ('" + id + "b', '" + id + "', '6')");
+			try
+			{
+				Assert.True(rennenex.business.ABusinessFactory.BusinessFactory.CreateAppLoginBI().Login(id, "pw"));
+				ShowMain();
+				Click("部门结构信息");
+				Assert.Null(main.ActiveMdiChild);
+				Assert.Contains(Ui.Messages, m => m.Contains("你没有访问此模块权限"));
+				Click("企业基本信息");
+				Assert.IsType<CompanyInfoForm>(main.ActiveMdiChild);
+			}
+			finally
+			{
+				db.ExecNonQuery("delete from u_rolemodule where roleid='" + id + "'");
+				db.ExecNonQuery("delete from u_user where userid='" + id + "'");
+				db.ExecNonQuery("delete from u_role where roleid='" + id + "'");
+			}
+		}
+
+		[Fact]
+		public void WorkNoRuleOfTheUsersDepartmentIsSavedForItAlone()
+		{
+			string id = Unique("W"), prefix = Unique("Z").ToUpper();
+			rennenex.db.IDBAccess db = rennenex.db.DBAccessFactory.GetDBAccess();
+			db.ExecNonQuery("insert into u_department (deptid, deptname, parentdeptid, status) values ('" + id + "', '" + id + "', '1', '正常')");
+			db.ExecNonQuery("insert into u_user (userid, roleid, username, password, userstatus) values ('" + id + "', '1', '" + id + "', 'pw', '正常')");
+			// the user's post (deptpositionid) may manage that department alone
+			db.ExecNonQuery("insert into t_userinfo (userinfoid, userid, deptpositionid) values ('" + id + "', '" + id + "', '" + id + "')");
+			db.ExecNonQuery("insert into t_privilege (privilegeid, deptpositionid, deptid) values ('" + id + "', '" + id + "', '" + id + "')");
+			try
+			{
+				Assert.True(rennenex.business.ABusinessFactory.BusinessFactory.CreateAppLoginBI().Login(id, "pw"));
+				ShowMain();
+				Click("工号配置");
+				WorkNoConfigForm form = (WorkNoConfigForm)main.ActiveMdiChild;
+				Field<TextBox>(form, "txtWorkFist").Text = prefix;
+				Field<Button>(form, "btnSave").PerformClick();
+				DataView rules = db.QueryDataView("select deptid from t_deptprefix where prefix='" + prefix + "'", "t_deptprefix");
+				Assert.Equal(1, rules.Count);
+				Assert.Equal(id, rules[0]["deptid"]);
+			}
+			finally
+			{
+				foreach (string t in new string[] { "t_deptprefix where deptid", "t_privilege where privilegeid", "t_userinfo where userinfoid", "u_user where userid", "u_department where deptid" })
+					db.ExecNonQuery("delete from " + t + "='" + id + "'");
+			}
+		}
+
+		[Fact]
+		public void RoomFeesEditOpensAPickedMonthAndSavesTheChange()
+		{
+			string id = Unique("F");
+			rennenex.db.IDBAccess db = rennenex.db.DBAccessFactory.GetDBAccess();
+			db.ExecNonQuery("insert into t_dormitory (dormitoryid, dormitoryname) values ('" + id + "', '" + id + "')");
+			db.ExecNonQuery("insert into t_room (roomid, dormitoryid, roomno, bednumber, WATERFEESallowance, ELECPRICESallowance) values ('" + id + "', '" + id + "', '101', 2, 0, 0)");
+			db.ExecNonQuery("insert into t_roomfees (roomfeesid, roomfeesmonth, roomid, watermeterstart, watermeterend, waterprice, waterfees, elecmeterstart, elecmeterend, elecprice, elecfees, description) values ('" + id + "', '2030-01', '" + id + "', 10, 20, 2, 20, 100, 200, 1, 100, '原')");
+			try
+			{
+				ShowMain();
+				string read = null;
+				Ui.When<rennenexSelectDialog>(s =>
+				{
+					rennenexDataGrid grid = Field<rennenexDataGrid>(s, "dataGrid");
+					DataView rows = (DataView)grid.DataSource;
+					for (int i = 0; i < rows.Count; i++)
+						if (rows[i][0].ToString() == id)
+							grid.CurrentCell = new DataGridCell(i, 0);
+					Field<Button>(s, "btnSelect").PerformClick();
+				});
+				Ui.When<RoomFeesEditForm>(f =>
+				{
+					read = Field<TextBox>(f, "txtDesc").Text;
+					Field<TextBox>(f, "txtDesc").Text = "改";
+					Field<Button>(f, "btnOk").PerformClick();
+					f.Close();
+				});
+				Click("房费修改");
+				Assert.Equal("原", read);
+				DataView fees = db.QueryDataView("select roomfeesmonth, description from t_roomfees where roomid='" + id + "'", "t_roomfees");
+				Assert.Equal(1, fees.Count);
+				Assert.Equal("2030-01", fees[0]["roomfeesmonth"]);
+				Assert.Equal("改", fees[0]["description"]);
+			}
+			finally
+			{
+				foreach (string t in new string[] { "t_roomfees where roomid", "t_room where roomid", "t_dormitory where dormitoryid" })
+					db.ExecNonQuery("delete from " + t + "='" + id + "'");
+			}
 		}
 
 		[Fact]

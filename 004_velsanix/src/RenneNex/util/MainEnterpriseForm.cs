@@ -79,7 +79,7 @@ namespace RenneNex.util
 			AddItem(menu, "员工住宿统计", typeof(LodgingStatForm));
 			AddItem(menu, "宿舍配置", typeof(DormitoryConfigForm));
 			AddItem(menu, "房费录入", typeof(HumanResource.lodging.RoomFeesAddFrom));
-			AddItem(menu, "房费修改", typeof(RoomFeesEditForm));
+			AddItem(menu, "房费修改", new EventHandler(this.mnuRoomFeesEdit_Click));
 			AddItem(menu, "水电费明细", typeof(WaterfeesElecfees));
 			AddItem(menu, "物品领用", typeof(RecBorrowMainUI));
 			AddItem(menu, "领用记录", typeof(RecQueryMainUI));
@@ -147,7 +147,8 @@ namespace RenneNex.util
 		private ToolStripMenuItem AddItem(ToolStripMenuItem menu, string text, EventHandler handler)
 		{
 			ToolStripMenuItem item = new ToolStripMenuItem(text);
-			item.Click += handler;
+			item.Tag = handler;
+			item.Click += new EventHandler(this.mnuItem_Click);
 			menu.DropDownItems.Add(item);
 			return item;
 		}
@@ -175,7 +176,18 @@ namespace RenneNex.util
 		{
 			try
 			{
-				object tag = ((ToolStripMenuItem)sender).Tag;
+				ToolStripMenuItem item = (ToolStripMenuItem)sender;
+				string menu = item.OwnerItem.Text.Substring(0, item.OwnerItem.Text.IndexOf('('));
+				if (!CanAccessModule("人力资源管理系统", menu) || !CanAccessModule(menu, item.Text))
+				{
+					return;
+				}
+				object tag = item.Tag;
+				if (tag is EventHandler)
+				{
+					((EventHandler)tag)(sender, e);
+					return;
+				}
 				if (tag is Type)
 				{
 					ShowScreen((Type)tag);
@@ -190,17 +202,24 @@ namespace RenneNex.util
 						}
 						break;
 					case MainFormTags.REGISTER:
-						RestoryForm restoryform = new RestoryForm();
-						restoryform.ShowDialog(this);
-						if (restoryform.IsRestoryed)	// 已注册
+						using (RestoryForm restoryform = new RestoryForm())
 						{
-							_isRegister = true;
-							mnuRegister.Visible = false;
+							restoryform.ShowDialog(this);
+							if (restoryform.IsRestoryed)	// 已注册
+							{
+								_isRegister = true;
+								mnuRegister.Visible = false;
+							}
 						}
 						break;
 					case MainFormTags.RELOGIN:
 						string userid = AppGlobalParams.loginBI.Userid;
-						if (new LoginForm().ShowDialog(this) == DialogResult.OK)
+						DialogResult result;
+						using (LoginForm login = new LoginForm())
+						{
+							result = login.ShowDialog(this);
+						}
+						if (result == DialogResult.OK)
 						{
 							if (userid != AppGlobalParams.loginBI.Userid)
 							{
@@ -228,7 +247,25 @@ namespace RenneNex.util
 		}
 
 		/// <summary>
-		/// 在主界面中打开功能窗口，已打开的窗口只激活
+		/// 同薪酬系统：admin 不受限制，角色没有该模块时提示并返回 false
+		/// </summary>
+		private bool CanAccessModule(string parentmodule, string modulename)
+		{
+			if (rennenex.business.ABusinessFactory.BusinessFactory.CreateRoleModuleBI().CanRoleAccessModule(AppGlobalParams.loginBI.RoleID, parentmodule, modulename) || AppGlobalParams.loginBI.Username == "admin")
+			{
+				return true;
+			}
+			MessageBox.Show("你没有访问此模块权限，请联系管理员！", "提示");
+			return false;
+		}
+
+		/// <summary>
+		/// 写成对话框（以 DialogResult 关闭）的功能窗口，以对话框打开
+		/// </summary>
+		private static readonly Type[] DialogScreens = new Type[] { typeof(OrgChartForm), typeof(ContractImportForm), typeof(TransferImportForm), typeof(EmployeeCustomTableConfigForm), typeof(CustomerColumnConfigForm) };
+
+		/// <summary>
+		/// 在主界面中打开功能窗口，已打开的窗口只激活；对话框关闭后返回 null
 		/// </summary>
 		public Form ShowScreen(Type type)
 		{
@@ -242,7 +279,33 @@ namespace RenneNex.util
 			}
 			//薪酬系统按注册情况显示注册或升级
 			Form form = type == typeof(SalaryMainForm) ? new SalaryMainForm(_isRegister) : (Form)Activator.CreateInstance(type);
+			if (Array.IndexOf(DialogScreens, type) >= 0)
+			{
+				using (form)
+				{
+					form.ShowDialog(this);
+				}
+				return null;
+			}
+			if (form is TypeConfigForm)
+			{
+				//类型树列出 s_kind 中的全部类型
+				System.Data.DataView kinds = humanresource.business.ABusinessFactory.BusinessFactory.KindBI.QueryByCondition(null);
+				string[] names = new string[kinds.Count];
+				for (int i = 0; i < kinds.Count; i++)
+				{
+					names[i] = kinds[i]["kindname"].ToString();
+				}
+				((TypeConfigForm)form).KindNames = names;
+			}
+			else if (form is WorkNoConfigForm)
+			{
+				//部门规则只作用于用户有权限的部门
+				((WorkNoConfigForm)form).DeptID = rennenex.business.util.Department.ROOTID;
+				((WorkNoConfigForm)form).DeptCondition = humanresource.business.ABusinessFactory.BusinessFactory.CreatePrivilegeBI().GetDeptConditionByUserID(AppGlobalParams.loginBI.Userid);
+			}
 			form.MdiParent = this;
+			form.FormClosed += new FormClosedEventHandler(this.MdiChild_FormClosed);
 			if (form is DockContentEx || form is SalaryMainForm)
 			{
 				form.WindowState = FormWindowState.Maximized;
@@ -251,11 +314,28 @@ namespace RenneNex.util
 			return form;
 		}
 
+		/// <summary>
+		/// Mono 在最后一个子窗口关闭时不引发 MdiChildActivate：没有子窗口时重新显示桌面背景
+		/// </summary>
+		private void MdiChild_FormClosed(object sender, FormClosedEventArgs e)
+		{
+			foreach (Form child in this.MdiChildren)
+			{
+				if (child != sender)
+				{
+					return;
+				}
+			}
+			panel2.Visible = true;
+		}
+
 		private void mnuSetBackground_Click(object sender, System.EventArgs e)
 		{
-			SetBackground setform = new SetBackground();
-			setform.MAIN = this;
-			setform.ShowDialog(this);
+			using (SetBackground setform = new SetBackground())
+			{
+				setform.MAIN = this;
+				setform.ShowDialog(this);
+			}
 		}
 
 		private void mnuDBLogin_Click(object sender, System.EventArgs e)
@@ -271,15 +351,17 @@ namespace RenneNex.util
 		#region 流程申请
 
 		/// <summary>
-		/// 从申请单列表中选择一张，返回其ApplyID；取消时返回null
+		/// 从列表中选择一条（申请单、房费记录），返回其ID；取消时返回null
 		/// </summary>
 		private string SelectApply(BusinessInterface bi)
 		{
-			rennenexSelectDialog selectdia = new rennenexSelectDialog();
-			selectdia.BusinessInterface = bi;
-			if (selectdia.ShowDialog(this) == DialogResult.OK)
+			using (rennenexSelectDialog selectdia = new rennenexSelectDialog())
 			{
-				return bi.IDValue;
+				selectdia.BusinessInterface = bi;
+				if (selectdia.ShowDialog(this) == DialogResult.OK)
+				{
+					return bi.IDValue;
+				}
 			}
 			return null;
 		}
@@ -289,9 +371,11 @@ namespace RenneNex.util
 		/// </summary>
 		public DialogResult ShowRecruitPlan(string applyid)
 		{
-			RecruitPlanModifyForm form = new RecruitPlanModifyForm();
-			form.ApplyID = applyid;
-			return form.ShowDialog(this);
+			using (RecruitPlanModifyForm form = new RecruitPlanModifyForm())
+			{
+				form.ApplyID = applyid;
+				return form.ShowDialog(this);
+			}
 		}
 
 		/// <summary>
@@ -299,9 +383,11 @@ namespace RenneNex.util
 		/// </summary>
 		public DialogResult ShowRecoverApply(string applyid)
 		{
-			RecoverApplyModifyForm form = new RecoverApplyModifyForm();
-			form.ApplyID = applyid;
-			return form.ShowDialog(this);
+			using (RecoverApplyModifyForm form = new RecoverApplyModifyForm())
+			{
+				form.ApplyID = applyid;
+				return form.ShowDialog(this);
+			}
 		}
 
 		private void mnuRecruitPlanNew_Click(object sender, System.EventArgs e)
@@ -333,5 +419,22 @@ namespace RenneNex.util
 		}
 
 		#endregion
+
+		/// <summary>
+		/// 房费修改：先从房费记录中选择一条
+		/// </summary>
+		private void mnuRoomFeesEdit_Click(object sender, System.EventArgs e)
+		{
+			humanresource.business.bi.RoomFeesBI bi = humanresource.business.ABusinessFactory.BusinessFactory.CreateRoomFeesBI();
+			if (SelectApply(bi) != null)
+			{
+				using (RoomFeesEditForm form = new RoomFeesEditForm())
+				{
+					form.ID = bi.IDValue;
+					form.RoomID = bi.ROOMID;
+					form.ShowDialog(this);
+				}
+			}
+		}
 	}
 }
