@@ -523,6 +523,26 @@ namespace HumanResource
                             }
                         }
                     }
+                    // The last run ends with the table: it is closed into its set here.
+                    if (childCount > 0)
+                    {
+                        Janus.Windows.GridEX.GridEXColumnSet colSetLast = dgMain.RootTable.ColumnSets.Add();
+                        colSetLast.Caption = parent;
+                        colSetLast.ColumnCount = childCount + 1;
+                        string colSetSumExpression = "";
+                        for (int j = 0; j < childCount; j++)
+                        {
+                            colSetSumExpression += "[" + dgMain.RootTable.Columns[cntTableColumns - j - 1].Key + "]+";
+                            colSetLast.Add(dgMain.RootTable.Columns[cntTableColumns - j - 1], 0, childCount - j, 1, 1);
+                        }
+                        DataColumn dcSetSum = dvResult.Table.Columns.Add(parent + "小计", typeof(int));
+                        dcSetSum.Expression = colSetSumExpression.Remove(colSetSumExpression.Length - 1, 1);
+                        Janus.Windows.GridEX.GridEXColumn gcSetSum = dgMain.RootTable.Columns.Add(parent + "小计");
+                        gcSetSum.DataMember = parent + "小计";
+                        gcSetSum.Caption = "小计";
+                        gcSetSum.AggregateFunction = Janus.Windows.GridEX.AggregateFunction.Sum;
+                        colSetLast.Add(dgMain.RootTable.Columns[parent + "小计"], 0, 0, 1, 1);
+                    }
                 }
                 else
                 {
@@ -711,6 +731,26 @@ namespace HumanResource
                             colSetFamily.ColumnCount = 1;
                             colSetFamily.Add(dgMain.RootTable.Columns[i], 0, 0, 1, 1);
                         }
+                    }
+                    // The last run ends with the table: it is closed into its set here.
+                    if (childCount > 0)
+                    {
+                        Janus.Windows.GridEX.GridEXColumnSet colSetLast = dgMain.RootTable.ColumnSets.Add();
+                        colSetLast.Caption = parent;
+                        colSetLast.ColumnCount = childCount + 1;
+                        string colSetSumExpression = "";
+                        for (int j = 0; j < childCount; j++)
+                        {
+                            colSetSumExpression += "[" + dgMain.RootTable.Columns[cntTableColumns - j - 1].Key + "]+";
+                            colSetLast.Add(dgMain.RootTable.Columns[cntTableColumns - j - 1], 0, childCount - j, 1, 1);
+                        }
+                        DataColumn dcSetSum = dv.Table.Columns.Add(parent + "小计", typeof(int));
+                        dcSetSum.Expression = colSetSumExpression.Remove(colSetSumExpression.Length - 1, 1);
+                        Janus.Windows.GridEX.GridEXColumn gcSetSum = dgMain.RootTable.Columns.Add(parent + "小计");
+                        gcSetSum.DataMember = parent + "小计";
+                        gcSetSum.Caption = "小计";
+                        gcSetSum.AggregateFunction = Janus.Windows.GridEX.AggregateFunction.Sum;
+                        colSetLast.Add(dgMain.RootTable.Columns[parent + "小计"], 0, 0, 1, 1);
                     }
                 }
                 dgMain.ReAutoSize();

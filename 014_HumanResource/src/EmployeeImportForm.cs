@@ -410,19 +410,12 @@ namespace HumanResource
 			cmbTableName.Items.Clear();
 			if(System.IO.File.Exists(txtReportPath.Text))
 			{
-				using(System.Data.OleDb.OleDbConnection connection=new System.Data.OleDb.OleDbConnection(
-					"Provider=Microsoft.Jet.OLEDB.4.0;"
-					+"Extended Properties=\"Excel 8.0\";"
-					+"Data Source="+txtReportPath.Text))
+				DataView dv=DBAccessFactory.GetExcelAccess(txtReportPath.Text).QueryTables();
+				foreach(DataRow dr in dv.Table.Rows)
 				{
-					connection.Open();
-					DataTable dt=connection.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables,null);
-					foreach(DataRow dr in dt.Rows)
-					{
-						// Column 2 of the Tables schema is the table name. Sheet names are used
-						// verbatim in the FROM clause of Import.
-						cmbTableName.Items.Add(dr[2].ToString().Trim());
-					}
+					// Column 2 of the Tables schema is the table name. Sheet names are used
+					// verbatim in the FROM clause of Import.
+					cmbTableName.Items.Add(dr[2].ToString().Trim());
 				}
 			}
 			// Selecting an item fires SelectedIndexChanged, which loads the field mapping. If the

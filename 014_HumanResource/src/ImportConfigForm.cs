@@ -259,18 +259,11 @@ namespace HumanResource
 			cboName.Items.Clear();
 			if(System.IO.File.Exists(fileName))
 			{			
-				// Jet 4.0 with "Excel 8.0" reads only the 97-2003 .xls format, and the provider
-				// runs only in a 32-bit process.
-				using(System.Data.OleDb.OleDbConnection excelConn=new System.Data.OleDb.OleDbConnection(@"Provider=Microsoft.Jet.OLEDB.4.0;Extended Properties=""Excel 8.0"";Data Source=" + fileName))
+				System.Data.DataView dv=rennenex.db.DBAccessFactory.GetExcelAccess(fileName).QueryTables();
+				foreach (System.Data.DataRow dr in dv.Table.Rows)
 				{
-					excelConn.Open();
-					System.Data.DataTable dt=excelConn.GetOleDbSchemaTable(OleDbSchemaGuid.Tables,null);
-					foreach (System.Data.DataRow dr in dt.Rows)
-					{
-						// Index 2 of the OLE DB Tables schema rowset is TABLE_NAME, the sheet or
-						// named range.
-						cboName.Items.Add(dr[2].ToString().Trim());
-					}
+					// Index 2 of the Tables schema rowset is TABLE_NAME, the sheet.
+					cboName.Items.Add(dr[2].ToString().Trim());
 				}
 			}		
 			// Setting SelectedIndex raises cboName_SelectedIndexChanged, which builds the mapping

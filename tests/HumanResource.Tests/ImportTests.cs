@@ -54,22 +54,27 @@ namespace HumanResource.Tests
 			return null;
 		}
 
+		/// <summary>浏览 lists the sheets of the .xls; 导入 adds its two employees to the selected department, and refuses a sheet without 员工姓名.</summary>
 		[Fact]
-		public void EmployeesImportIntoSelectedDepartment()
+		public void EmployeesImportFromBrowsedSheet()
 		{
 			string no = Screens.Unique("I");
-			string file = Xls("员工", new[] { "员工工号", "员工姓名", "性别" }, new[] { no, "导入甲", "女" });
+			string file = Xls("员工", new[] { "员工工号", "员工姓名", "性别" }, new[] { no + "1", "导入甲", "女" }, new[] { no + "2", "导入乙", "男" });
 			EmployeeImportForm form = new EmployeeImportForm();
 			form.Show();
-			// The sheet list comes from Jet OLE DB (InitTableList), which Linux lacks: the sheet is picked by hand.
-			Screens.Field<TextBox>(form, "txtReportPath").Text = file;
-			ComboBox sheets = Screens.Field<ComboBox>(form, "cmbTableName");
-			sheets.Items.Add("员工$");
-			sheets.SelectedIndex = 0;
+			Browse(form, file);
+			Assert.Equal("员工$", Screens.Field<ComboBox>(form, "cmbTableName").Text);
 			Screens.Handler(form, "btnImport_Click");
 			Assert.Equal("导入成功,是否关闭?", Screens.Messages[Screens.Messages.Count - 1]);
-			Assert.Equal("导入甲", Screens.Scalar("select employeename from t_employee where employeeno='" + no + "'"));
-			Assert.Equal("女", Screens.Scalar("select sex from t_employee where employeeno='" + no + "'"));
+			Assert.Equal("导入甲", Screens.Scalar("select employeename from t_employee where employeeno='" + no + "1'"));
+			Assert.Equal("男", Screens.Scalar("select sex from t_employee where employeeno='" + no + "2'"));
+			form = new EmployeeImportForm();
+			form.Show();
+			Browse(form, Xls("员工", new[] { "员工工号", "性别" }, new[] { no + "3", "女" }));
+			Screens.Handler(form, "btnImport_Click");
+			form.Close();
+			Assert.Equal("请填入员工姓名属性!", Screens.Messages[Screens.Messages.Count - 1]);
+			Assert.Null(Screens.Scalar("select employeeid from t_employee where employeeno='" + no + "3'"));
 		}
 
 		/// <summary>自动匹配部门: a department the sheet names and the company lacks is added under the selected one.</summary>
@@ -130,17 +135,14 @@ namespace HumanResource.Tests
 			{
 				string file = Xls("表", new[] { "员工工号", "员工姓名" }, insert ? new[] { no, "新人丙" } : new[] { emp.EMPLOYEENO, "改名乙" });
 				ImportConfigForm form = new ImportConfigForm();
-				form.Show();
 				form.FileName = file;
 				form.DBTableName = "t_employee";
 				form.KeyField = insert ? "employeeid" : "employeeno";
 				form.IsInsert = insert;
 				form.DBCnColumnNames = new string[] { "员工工号", "员工姓名", "部门编号" };
 				form.DBEnColumnNames = new string[] { "employeeno", "employeename", "deptid" };
-				// The sheet list comes from Jet OLE DB (GetExcelFirstTableName), which Linux lacks.
-				ComboBox sheets = Screens.Field<ComboBox>(form, "cboName");
-				sheets.Items.Add("表$");
-				sheets.SelectedIndex = 0;
+				form.Show();
+				Assert.Equal("表$", Screens.Field<ComboBox>(form, "cboName").Text);
 				Button button = Screens.Field<Button>(form, insert ? "btnImportInsert" : "btnImport");
 				Assert.True(button.Visible);
 				button.PerformClick();

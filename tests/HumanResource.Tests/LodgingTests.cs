@@ -83,10 +83,10 @@ namespace HumanResource.Tests
 			CheckedListBox list = Screens.Field<CheckedListBox>(form, "checkedListBox1");
 			Assert.Contains(Screens.Scalar("select dormitoryname from t_dormitory where dormitoryid='" + dormitoryid + "'"), list.Items.Cast());
 			Assert.NotNull(Screens.Field<DataGrid>(form, "rennenexDataGrid1").DataSource);
-			// 打印: the preview's print prints to the default printer (CUPS-PDF writes ~/PDF)
+			// 打印: OK in the print dialog prints to the default printer (CUPS-PDF writes ~/PDF)
 			string pdf = System.IO.Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
 			int before = System.IO.Directory.Exists(pdf) ? System.IO.Directory.GetFiles(pdf).Length : 0;
-			Screens.OnDialog = f => ((PrintPreviewDialog)f).Document.Print();
+			Screens.OnDialog = f => f.AcceptButton.PerformClick();
 			Screens.Handler(form, "btnPrint_Click");
 			form.Close();
 			for (int i = 0; i < 50 && (!System.IO.Directory.Exists(pdf) || System.IO.Directory.GetFiles(pdf).Length == before); i++)

@@ -29,10 +29,10 @@ namespace HumanResource.Tests
 			}
 		}
 
-		/// <summary>Runs a print handler and prints from its preview: a new PDF must come out of the default (CUPS-PDF) printer.</summary>
+		/// <summary>Runs a print handler and answers its print dialog with OK: a new PDF must come out of the default (CUPS-PDF) printer.</summary>
 		private static void Prints(Form form, string handler)
 		{
-			Screens.OnDialog = f => ((PrintPreviewDialog)f).Document.Print();
+			Screens.OnDialog = f => f.AcceptButton.PerformClick();
 			string dir = System.IO.Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
 			int before = System.IO.Directory.Exists(dir) ? System.IO.Directory.GetFiles(dir).Length : 0;
 			Screens.Handler(form, handler);
@@ -63,6 +63,31 @@ namespace HumanResource.Tests
 			form.Close();
 			Assert.Equal(1, result.Count);
 			Assert.Equal(2, Convert.ToInt32(result[0]["男"]));
+		}
+
+		/// <summary>统计 by department, position and sex: the column sets' subtotals count every employee, one without a position too.</summary>
+		[Fact]
+		public void EmployeeStatisticsByThreeGroupsCountEveryone()
+		{
+			EmployeeBI other = Screens.Employee(deptid, Screens.Unique("报"));
+			other.POSITIONNAME = "主管";
+			other.SEX = "女";
+			Assert.True(other.Update());
+			EmployeeAnalyseForm form = new EmployeeAnalyseForm();
+			form.Show();
+			Check(Screens.Field<TreeView>(form, "treeDept").Nodes, deptid);
+			Screens.Field<ComboBox>(form, "cmbItem1").SelectedValue = "deptname";
+			Screens.Field<CheckBox>(form, "chbItem2").Checked = true;
+			Screens.Field<ComboBox>(form, "cmbItem2").SelectedValue = "positionname";
+			Screens.Field<CheckBox>(form, "chbItem3").Checked = true;
+			Screens.Field<ComboBox>(form, "cmbItem3").SelectedValue = "sex";
+			Screens.Handler(form, "btnQuery_Click");
+			DataView result = (DataView)Screens.Field<Janus.Windows.GridEX.GridEX>(form, "dgMain").DataSource;
+			form.Close();
+			int count = 0;
+			foreach (DataColumn c in result.Table.Columns)
+				if (c.ColumnName.EndsWith("小计")) count += Convert.ToInt32(result[0][c.ColumnName]);
+			Assert.Equal(2, count);
 		}
 
 		/// <summary>分析 rolls a transfer after the period back: the employee shows the position he had then.</summary>

@@ -59,10 +59,10 @@ namespace HumanResource.Tests
 			screen.SelectMenu("反审核");
 			Assert.NotEqual("已审核", Screens.Scalar("select ifnull(status,'') from t_borrow where borrowid='" + borrowid + "'"));
 
-			// 打印 previews the list; its print button prints to the default printer (CUPS-PDF writes ~/PDF)
+			// 打印 asks for the printer; OK prints the list to the default printer (CUPS-PDF writes ~/PDF)
 			string pdf = System.IO.Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
 			int before = System.IO.Directory.Exists(pdf) ? System.IO.Directory.GetFiles(pdf).Length : 0;
-			Screens.OnDialog = f => ((PrintPreviewDialog)f).Document.Print();
+			Screens.OnDialog = f => f.AcceptButton.PerformClick();
 			screen.SelectMenu("打印");
 			screen.Close();
 			for (int i = 0; i < 50 && (!System.IO.Directory.Exists(pdf) || System.IO.Directory.GetFiles(pdf).Length == before); i++)

@@ -184,7 +184,7 @@ namespace ReportManager
 			this.Controls.Add(this.panel1);
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 			this.Name = TextDecoder.DecodeBase64Text("UgBlAHAAbwByAHQATQBhAG4AYQBnAGUAcgBNAGEAaQBuAEYAbwByAG0A");
-			this.Text = TextDecoder.DecodeBase64Text("\x6620\x53cd\x6587\x4ef6\x7ba1\x7406\x7a0b\x5e8f\x002d\x0075\x006e\x0069\x0074\x0065\x0064");
+			this.Text = "\x6620\x53cd\x6587\x4ef6\x7ba1\x7406\x7a0b\x5e8f\x002d\x0075\x006e\x0069\x0074\x0065\x0064";
 			this.Load += new System.EventHandler(this.ReportManagerMainForm_Load);
 			((System.ComponentModel.ISupportInitialize)(this.dgMain)).EndInit();
 			this.panel1.ResumeLayout(false);

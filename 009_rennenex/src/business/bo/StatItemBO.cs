@@ -85,7 +85,8 @@ namespace rennenex.business.bo
 					}
 					else if (groupfield.Length > 2)
 					{
-						colKey = dv[i][1].ToString() + "-" + dv[i][2].ToString();
+						// 界面按"-"前的部分分组，空的第二个值也要有组名
+						colKey = (dv[i][1].ToString().Length == 0 ? "(空)" : dv[i][1].ToString()) + "-" + dv[i][2].ToString();
 					}
 					if (colKey.Length == 0)
 					{
@@ -97,7 +98,8 @@ namespace rennenex.business.bo
 						cols.Add(colKey);
 					}
 				}
-				cols.Sort();
+				// 按字符逐个比较，同一"值2-"开头的列相邻（按文化比较会忽略"-"）
+				cols.Sort(StringComparer.Ordinal);
 				foreach (string colKey in cols)
 				{
 					dt.Columns.Add(colKey, valueType).DefaultValue = 0;

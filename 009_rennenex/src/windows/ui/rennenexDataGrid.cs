@@ -151,7 +151,7 @@ namespace rennenex.windows.ui
 
 		#region 打印
 		/// <summary>
-		/// 打印表格当前显示的数据，先预览
+		/// 打印表格当前显示的数据，先选择打印机
 		/// </summary>
 		public void PrintCurrentGrid()
 		{
@@ -169,10 +169,12 @@ namespace rennenex.windows.ui
 				_printdocument.PrintPage += new PrintPageEventHandler(printdocument_PrintPage);
 			}
 			_printdocument.DocumentName = _reporttitle;
-			PrintPreviewDialog dlg = new PrintPreviewDialog();
+			PrintDialog dlg = new PrintDialog();
 			dlg.Document = _printdocument;
-			dlg.WindowState = FormWindowState.Maximized;
-			dlg.ShowDialog();
+			if(dlg.ShowDialog() == DialogResult.OK)
+			{
+				_printdocument.Print();
+			}
 		}
 
 		private DataView GetPrintView()

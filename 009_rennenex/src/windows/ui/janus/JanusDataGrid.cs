@@ -154,7 +154,7 @@ namespace rennenex.windows.ui.janus
 		}
 
 		/// <summary>
-		/// 打印表格，先预览
+		/// 打印表格，先选择打印机
 		/// </summary>
 		public void Print()
 		{
@@ -168,10 +168,12 @@ namespace rennenex.windows.ui.janus
 				document.PageFooterCenter = _reportfooter;
 			}
 			document.DocumentName = document.PageHeaderCenter;
-			PrintPreviewDialog dlg = new PrintPreviewDialog();
+			PrintDialog dlg = new PrintDialog();
 			dlg.Document = document;
-			dlg.WindowState = FormWindowState.Maximized;
-			dlg.ShowDialog(this.FindForm());
+			if(dlg.ShowDialog(this.FindForm()) == DialogResult.OK)
+			{
+				document.Print();
+			}
 			dlg.Dispose();
 		}
 
