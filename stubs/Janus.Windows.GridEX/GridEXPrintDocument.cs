@@ -38,7 +38,11 @@ namespace Janus.Windows.GridEX
 			base.OnPrintPage(e);
 			page++;
 			Graphics g = e.Graphics;
-			Rectangle area = e.MarginBounds;
+			// Mono draws the text of a printer page in points whatever the page unit: the page is
+			// laid out in points, its margins turned from hundredths of an inch.
+			g.PageUnit = GraphicsUnit.Point;
+			Rectangle m = e.MarginBounds;
+			Rectangle area = new Rectangle(m.X * 72 / 100, m.Y * 72 / 100, m.Width * 72 / 100, m.Height * 72 / 100);
 			Font font = gridEX != null ? gridEX.Font : Control.DefaultFont;
 			int lineHeight = (int)Math.Ceiling(font.GetHeight(g)) + 6;
 			StringFormat left = new StringFormat();

@@ -230,7 +230,11 @@ namespace rennenex.windows.ui
 		private void printdocument_PrintPage(object sender, PrintPageEventArgs e)
 		{
 			Graphics g = e.Graphics;
-			Rectangle area = e.MarginBounds;
+			// Mono draws the text of a printer page in points whatever the page unit: the page is
+			// laid out in points, its margins turned from hundredths of an inch.
+			g.PageUnit = GraphicsUnit.Point;
+			Rectangle m = e.MarginBounds;
+			Rectangle area = new Rectangle(m.X * 72 / 100, m.Y * 72 / 100, m.Width * 72 / 100, m.Height * 72 / 100);
 			Font font = this.Font;
 			Font titleFont = new Font(font.FontFamily, font.Size + 6, FontStyle.Bold);
 			Font headerFont = new Font(font, FontStyle.Bold);
