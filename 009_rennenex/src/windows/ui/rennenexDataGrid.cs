@@ -151,7 +151,7 @@ namespace rennenex.windows.ui
 
 		#region 打印
 		/// <summary>
-		/// 打印表格当前显示的数据，先预览
+		/// 打印表格当前显示的数据，先选择打印机
 		/// </summary>
 		public void PrintCurrentGrid()
 		{
@@ -169,10 +169,12 @@ namespace rennenex.windows.ui
 				_printdocument.PrintPage += new PrintPageEventHandler(printdocument_PrintPage);
 			}
 			_printdocument.DocumentName = _reporttitle;
-			PrintPreviewDialog dlg = new PrintPreviewDialog();
+			PrintDialog dlg = new PrintDialog();
 			dlg.Document = _printdocument;
-			dlg.WindowState = FormWindowState.Maximized;
-			dlg.ShowDialog();
+			if(dlg.ShowDialog() == DialogResult.OK)
+			{
+				_printdocument.Print();
+			}
 		}
 
 		private DataView GetPrintView()
@@ -228,7 +230,11 @@ namespace rennenex.windows.ui
 		private void printdocument_PrintPage(object sender, PrintPageEventArgs e)
 		{
 			Graphics g = e.Graphics;
-			Rectangle area = e.MarginBounds;
+			// Mono draws the text of a printer page in points whatever the page unit: the page is
+			// laid out in points, its margins turned from hundredths of an inch.
+			g.PageUnit = GraphicsUnit.Point;
+			Rectangle m = e.MarginBounds;
+			Rectangle area = new Rectangle(m.X * 72 / 100, m.Y * 72 / 100, m.Width * 72 / 100, m.Height * 72 / 100);
 			Font font = this.Font;
 			Font titleFont = new Font(font.FontFamily, font.Size + 6, FontStyle.Bold);
 			Font headerFont = new Font(font, FontStyle.Bold);
