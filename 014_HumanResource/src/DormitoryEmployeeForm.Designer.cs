@@ -131,7 +131,6 @@ namespace HumanResource
             this.btnAuditMove.Size = new System.Drawing.Size(75, 23);
             this.btnAuditMove.TabIndex = 6;
             this.btnAuditMove.Text = "入住审核";
-            this.btnAuditMove.Visible = false;
             this.btnAuditMove.Click += new System.EventHandler(this.btnAuditMove_Click);
             // 
             // butAddRoom
