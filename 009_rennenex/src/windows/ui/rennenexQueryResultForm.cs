@@ -54,7 +54,7 @@ namespace rennenex.windows.ui
 			this.panel1.Controls.Add(this.btnOk);
 			this.panel1.Controls.Add(this.btnCancel);
 			this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
-			this.panel1.Height = 40;
+			this.panel1.Size = new System.Drawing.Size(560, 40);
 			this.panel1.Name = "panel1";
 			// 
 			// lblCount

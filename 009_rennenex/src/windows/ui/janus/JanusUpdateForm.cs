@@ -47,7 +47,7 @@ namespace rennenex.windows.ui.janus
 			this.panel1.Controls.Add(this.btnSave);
 			this.panel1.Controls.Add(this.btnClose);
 			this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
-			this.panel1.Height = 40;
+			this.panel1.Size = new System.Drawing.Size(640, 40);
 			this.panel1.Name = "panel1";
 			// 
 			// btnSave
