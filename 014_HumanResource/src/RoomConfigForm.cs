@@ -114,6 +114,14 @@ namespace HumanResource
 		{
 			this.dgRooms.EndEdit();
 			this.BindingContext[_roomdv].EndCurrentEdit();
+			foreach (DataRowView drv in _roomdv)
+			{
+				foreach (string col in new string[] { "bednumber", "WATERFEESallowance", "ELECPRICESallowance" })
+				{
+					if (drv[col].ToString().Trim().Length == 0) drv[col] = 0;
+				}
+			}
+			this.dgRooms.DataSource = null;
 			if (_roombi.UpdateRows(_roomdv))
 			{
 				MessageBox.Show("保存成功!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
