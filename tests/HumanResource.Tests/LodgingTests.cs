@@ -23,19 +23,23 @@ namespace HumanResource.Tests
 			employee = Screens.Employee(Screens.Dept(), Screens.Unique("住宿"));
 		}
 
-		/// <summary>配置房间 adds a room; 设置床位 adds a bed and files a move-in for a picked employee.</summary>
-		private string RoomWithApplication(string month)
+		/// <summary>配置房间 adds a room 101, its bed number and allowances not entered.</summary>
+		private string Room()
 		{
 			RoomConfigForm rooms = new RoomConfigForm() { DormitoryID = dormitoryid, DormitoryName = "宿舍" };
 			rooms.Show();
 			DataView roomdv = Screens.Field<DataView>(rooms, "_roomdv");
 			Screens.Handler(rooms, "btnAdd_Click");
 			roomdv[roomdv.Count - 1]["roomno"] = "101";
-			roomdv[roomdv.Count - 1]["bednumber"] = "2";
 			Screens.Handler(rooms, "btnSave_Click");
 			rooms.Close();
-			string roomid = Screens.Scalar("select roomid from t_room where dormitoryid='" + dormitoryid + "'").ToString();
+			return Screens.Scalar("select roomid from t_room where dormitoryid='" + dormitoryid + "'").ToString();
+		}
 
+		/// <summary>配置房间 adds a room; 设置床位 adds a bed and files a move-in for a picked employee.</summary>
+		private string RoomWithApplication(string month)
+		{
+			string roomid = Room();
 			SetBedFrom beds = new SetBedFrom() { RoomID = roomid, RoomNo = "101", DormitoryName = "宿舍" };
 			beds.Show();
 			Screens.Handler(beds, "btnAddBed_Click");
@@ -69,7 +73,7 @@ namespace HumanResource.Tests
 					Screens.Field<Button>(f, "btnOK").PerformClick();
 				}
 			};
-			Screens.Handler(form, "btnAuditMove_Click");
+			Screens.Field<Button>(form, "btnAuditMove").PerformClick();
 			form.Close();
 			Assert.Equal("已占", Screens.Scalar("select bedstatus from t_bed where bedid='" + bedid + "'"));
 			Assert.Equal("2030-05-02", Screens.Scalar("select startdate from t_bed where bedid='" + bedid + "'"));
@@ -130,15 +134,7 @@ namespace HumanResource.Tests
 		[Fact]
 		public void RoomFeeEnteredForOneRoom()
 		{
-			RoomBI room = Screens.F.RoomBI;
-			room.ROOMID = null;
-			room.DORMITORYID = dormitoryid;
-			room.ROOMNO = "201";
-			room.BEDNUMBER = "2";
-			room.WATERFEESALLOWANCE = "0";
-			room.ELECPRICESALLOWANCE = "0";
-			Assert.True(room.Update());
-			string roomid = Screens.Scalar("select roomid from t_room where dormitoryid='" + dormitoryid + "'").ToString();
+			string roomid = Room();
 			RoomFeesEditForm form = new RoomFeesEditForm();
 			form.Show();
 			Screens.Field<DateTimePicker>(form, "dtpMonth").Value = new DateTime(2032, 3, 1);
@@ -148,7 +144,7 @@ namespace HumanResource.Tests
 				Screens.Handler(f, "btnSelect_Click");
 			};
 			Screens.Handler(form, "btnSelect_Click");
-			Assert.Equal("201", form.RoomName);
+			Assert.Equal("101", form.RoomName);
 			Screens.Field<TextBox>(form, "txtWaterEnd").Text = (decimal.Parse(Screens.Field<TextBox>(form, "txtWaterStart").Text) + 10).ToString();
 			Screens.Field<TextBox>(form, "txtWaterPrice").Text = "2";
 			Screens.Handler(form, "txtWaterStart_Leave");
