@@ -186,6 +186,31 @@ namespace Salary.Tests
 			Assert.Equal("2", dv[0]["accountstatus"].ToString());
 		}
 
+		// 薪酬帐套建立 as the menu opens it, with the account picked in its tree
+		salaryui.account.AccountMainForm AccountForm(string id)
+		{
+			salaryui.account.AccountMainForm form = (salaryui.account.AccountMainForm)HumanResource.UIInstance.GetInstance(typeof(salaryui.account.AccountMainForm));
+			form.Show();
+			Application.DoEvents();
+			TreeView tree = (TreeView)typeof(salaryui.account.AccountMainForm).GetField("tvAccount", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+			foreach (TreeNode node in tree.Nodes[0].Nodes)
+				if (node.Tag.ToString() == id)
+					tree.SelectedNode = node;
+			return form;
+		}
+
+		[Fact]
+		public void AccountMainFormListsSelectedAccountItems()
+		{
+			string id = Account("选中帐套");
+			Item(id, "基本工资", "输入项", "", 0);
+			salaryui.account.AccountMainForm form = AccountForm(id);
+			rennenex.windows.ui.rennenexDataGrid grid = (rennenex.windows.ui.rennenexDataGrid)typeof(salaryui.account.AccountMainForm).GetField("dgItem", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+			Assert.Equal(1, grid.Count);
+			Assert.False(grid.TableStyle.AllowSorting);
+			form.Close();
+		}
+
 		[Fact]
 		public void EmployeeAccountAssignment()
 		{

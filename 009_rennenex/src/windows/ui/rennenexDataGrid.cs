@@ -60,11 +60,18 @@ namespace rennenex.windows.ui
 		}
 
 		/// <summary>
-		/// 表格使用的样式
+		/// 表格使用的样式；没有设置时按当前数据源建一个样式加入表格
 		/// </summary>
 		public DataGridTableStyle TableStyle
 		{
-			get{return _tablestyle;}
+			get
+			{
+				if(_tablestyle == null)
+				{
+					this.TableStyle = this.DataSource == null ? new DataGridTableStyle() : new DataGridTableStyle((CurrencyManager)this.BindingContext[this.DataSource, this.DataMember]);
+				}
+				return _tablestyle;
+			}
 			set
 			{
 				_tablestyle = value;
