@@ -212,6 +212,18 @@ namespace Salary.Tests
 		}
 
 		[Fact]
+		public void AccountMainFormRefusesDeletingItemUsedByFormula()
+		{
+			string id = Account("引用帐套");
+			string used = Item(id, "基本工资", "输入项", "", 0);
+			Item(id, "应发", "计算项", "[基本工资]*2", 1);
+			salaryui.account.AccountMainForm form = AccountForm(id);
+			form.SelectMenu("删除项目");
+			form.Close();
+			Assert.Equal(1, F.GetSalaryItemBI().GetCountByCondition("salaryitemid=" + used));
+		}
+
+		[Fact]
 		public void EmployeeAccountAssignment()
 		{
 			string a = Account("分配帐套"), b = Account("替换帐套");

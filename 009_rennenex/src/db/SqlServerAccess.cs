@@ -36,6 +36,7 @@ namespace rennenex.db
 		private static readonly Regex reExec = new Regex(@"^\s*exec(?:ute)?\s+([\w.]+)\s*(.*?)[\s;]*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 		private static readonly Regex reAlterColumn = new Regex(@"\balter(\s+column\s+(?:`[^`]*`|\w+)\s+)(?!set\b|drop\b)(?=\w)", RegexOptions.IgnoreCase);
 		private static readonly Regex reCharacter = new Regex(@"(?<![`\w@])character\b(?!\s+set\b)", RegexOptions.IgnoreCase);
+		private static readonly Regex reLike = new Regex(@"\blike\s*$", RegexOptions.IgnoreCase);
 		private static readonly Regex reStar = new Regex(@",\s*\*(\s+from\s+(\w+)(?:\s+(?:as\s+)?(?!(?:where|group|order|left|right|inner|join|cross|union|limit|having)\b)(\w+))?)", RegexOptions.IgnoreCase);
 
 		/// <summary>
@@ -43,7 +44,8 @@ namespace rennenex.db
 		/// dbo.表名 -> 表名；isnull(a,b) -> ifnull(a,b)；getdate() -> now()；len( -> char_length(；
 		/// [名称] -> `名称`；select top N ... -> select ... LIMIT N（子查询中的也转换）；
 		/// 列名 character（MariaDB 的保留字）-> `character`；跟在其他选择项后的 ,* from 表 [别名] -> ,别名.* from 表 别名；
-		/// alter column 列名 类型 -> modify column 列名 类型；exec 过程名 '参数', ... -> call 过程名('参数', ...)。
+		/// alter column 列名 类型 -> modify column 列名 类型；exec 过程名 '参数', ... -> call 过程名('参数', ...)；
+		/// like 后的字符串常量中 [[]（SQL Server 中的字符 [）-> [。
 		/// </summary>
 		public static string MapSql(string strSql)
 		{
@@ -85,7 +87,8 @@ namespace rennenex.db
 					end++;
 				}
 				end = Math.Min(end + 1, strSql.Length);
-				sb.Append(strSql, quote, end - quote);
+				string literal = strSql.Substring(quote, end - quote);
+				sb.Append(reLike.IsMatch(code) ? literal.Replace("[[]", "[") : literal);
 				start = end;
 			}
 			return reExec.Replace(MapTop(sb.ToString()), "call $1($2)");
