@@ -1254,8 +1254,7 @@ select
 		timestampdiff(month, e.startdate, curdate()) mod 12, '个月') as 详细工龄
 from t_employee e
 	left join u_department d on e.deptid = d.deptid
-	left join u_parentdepts p on e.deptid = p.deptid
-where e.status is null or e.status <> '离职';
+	left join u_parentdepts p on e.deptid = p.deptid;
 
 -- 岗级: the position level whose base salary is the employee's; 薪级: the salary level of the
 -- employee's department position whose salary is the employee's position pay.

@@ -451,6 +451,30 @@ namespace Salary.Tests
 			Assert.Equal("6222000011112222", account[0].ToString());
 		}
 
+		[Fact]
+		public void EmployeeInfoListsWorkingAndDimissionListsDeparted()
+		{
+			humanresource.business.bi.EmployeeBI emp = humanresource.business.ABusinessFactory.BusinessFactory.EmployeeBI;
+			emp.IDValue = null;
+			emp.EMPLOYEENO = "L" + DateTime.Now.Ticks % 100000000;
+			emp.EMPLOYEENAME = "离职测试";
+			emp.DEPTID = "1";
+			emp.STATUS = "离职";
+			Assert.True(emp.Insert());
+			string departed = Made("t_employee", "employeeid", emp.EMPLOYEEID);
+			foreach (Type screen in new Type[] { typeof(salaryui.emp.EmployeeInfoUI), typeof(salaryui.emp.DimissionEmployeeMainUI) })
+			{
+				Form form = HumanResource.UIInstance.GetInstance(screen);
+				form.Show();
+				Application.DoEvents();
+				DataView dv = (DataView)((DataGridView)typeof(salaryui.emp.EmployeeInfoUI).GetField("dgMain", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form)).DataSource;
+				bool dimission = screen == typeof(salaryui.emp.DimissionEmployeeMainUI);
+				Assert.Equal(dimission ? 0 : 1, dv.Table.Select("employeeid='" + Emp + "'").Length);
+				Assert.Equal(dimission ? 1 : 0, dv.Table.Select("employeeid='" + departed + "'").Length);
+				form.Close();
+			}
+		}
+
 		[Theory]
 		[InlineData(typeof(salaryui.account.AccountMainForm))]
 		[InlineData(typeof(salaryui.account.AccountEmployeeForm))]

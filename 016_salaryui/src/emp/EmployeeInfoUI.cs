@@ -71,7 +71,7 @@ namespace salaryui.emp
 				string like = "(employeeno like '%" + search + "%' or employeename like '%" + search + "%')";
 				condition = (condition == null || condition.Length == 0) ? like : condition + " and " + like;
 			}
-			DataView dv = _employeebi.QueryBYState(IsIncumbency, condition);
+			DataView dv = _employeebi.QueryBYState(!IsIncumbency, condition);
 			this.dgMain.DataSource = dv;
 			if (dv == null)
 				return;

@@ -80,7 +80,7 @@ namespace salaryui.insurance
 			this.cmbInsurance.DisplayMember = "insurancename";
 			this.cmbInsurance.ValueMember = "insurancename";
 			this.cmbInsurance.DataSource = DBAccessFactory.GetDBAccess().QueryDataView("SELECT insurancename FROM t_insurance ORDER BY insurancename", "t_insurance");
-			_employees = humanresource.business.ABusinessFactory.BusinessFactory.EmployeeBI.QueryBYState(true, null);
+			_employees = humanresource.business.ABusinessFactory.BusinessFactory.EmployeeBI.QueryBYState(false, null);
 			for (int i = 0; _employees != null && i < _employees.Count; i++)
 				this.lstEmployee.Items.Add(_employees[i]["employeeno"] + " " + _employees[i]["employeename"]);
 		}

@@ -1318,7 +1318,7 @@ namespace humanresource.business.bo{
 					{
 						if(this.EMPLOYEENO.Length>0)
 						{
-							if(GetCountByCondition("employeeno='" + SqlValue(EMPLOYEENO) + "'")>0)
+							if(GetCountByCondition("employeeno='" + SqlValue(EMPLOYEENO) + "' and (status<>'离职' or status is null)")>0)
 							{
 								ProcessException("复职失败","现有员工中有工号为" + EMPLOYEENO + "的员工！");
 								return false;
