@@ -38,6 +38,7 @@ namespace salaryui.standard
 			this.SuspendLayout();
 			this.dgMain.Dock = DockStyle.Fill;
 			this.dgMain.AllowUserToAddRows = false;
+			this.dgMain.DataError += new DataGridViewDataErrorEventHandler(this.dgMain_DataError);
 			this.panel1.Dock = DockStyle.Top;
 			this.panel1.Height = 36;
 			Label lblAccount = new Label();
@@ -301,6 +302,15 @@ namespace salaryui.standard
 			this.BindingContext[dv].EndCurrentEdit();
 			if (_salarybi.UpdateAllSalary(dv) && Calculate())
 				InitDataGrid();
+		}
+
+		/// <summary>
+		/// 单元格的值不合列的类型（如数字列中输入字母）：提示并取消这次编辑
+		/// </summary>
+		private void dgMain_DataError(object sender, DataGridViewDataErrorEventArgs e)
+		{
+			MessageBox.Show("输入的值不正确，已取消这次输入！", "提示");
+			this.dgMain.CancelEdit();
 		}
 
 		private void btnSettle_Click(object sender, EventArgs e)
