@@ -30,6 +30,10 @@ namespace salaryui.piecepay
 			this.SuspendLayout();
 			this.dgMain.Dock = DockStyle.Fill;
 			this.dgMain.Name = "dgMain";
+			// Mono 的绑定表格在自带的新行中多加空行：不用自带的新行，表末留一行空行供填写
+			this.dgMain.AllowUserToAddRows = false;
+			this.dgMain.CellEndEdit += new DataGridViewCellEventHandler(this.AddBlankRow);
+			this.dgMain.Click += new EventHandler(this.AddBlankRow);
 			this.panel1.Dock = DockStyle.Bottom;
 			this.panel1.Height = 40;
 			this.btnSave.Text = "保存";
@@ -56,6 +60,7 @@ namespace salaryui.piecepay
 			this.dgMain.DataSource = dv;
 			if (dv == null)
 				return;
+			AddBlankRow(null, EventArgs.Empty);
 			foreach (DataColumn column in dv.Table.Columns)
 			{
 				if (this.dgMain.Columns[column.ColumnName] != null)
@@ -63,6 +68,16 @@ namespace salaryui.piecepay
 			}
 			if (this.dgMain.Columns["productprocedureid"] != null)
 				this.dgMain.Columns["productprocedureid"].Visible = false;
+		}
+
+		/// <summary>
+		/// 表末没有空行时（末行已填写，或空行已删除后再点表格）再留一行空行
+		/// </summary>
+		private void AddBlankRow(object sender, EventArgs e)
+		{
+			DataView dv = this.dgMain.DataSource as DataView;
+			if (dv != null && (dv.Count == 0 || !Array.TrueForAll(dv[dv.Count - 1].Row.ItemArray, delegate(object value) { return value is DBNull; })))
+				dv.Table.Rows.Add(dv.Table.NewRow());
 		}
 
 		private void bi_FireBusinessError(object sender, rennenex.business.BusinessErrorEventArgs e)
@@ -83,6 +98,12 @@ namespace salaryui.piecepay
 				return;
 			this.dgMain.EndEdit();
 			this.BindingContext[dv].EndCurrentEdit();
+			// 没有填写的新行不保存
+			for (int i = dv.Count - 1; i >= 0; i--)
+			{
+				if (dv[i].Row.RowState == DataRowState.Added && Array.TrueForAll(dv[i].Row.ItemArray, delegate(object value) { return value is DBNull; }))
+					dv[i].Row.Delete();
+			}
 			if (_bi.UpdateRows(dv))
 			{
 				MessageBox.Show("保存成功！", "提示");
