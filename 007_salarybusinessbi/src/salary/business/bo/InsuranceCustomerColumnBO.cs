@@ -196,7 +196,8 @@ namespace salary.business.bo
 				if (dv != null && dv.Count == 0)
 				{
 					DataRowView drv = dv.AddNew();
-					drv[m_key] = idvalue;
+					if (idvalue != null && idvalue.Length > 0)
+						drv[m_key] = idvalue;
 					drv.EndEdit();
 				}
 			}
