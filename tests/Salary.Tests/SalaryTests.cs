@@ -186,6 +186,43 @@ namespace Salary.Tests
 			Assert.Equal("2", dv[0]["accountstatus"].ToString());
 		}
 
+		// 薪酬帐套建立 as the menu opens it, with the account picked in its tree
+		salaryui.account.AccountMainForm AccountForm(string id)
+		{
+			salaryui.account.AccountMainForm form = (salaryui.account.AccountMainForm)HumanResource.UIInstance.GetInstance(typeof(salaryui.account.AccountMainForm));
+			form.Show();
+			Application.DoEvents();
+			TreeView tree = (TreeView)typeof(salaryui.account.AccountMainForm).GetField("tvAccount", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+			foreach (TreeNode node in tree.Nodes[0].Nodes)
+				if (node.Tag.ToString() == id)
+					tree.SelectedNode = node;
+			return form;
+		}
+
+		[Fact]
+		public void AccountMainFormListsSelectedAccountItems()
+		{
+			string id = Account("选中帐套");
+			Item(id, "基本工资", "输入项", "", 0);
+			salaryui.account.AccountMainForm form = AccountForm(id);
+			rennenex.windows.ui.rennenexDataGrid grid = (rennenex.windows.ui.rennenexDataGrid)typeof(salaryui.account.AccountMainForm).GetField("dgItem", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+			Assert.Equal(1, grid.Count);
+			Assert.False(grid.TableStyle.AllowSorting);
+			form.Close();
+		}
+
+		[Fact]
+		public void AccountMainFormRefusesDeletingItemUsedByFormula()
+		{
+			string id = Account("引用帐套");
+			string used = Item(id, "基本工资", "输入项", "", 0);
+			Item(id, "应发", "计算项", "[基本工资]*2", 1);
+			salaryui.account.AccountMainForm form = AccountForm(id);
+			form.SelectMenu("删除项目");
+			form.Close();
+			Assert.Equal(1, F.GetSalaryItemBI().GetCountByCondition("salaryitemid=" + used));
+		}
+
 		[Fact]
 		public void EmployeeAccountAssignment()
 		{
@@ -412,6 +449,30 @@ namespace Salary.Tests
 			form.Dispose();
 			object[] account = rennenex.db.DBAccessFactory.GetDBAccess().QueryOneRecord("SELECT accountno, bankname FROM t_bankaccount WHERE employeeid='" + Emp + "'");
 			Assert.Equal("6222000011112222", account[0].ToString());
+		}
+
+		[Fact]
+		public void EmployeeInfoListsWorkingAndDimissionListsDeparted()
+		{
+			humanresource.business.bi.EmployeeBI emp = humanresource.business.ABusinessFactory.BusinessFactory.EmployeeBI;
+			emp.IDValue = null;
+			emp.EMPLOYEENO = "L" + DateTime.Now.Ticks % 100000000;
+			emp.EMPLOYEENAME = "离职测试";
+			emp.DEPTID = "1";
+			emp.STATUS = "离职";
+			Assert.True(emp.Insert());
+			string departed = Made("t_employee", "employeeid", emp.EMPLOYEEID);
+			foreach (Type screen in new Type[] { typeof(salaryui.emp.EmployeeInfoUI), typeof(salaryui.emp.DimissionEmployeeMainUI) })
+			{
+				Form form = HumanResource.UIInstance.GetInstance(screen);
+				form.Show();
+				Application.DoEvents();
+				DataView dv = (DataView)((DataGridView)typeof(salaryui.emp.EmployeeInfoUI).GetField("dgMain", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form)).DataSource;
+				bool dimission = screen == typeof(salaryui.emp.DimissionEmployeeMainUI);
+				Assert.Equal(dimission ? 0 : 1, dv.Table.Select("employeeid='" + Emp + "'").Length);
+				Assert.Equal(dimission ? 1 : 0, dv.Table.Select("employeeid='" + departed + "'").Length);
+				form.Close();
+			}
 		}
 
 		[Theory]
