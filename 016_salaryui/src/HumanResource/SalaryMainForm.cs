@@ -778,6 +778,46 @@ namespace HumanResource
 					}
 					e.cancel = true;
 				}
+				else if((e.uRL).ToString().IndexOf("保险登记")>=0)
+				{
+					if(CanAccessModule("薪酬管理","保险登记"))
+					{
+						UIInstance.GetInstance(typeof(salaryui.insurance.RegisterMainForm)).Show();
+					}
+					e.cancel = true;
+				}
+				else if((e.uRL).ToString().IndexOf("投保记录")>=0)
+				{
+					if(CanAccessModule("薪酬管理","投保记录"))
+					{
+						UIInstance.GetInstance(typeof(salaryui.insurance.EffectMainForm)).Show();
+					}
+					e.cancel = true;
+				}
+				else if((e.uRL).ToString().IndexOf("考核帐套")>=0)
+				{
+					if(CanAccessModule("薪酬管理","考核帐套"))
+					{
+						UIInstance.GetInstance(typeof(salaryui.evaluation.EvaluationItemMainForm)).Show();
+					}
+					e.cancel = true;
+				}
+				else if((e.uRL).ToString().IndexOf("考核项目")>=0)
+				{
+					if(CanAccessModule("薪酬管理","考核项目"))
+					{
+						UIInstance.GetInstance(typeof(salaryui.performance.PEItemMainForm)).Show();
+					}
+					e.cancel = true;
+				}
+				else if((e.uRL).ToString().IndexOf("考核规则")>=0)
+				{
+					if(CanAccessModule("薪酬管理","考核规则"))
+					{
+						UIInstance.GetInstance(typeof(salaryui.performance.PERuleMainForm)).Show();
+					}
+					e.cancel = true;
+				}
 				else if((e.uRL).ToString().IndexOf("统计分析")>=0)
 				{
 					if(CanAccessModule("人事档案管理","统计分析"))

@@ -274,20 +274,12 @@ namespace salaryui.standard
 			// An unset or missing file leaves the sheet list empty and nothing else happens.
 			if( File.Exists( _excelFileName ) )
 			{
-				using(	OleDbConnection cnnExcel = new OleDbConnection( 
-							"Provider=Microsoft.Jet.OLEDB.4.0;Extended Properties=\"Excel 8.0\";Data Source=" + _excelFileName )
-					)
-				{
-					cnnExcel.Open();
-				
-					DataTable dt = cnnExcel.GetOleDbSchemaTable( OleDbSchemaGuid.Tables,null);
+				DataTable dt = DBAccessFactory.GetExcelAccess( _excelFileName ).QueryTables().Table;
 
-					foreach(DataRow Row in dt.Rows)
-					{						
-						// Column 2 of the OLE DB tables schema is TABLE_NAME, which for Excel is
-						// the sheet name as the provider reports it.
-						this.cboName.Items.Add( Row[2].ToString().Trim() );
-					}
+				foreach(DataRow Row in dt.Rows)
+				{						
+					// Column 2 of the tables list is TABLE_NAME, the sheet name followed by $.
+					this.cboName.Items.Add( Row[2].ToString().Trim() );
 				}
 			}
 

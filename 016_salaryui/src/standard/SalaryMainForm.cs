@@ -50,11 +50,11 @@ namespace salaryui.standard
 			lblMonth.Text = "月份：";
 			lblMonth.SetBounds(215, 10, 45, 21);
 			this.cmbMonth.SetBounds(262, 7, 90, 21);
-			this.pnlButtons.SetBounds(360, 3, 575, 30);
+			this.pnlButtons.SetBounds(360, 3, 735, 30);
 			this.panel1.Controls.AddRange(new Control[] { lblAccount, this.cmbAccount, lblMonth, this.cmbMonth, this.pnlButtons });
 			this.Controls.Add(this.dgMain);
 			this.Controls.Add(this.panel1);
-			this.ClientSize = new System.Drawing.Size(940, 560);
+			this.ClientSize = new System.Drawing.Size(1100, 560);
 			this.Text = "人员薪酬管理";
 			this.Load += new EventHandler(this.Form_Load);
 			this.ResumeLayout(false);
@@ -77,6 +77,8 @@ namespace salaryui.standard
 			AddButton("保存", new EventHandler(this.btnSave_Click));
 			AddButton("结算", new EventHandler(this.btnSettle_Click));
 			AddButton("删除", new EventHandler(this.btnDelete_Click));
+			AddButton("批量修改", new EventHandler(this.btnUpdate_Click));
+			AddButton("导入帐号", new EventHandler(this.btnBankImport_Click));
 			AddButton("关闭", new EventHandler(this.btnClose_Click));
 		}
 
@@ -319,6 +321,31 @@ namespace salaryui.standard
 				InitMonths();
 				InitDataGrid();
 			}
+		}
+
+		/// <summary>
+		/// 批量修改本帐套本月的工资，保存后重新计算
+		/// </summary>
+		private void btnUpdate_Click(object sender, EventArgs e)
+		{
+			SalaryUpdateForm form = new SalaryUpdateForm();
+			form.Condition = Condition;
+			if (form.ShowDialog(this) == DialogResult.OK && Calculate())
+				InitDataGrid();
+		}
+
+		/// <summary>
+		/// 从选择的Excel文件导入员工银行帐号
+		/// </summary>
+		private void btnBankImport_Click(object sender, EventArgs e)
+		{
+			OpenFileDialog dialog = new OpenFileDialog();
+			dialog.Filter = "Excel文件(*.xls)|*.xls";
+			if (dialog.ShowDialog(this) != DialogResult.OK)
+				return;
+			BankAccountImportForm form = new BankAccountImportForm();
+			form.FileName = dialog.FileName;
+			form.ShowDialog(this);
 		}
 
 		private void btnClose_Click(object sender, EventArgs e)

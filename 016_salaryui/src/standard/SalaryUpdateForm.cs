@@ -234,9 +234,9 @@ namespace salaryui.standard
 
         private void InitDataGrid()
         {
-            // Rows come from the departments ticked in the tree, not from Condition;
+            // Rows come from the departments ticked in the tree, within Condition when the caller set it;
             // RetrieveStructure rebuilds the columns for the new view.
-            DataView dv = _salarybi.GetAllSalary(treeDept.QueryString);
+            DataView dv = _salarybi.GetAllSalary((_condition == null ? "" : _condition + " and ") + treeDept.QueryString);
             dgMain.DataSource = dv;
             dgMain.RetrieveStructure();
         }

@@ -29,11 +29,19 @@ namespace salary.business.bo
 		}
 
 		/// <summary>
-		/// 部门条件所含部门的全部新开工资，带员工工号和姓名
+		/// 部门条件所含部门的全部新开工资，带员工工号和姓名；输入项的列在 ExtendedProperties 中记下其帐套，批量修改时只能改这些列
 		/// </summary>
 		public DataView GetAllSalary(string strDeptCondition)
 		{
-			return QueryView("SELECT * FROM v_salary", strDeptCondition, "salarydate,employeeno");
+			DataView dv = QueryView("SELECT * FROM v_salary", strDeptCondition, "salarydate,employeeno");
+			DataView items = QueryView("SELECT accountid, oid FROM t_salaryitem WHERE itemtype=@itemtype", null, null, Param("itemtype", "输入项"));
+			for (int i = 0; dv != null && items != null && i < items.Count; i++)
+			{
+				string name = "col" + int.Parse(items[i]["oid"].ToString()).ToString("00");
+				if (dv.Table.Columns.Contains(name))
+					dv.Table.Columns[name].ExtendedProperties[items[i]["accountid"].ToString()] = items[i]["accountid"];
+			}
+			return dv;
 		}
 
 		/// <summary>
