@@ -400,12 +400,8 @@ namespace Salary.Tests
 			using (System.IO.FileStream fs = System.IO.File.Create(file)) book.Write(fs);
 
 			salaryui.standard.BankAccountImportForm form = new salaryui.standard.BankAccountImportForm();
-			form.Show();
-			// the sheet list comes from Jet OLE DB, which Linux lacks: the sheet is picked as that list would offer it
 			form.FileName = file;
-			ComboBox sheets = (ComboBox)typeof(salaryui.standard.BankAccountImportForm).GetField("cboName", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
-			sheets.Items.Add("Sheet1$");
-			sheets.SelectedIndex = 0;
+			form.Show();
 			ComboBox workno = (ComboBox)typeof(salaryui.standard.BankAccountImportForm).GetField("cmbWorkno", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
 			workno.SelectedValue = "员工工号";
 			typeof(salaryui.standard.BankAccountImportForm).GetMethod("btnImport_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
@@ -444,8 +440,14 @@ namespace Salary.Tests
 			}
 		}
 
-		[Fact]
-		public void ShellMenuPageOpensSalaryManagement()
+		[Theory]
+		[InlineData("人员薪酬管理", typeof(salaryui.standard.SalaryMainForm))]
+		[InlineData("保险登记", typeof(salaryui.insurance.RegisterMainForm))]
+		[InlineData("投保记录", typeof(salaryui.insurance.EffectMainForm))]
+		[InlineData("考核帐套", typeof(salaryui.evaluation.EvaluationItemMainForm))]
+		[InlineData("考核项目", typeof(salaryui.performance.PEItemMainForm))]
+		[InlineData("考核规则", typeof(salaryui.performance.PERuleMainForm))]
+		public void ShellMenuPageOpensScreen(string link, Type screen)
 		{
 			HumanResource.SalaryMainForm shell = new HumanResource.SalaryMainForm(false);
 			shell.Show();
@@ -455,13 +457,84 @@ namespace Salary.Tests
 			string page = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(new Uri(typeof(HumanResource.SalaryMainForm).Assembly.CodeBase).LocalPath), "ui/kaoqingongzi.htm");
 			object url = page, none = null;
 			wage.Navigate2(ref url, ref none, ref none, ref none, ref none);
-			Assert.Contains("href=\"人员薪酬管理\"", wage.Document.ToString());
-			url = new Uri(new Uri(page), "人员薪酬管理").ToString();
+			Assert.Contains("href=\"" + link + "\"", wage.Document.ToString());
+			url = new Uri(new Uri(page), link).ToString();
 			wage.Navigate2(ref url, ref none, ref none, ref none, ref none);
-			Form opened = HumanResource.UIInstance.GetInstance(typeof(salaryui.standard.SalaryMainForm));
+			Form opened = HumanResource.UIInstance.GetInstance(screen);
 			Assert.True(opened.Visible);
 			opened.Close();
 			shell.Dispose();
+		}
+
+		/// <summary>批量修改 and 导入帐号 of 人员薪酬管理 open their dialogs on the month and the file chosen.</summary>
+		[Fact]
+		public void SalaryManagementOpensBulkUpdateAndBankImport()
+		{
+			string id = Account("批量帐套");
+			Item(id, "基本工资", "输入项", "", 0);
+			Item(id, "应发", "计算项", "col00*2", 1);
+			Assert.True(F.GetEmployeeAccountBI().SetEmployeeAccount(new string[] { Emp }, id));
+			salaryui.standard.SalaryMainForm form = new salaryui.standard.SalaryMainForm();
+			form.Show();
+			Application.DoEvents();
+			form.AccountID = id;
+			foreach (string month in new string[] { "2026-09", "2026-10" })
+			{
+				form.SalaryMonth = month;
+				form.NewSalary();
+			}
+			string file = System.IO.Path.GetTempFileName() + ".xls";
+			NPOI.HSSF.UserModel.HSSFWorkbook book = new NPOI.HSSF.UserModel.HSSFWorkbook();
+			book.CreateSheet("银行").CreateRow(0).CreateCell(0).SetCellValue("员工工号");
+			using (System.IO.FileStream fs = System.IO.File.Create(file)) book.Write(fs);
+
+			// the modal dialogs are worked as the user would: the month's rows edited and saved, the file chosen
+			System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+			int rows = -1;
+			bool inputOnly = false;
+			string sheet = null;
+			Timer timer = new Timer();
+			timer.Interval = 200;
+			timer.Tick += delegate
+			{
+				foreach (Form open in new System.Collections.ArrayList(Application.OpenForms))
+				{
+					if (!open.Visible || !open.Modal)
+						continue;
+					if (open is salaryui.standard.SalaryUpdateForm)
+					{
+						((TreeView)typeof(salaryui.standard.SalaryUpdateForm).GetField("treeDept", flags).GetValue(open)).Nodes[0].Checked = true;
+						DataView dv = (DataView)((Janus.Windows.GridEX.GridEX)typeof(salaryui.standard.SalaryUpdateForm).GetField("dgMain", flags).GetValue(open)).DataSource;
+						rows = dv.Count;
+						inputOnly = dv.Table.Columns["col00"].ExtendedProperties.ContainsKey(id) && !dv.Table.Columns["col01"].ExtendedProperties.ContainsKey(id);
+						dv[0]["col00"] = 1800;
+						typeof(salaryui.standard.SalaryUpdateForm).GetMethod("btnOK_Click", flags).Invoke(open, new object[] { null, EventArgs.Empty });
+					}
+					else if (open is salaryui.standard.BankAccountImportForm)
+					{
+						sheet = ((ComboBox)typeof(salaryui.standard.BankAccountImportForm).GetField("cboName", flags).GetValue(open)).Text;
+						open.Close();
+					}
+					else if (open.GetType().Name == "DialogForm")	// Mono's file dialog
+					{
+						object dialog = open.GetType().GetField("owner", flags).GetValue(open);
+						((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = file;
+						((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
+					}
+				}
+			};
+			timer.Start();
+			foreach (Control button in ((Control)typeof(salaryui.standard.SalaryMainForm).GetField("pnlButtons", flags).GetValue(form)).Controls)
+			{
+				if (button.Text == "批量修改" || button.Text == "导入帐号")
+					((Button)button).PerformClick();
+			}
+			timer.Stop();
+			form.Close();
+			Assert.Equal(1, rows);
+			Assert.True(inputOnly);
+			Assert.Equal(3600m, Convert.ToDecimal(F.GetSalaryBI().GetAllSalary("accountid=" + id + " and salarydate='2026-10'")[0]["col01"]));
+			Assert.Equal("银行$", sheet);
 		}
 	}
 }
