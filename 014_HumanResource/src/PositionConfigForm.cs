@@ -123,8 +123,11 @@ namespace HumanResource
 				return;
 			}
 			_positionid = drv["typeid"].ToString();
-			DataView leveldv = humanresource.business.ABusinessFactory.BusinessFactory.CreatePositionLevelBI().QueryByCondition("positionlevelname='" + drv["attr1"].ToString().Replace("'", "''") + "'");
-			_positionlevelid = (leveldv != null && leveldv.Count > 0) ? leveldv[0]["positionlevelid"].ToString() : null;
+			IDataParameter param = rennenex.db.DBAccessFactory.GetDBAccess().CreateParameter(0);
+			param.ParameterName = "@positionlevelname";
+			param.Value = drv["attr1"].ToString();
+			object[] level = rennenex.db.DBAccessFactory.GetDBAccess().QueryOneRecord("SELECT positionlevelid FROM t_positionlevel WHERE positionlevelname=@positionlevelname", new IDataParameter[] { param });
+			_positionlevelid = level != null ? level[0].ToString() : null;
 			this.DialogResult = DialogResult.OK;
 			this.Close();
 		}

@@ -133,7 +133,18 @@ namespace HumanResource
 		{
 			if (this.lstRole.SelectedValue == null) return;
 			string roleid = this.lstRole.SelectedValue.ToString();
-			_rolemodulebi.DeleteByCondition("roleid='" + roleid.Replace("'", "''") + "'");
+			IDataParameter param = DBAccessFactory.GetDBAccess().CreateParameter(0);
+			param.ParameterName = "@roleid";
+			param.Value = roleid;
+			try
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery("DELETE FROM u_rolemodule WHERE roleid=@roleid", new IDataParameter[] { param });
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message, "保存失败", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				return;
+			}
 			SaveChecked(this.tvModule.Nodes, roleid);
 			MessageBox.Show("保存成功!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 		}

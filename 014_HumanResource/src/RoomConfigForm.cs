@@ -3,6 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using humanresource.business.bi;
+using rennenex.db;
 
 namespace HumanResource
 {
@@ -78,7 +79,10 @@ namespace HumanResource
 
 		private void LoadRooms()
 		{
-			_roomdv = _roombi.QueryByCondition("dormitoryid='" + _dormitoryid.Replace("'", "''") + "'");
+			IDataParameter param = DBAccessFactory.GetDBAccess().CreateParameter(0);
+			param.ParameterName = "@dormitoryid";
+			param.Value = _dormitoryid;
+			_roomdv = DBAccessFactory.GetDBAccess().QueryDataView("SELECT roomid,dormitoryid,roomno,status,bednumber,honor,equipment,description,deptid,WATERFEESallowance,ELECPRICESallowance FROM t_room WHERE dormitoryid=@dormitoryid", new IDataParameter[] { param }, "t_room");
 			if (_roomdv == null) return;
 			_roomdv.Table.Columns["dormitoryid"].DefaultValue = _dormitoryid;
 			this.dgRooms.DataSource = _roomdv;

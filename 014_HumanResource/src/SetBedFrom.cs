@@ -3,6 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using humanresource.business.bi;
+using rennenex.db;
 
 namespace HumanResource
 {
@@ -88,7 +89,10 @@ namespace HumanResource
 
 		private void LoadBeds()
 		{
-			_beddv = _lodgingbi.QueryByCondition("roomid='" + _roomid.Replace("'", "''") + "'");
+			IDataParameter param = DBAccessFactory.GetDBAccess().CreateParameter(0);
+			param.ParameterName = "@roomid";
+			param.Value = _roomid;
+			_beddv = DBAccessFactory.GetDBAccess().QueryDataView("SELECT bedid,deptname AS 部门名称,dormitoryname,dormitoryaddress,telephone,roomid,roomno,bedno,bedstatus,startdate,employeeid,employeeno,employeename,description FROM v_lodging WHERE roomid=@roomid", new IDataParameter[] { param }, "v_lodging");
 			if (_beddv == null) return;
 			_beddv.Sort = "bedno";
 			this.dgBeds.DataSource = _beddv;

@@ -105,12 +105,20 @@ namespace salaryui.account
 			}
 			// 帐套适用的部门，已有帐套勾选其现有部门
 			_depts = DBAccessFactory.GetDBAccess().QueryDataView("SELECT deptid, deptname FROM u_department ORDER BY ordernumber, deptid", "u_department");
-			DataView selected = salary.business.ABOFactory.BOFactory.GetAccount_DeptBI().QueryByCondition("accountid='" + (_id == null ? "" : _id.Replace("'", "''")) + "'");
+			DataView selected = DBAccessFactory.GetDBAccess().QueryDataView("SELECT deptid FROM t_account_dept WHERE accountid=@accountid", new IDataParameter[] { AccountParam() }, "t_account_dept");
 			for (int i = 0; i < _depts.Count; i++)
 			{
 				bool check = selected != null && selected.Table.Select("deptid='" + _depts[i]["deptid"].ToString().Replace("'", "''") + "'").Length > 0;
 				this.lstDept.Items.Add(_depts[i]["deptname"].ToString(), check);
 			}
+		}
+
+		private IDataParameter AccountParam()
+		{
+			IDataParameter param = DBAccessFactory.GetDBAccess().CreateParameter(0);
+			param.ParameterName = "@accountid";
+			param.Value = _id == null ? "" : _id;
+			return param;
 		}
 
 		/// <summary>
@@ -119,7 +127,7 @@ namespace salaryui.account
 		private void SaveDepts()
 		{
 			Account_deptBI deptbi = salary.business.ABOFactory.BOFactory.GetAccount_DeptBI();
-			deptbi.DeleteByCondition("accountid='" + _id.Replace("'", "''") + "'");
+			DBAccessFactory.GetDBAccess().ExecNonQuery("DELETE FROM t_account_dept WHERE accountid=@accountid", new IDataParameter[] { AccountParam() });
 			foreach (int index in this.lstDept.CheckedIndices)
 			{
 				deptbi.IDValue = null;

@@ -128,7 +128,7 @@ namespace salaryui.account
 			{
 				_bi.IDValue = null;
 				_bi.ACCOUNTID = _accountid;
-				_bi.OID = _bi.GetCountByCondition("accountid='" + _accountid.Replace("'", "''") + "'").ToString();
+				_bi.OID = _bi.QueryByAccountID(_accountid).Count.ToString();
 			}
 			_bi.ITEMNAME = this.txtITEMNAME.Text.Trim();
 			_bi.ITEMTYPE = this.cmbITEMTYPE.Text.Trim();

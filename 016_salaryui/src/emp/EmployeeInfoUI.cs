@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using humanresource.business.bi;
+using rennenex.db;
 
 namespace salaryui.emp
 {
@@ -65,16 +66,26 @@ namespace salaryui.emp
 		public void InitDataGrid()
 		{
 			string condition = humanresource.business.ABusinessFactory.BusinessFactory.CreatePrivilegeBI().GetDeptConditionByUserID(rennenex.util.system.AppGlobalParams.loginBI.Userid);
-			string search = this.txtSearch.Text.Trim().Replace("'", "''");
+			string search = this.txtSearch.Text.Trim();
+			DataView found = null;
 			if (search.Length > 0)
 			{
-				string like = "(employeeno like '%" + search + "%' or employeename like '%" + search + "%')";
-				condition = (condition == null || condition.Length == 0) ? like : condition + " and " + like;
+				IDataParameter param = DBAccessFactory.GetDBAccess().CreateParameter(0);
+				param.ParameterName = "@search";
+				param.Value = "%" + search + "%";
+				found = DBAccessFactory.GetDBAccess().QueryDataView("SELECT employeeid FROM t_employee WHERE employeeno LIKE @search OR employeename LIKE @search", new IDataParameter[] { param }, "t_employee");
+				found.Sort = "employeeid";
 			}
 			DataView dv = _employeebi.QueryBYState(IsIncumbency, condition);
 			this.dgMain.DataSource = dv;
 			if (dv == null)
 				return;
+			// 只留下工号或姓名含查询文字的员工
+			for (int i = dv.Count - 1; found != null && i >= 0; i--)
+			{
+				if (found.Find(dv[i]["employeeid"]) < 0)
+					dv.Table.Rows.Remove(dv[i].Row);
+			}
 			foreach (DataColumn column in dv.Table.Columns)
 			{
 				if (this.dgMain.Columns[column.ColumnName] != null)

@@ -99,6 +99,14 @@ namespace salaryui.performance
 			return row.DataView.Table.Columns[column] == null ? "" : row[column].ToString().Trim();
 		}
 
+		private static IDataParameter Param(string name, string value)
+		{
+			IDataParameter param = DBAccessFactory.GetDBAccess().CreateParameter(0);
+			param.ParameterName = name;
+			param.Value = value;
+			return param;
+		}
+
 		private void btnOK_Click(object sender, EventArgs e)
 		{
 			if (this.txtFile.Text.Trim().Length == 0)
@@ -111,14 +119,12 @@ namespace salaryui.performance
 				DataView sheet = ReadSheet();
 				PESubItemBI subitembi = salary.business.ABOFactory.BOFactory.GetPESubItemBI();
 				subitembi.FireBusinessError += new rennenex.business.BusinessErrorEventHandler(bi_FireBusinessError);
-				PEItemBI itembi = salary.business.ABOFactory.BOFactory.GetPEItemBI();
-				PELevelBI levelbi = salary.business.ABOFactory.BOFactory.GetPELevelBI();
 				for (int i = 0; i < sheet.Count; i++)
 				{
-					DataView items = itembi.QueryByCondition("itemcode='" + Cell(sheet[i], "项目代码").Replace("'", "''") + "'");
+					DataView items = DBAccessFactory.GetDBAccess().QueryDataView("SELECT peitemid FROM t_peitem WHERE itemcode=@itemcode", new IDataParameter[] { Param("@itemcode", Cell(sheet[i], "项目代码")) }, "t_peitem");
 					if (items == null || items.Count == 0)
 						continue;
-					DataView levels = levelbi.QueryByCondition("pelevelname='" + Cell(sheet[i], "级别名称").Replace("'", "''") + "'");
+					DataView levels = DBAccessFactory.GetDBAccess().QueryDataView("SELECT pelevelid FROM t_pelevel WHERE pelevelname=@pelevelname", new IDataParameter[] { Param("@pelevelname", Cell(sheet[i], "级别名称")) }, "t_pelevel");
 					subitembi.IDValue = null;
 					subitembi.PEITEMID = items[0]["peitemid"].ToString();
 					subitembi.PELEVELID = (levels != null && levels.Count > 0) ? levels[0]["pelevelid"].ToString() : "";

@@ -36,7 +36,7 @@ namespace salaryui.standard
 		{
 			try
 			{
-				return DBAccessFactory.GetDBAccess().QueryDataView("SELECT * FROM v_salaryhistory WHERE " + Condition + " and " + DeptCondition + " ORDER BY employeeno", "v_salaryhistory");
+				return DBAccessFactory.GetDBAccess().QueryDataView("SELECT * FROM v_salaryhistory WHERE " + Condition + " and " + DeptCondition + " ORDER BY employeeno", ConditionParams, "v_salaryhistory");
 			}
 			catch (Exception ex)
 			{

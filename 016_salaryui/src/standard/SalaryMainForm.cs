@@ -106,7 +106,15 @@ namespace salaryui.standard
 		/// </summary>
 		protected virtual DataView QuerySalary()
 		{
-			return _salarybi.GetAllSalary(Condition + " and " + DeptCondition);
+			try
+			{
+				return DBAccessFactory.GetDBAccess().QueryDataView("SELECT * FROM v_salary WHERE " + Condition + " and " + DeptCondition + " ORDER BY salarydate,employeeno", ConditionParams, "t_salary");
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message, "查询失败");
+			}
+			return null;
 		}
 
 		protected string DeptCondition
@@ -135,7 +143,23 @@ namespace salaryui.standard
 
 		protected string Condition
 		{
-			get { return "accountid='" + AccountID.Replace("'", "''") + "' and salarydate='" + SalaryMonth.Replace("'", "''") + "'"; }
+			get { return "accountid=@accountid and salarydate=@salarydate"; }
+		}
+
+		/// <summary>
+		/// Condition 的参数：帐套和月份
+		/// </summary>
+		protected IDataParameter[] ConditionParams
+		{
+			get { return new IDataParameter[] { Param("@accountid", AccountID), Param("@salarydate", SalaryMonth) }; }
+		}
+
+		private static IDataParameter Param(string name, string value)
+		{
+			IDataParameter param = DBAccessFactory.GetDBAccess().CreateParameter(0);
+			param.ParameterName = name;
+			param.Value = value;
+			return param;
 		}
 
 		private void Form_Load(object sender, EventArgs e)
@@ -218,12 +242,19 @@ namespace salaryui.standard
 		/// </summary>
 		public void NewSalary()
 		{
-			DataView employees = salary.business.ABOFactory.BOFactory.GetEmployeeAccountBI().QueryByCondition("accountid='" + AccountID.Replace("'", "''") + "' and " + DeptCondition);
-			for (int i = 0; employees != null && i < employees.Count; i++)
+			DataView employees;
+			try
+			{
+				employees = DBAccessFactory.GetDBAccess().QueryDataView("SELECT employeeid,deptid FROM v_employeeaccount WHERE accountid=@accountid and " + DeptCondition + " and employeeid NOT IN (SELECT employeeid FROM t_salary WHERE " + Condition + " and employeeid IS NOT NULL) ORDER BY employeeno", ConditionParams, "v_employeeaccount");
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message, "新开工资失败");
+				return;
+			}
+			for (int i = 0; i < employees.Count; i++)
 			{
 				string employeeid = employees[i]["employeeid"].ToString();
-				if (_salarybi.GetCountByCondition(Condition + " and employeeid='" + employeeid.Replace("'", "''") + "'") > 0)
-					continue;
 				_salarybi.IDValue = null;
 				_salarybi.EMPLOYEEID = employeeid;
 				_salarybi.ACCOUNTID = AccountID;
@@ -248,7 +279,7 @@ namespace salaryui.standard
 					if (items[i]["itemtype"].ToString() != "计算项" || items[i]["dbformular"].ToString().Trim().Length == 0)
 						continue;
 					string name = "col" + int.Parse(items[i]["oid"].ToString()).ToString("00");
-					DBAccessFactory.GetDBAccess().ExecNonQuery("UPDATE t_salary SET " + name + "=(" + items[i]["dbformular"] + ") WHERE " + Condition);
+					DBAccessFactory.GetDBAccess().ExecNonQuery("UPDATE t_salary SET " + name + "=(" + items[i]["dbformular"] + ") WHERE " + Condition, ConditionParams);
 				}
 				return true;
 			}
@@ -267,8 +298,8 @@ namespace salaryui.standard
 			try
 			{
 				DBAccessFactory.GetDBAccess().BeginTransaction();
-				DBAccessFactory.GetDBAccess().ExecNonQuery("INSERT INTO t_salaryhistory SELECT * FROM t_salary WHERE " + Condition);
-				DBAccessFactory.GetDBAccess().ExecNonQuery("DELETE FROM t_salary WHERE " + Condition);
+				DBAccessFactory.GetDBAccess().ExecNonQuery("INSERT INTO t_salaryhistory SELECT * FROM t_salary WHERE " + Condition, ConditionParams);
+				DBAccessFactory.GetDBAccess().ExecNonQuery("DELETE FROM t_salary WHERE " + Condition, ConditionParams);
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				return true;
 			}
@@ -276,6 +307,23 @@ namespace salaryui.standard
 			{
 				DBAccessFactory.GetDBAccess().EndTransaction(false);
 				MessageBox.Show(ex.Message, "结算失败");
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// 删除本月工资
+		/// </summary>
+		private bool DeleteSalary()
+		{
+			try
+			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery("DELETE FROM t_salary WHERE " + Condition, ConditionParams);
+				return true;
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message, "删除失败");
 			}
 			return false;
 		}
@@ -314,7 +362,7 @@ namespace salaryui.standard
 
 		private void btnDelete_Click(object sender, EventArgs e)
 		{
-			if (MessageBox.Show("是否删除本月的工资？", "删除", MessageBoxButtons.YesNo) == DialogResult.Yes && _salarybi.DeleteByCondition(Condition))
+			if (MessageBox.Show("是否删除本月的工资？", "删除", MessageBoxButtons.YesNo) == DialogResult.Yes && DeleteSalary())
 			{
 				InitMonths();
 				InitDataGrid();

@@ -11,6 +11,24 @@ namespace rennenex.business.bo
 	/// </summary>
 	public class ActivityBO : DefaultActivityBO, ActivityBI
 	{
+		private DataView QueryByCondition(string strWhere, IDataParameter param)
+		{
+			DataView rDv = null;
+			try
+			{
+				rDv = DBAccessFactory.GetDBAccess().QueryDataView("SELECT " + String.Join(",", Columns) + " FROM " + STRTABLE + " WHERE " + strWhere, new IDataParameter[]{param}, STRTABLE);
+				if (IsShowChineseColumnName)
+				{
+					SetChineseCaption(rDv);
+				}
+			}
+			catch (Exception ex)
+			{
+				ProcessException("检索数据集失败", ex.Message);
+			}
+			return rDv;
+		}
+
 		public bool RetrieveByName(string flowid, string activityname)
 		{
 			try
@@ -31,7 +49,7 @@ namespace rennenex.business.bo
 
 		public DataView QueryByFlowID(string flowid)
 		{
-			return QueryByCondition("flowid='" + rennenex.util.StringConvert.ToSqlString(flowid) + "'");
+			return QueryByCondition("flowid=@flowid", CreateParameter("@flowid", flowid));
 		}
 
 		/// <summary>

@@ -1,6 +1,8 @@
+using System;
 using System.Data;
 
 using rennenex.business.bi;
+using rennenex.db;
 
 namespace rennenex.business.bo
 {
@@ -14,9 +16,21 @@ namespace rennenex.business.bo
 		/// </summary>
 		public DataView GetCounties()
 		{
-			CountyBO countybo = new CountyBO();
-			countybo.IsShowChineseColumnName = IsShowChineseColumnName;
-			return countybo.QueryByCondition("countyid LIKE '" + rennenex.util.StringConvert.ToSqlString(CITYID) + "__'");
+			DataView rDv = null;
+			try
+			{
+				rDv = DBAccessFactory.GetDBAccess().QueryDataView("SELECT countyid,countyname FROM s_county WHERE countyid LIKE @cityid", new IDataParameter[]{CreateParameter("@cityid", CITYID + "__")}, "s_county");
+				if (IsShowChineseColumnName)
+				{
+					rDv.Table.Columns["countyid"].Caption = "县市编号";
+					rDv.Table.Columns["countyname"].Caption = "县市名称";
+				}
+			}
+			catch (Exception ex)
+			{
+				ProcessException("检索县市失败", ex.Message);
+			}
+			return rDv;
 		}
 	}
 }

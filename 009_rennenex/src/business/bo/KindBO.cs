@@ -11,12 +11,30 @@ namespace rennenex.business.bo
 	/// </summary>
 	public class KindBO : DefaultKindBO, KindBI
 	{
+		private DataView QueryByCondition(string strWhere, IDataParameter param)
+		{
+			DataView rDv = null;
+			try
+			{
+				rDv = DBAccessFactory.GetDBAccess().QueryDataView("SELECT " + String.Join(",", Columns) + " FROM " + STRTABLE + " WHERE " + strWhere, new IDataParameter[]{param}, STRTABLE);
+				if (IsShowChineseColumnName)
+				{
+					SetChineseCaption(rDv);
+				}
+			}
+			catch (Exception ex)
+			{
+				ProcessException("检索数据集失败", ex.Message);
+			}
+			return rDv;
+		}
+
 		/// <summary>
 		/// 本大类（KINDID）的下级大类。
 		/// </summary>
 		public DataView QuerySubKinds()
 		{
-			return QueryByCondition("parentkindid='" + rennenex.util.StringConvert.ToSqlString(KINDID) + "'");
+			return QueryByCondition("parentkindid=@kindid", CreateParameter("@kindid", KINDID));
 		}
 
 		/// <summary>

@@ -1,6 +1,8 @@
+using System;
 using System.Data;
 
 using rennenex.business.bi;
+using rennenex.db;
 
 namespace rennenex.business.bo
 {
@@ -14,9 +16,15 @@ namespace rennenex.business.bo
 		/// </summary>
 		public DataView GetCities()
 		{
-			CityBO citybo = new CityBO();
-			citybo.IsShowChineseColumnName = IsShowChineseColumnName;
-			return citybo.QueryByCondition("cityid LIKE '" + rennenex.util.StringConvert.ToSqlString(PROVINCEID) + "__'");
+			try
+			{
+				return DBAccessFactory.GetDBAccess().QueryDataView("SELECT cityid,cityname FROM s_city WHERE cityid LIKE @provinceid", new IDataParameter[]{CreateParameter("@provinceid", PROVINCEID + "__")}, "s_city");
+			}
+			catch (Exception ex)
+			{
+				ProcessException("检索市失败", ex.Message);
+			}
+			return null;
 		}
 	}
 }

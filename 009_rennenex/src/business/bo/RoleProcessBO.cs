@@ -55,7 +55,16 @@ namespace rennenex.business.bo
 		/// </summary>
 		public bool IsSetPrivilege(string roleid)
 		{
-			return GetCountByCondition("roleid='" + rennenex.util.StringConvert.ToSqlString(roleid) + "'") > 0;
+			try
+			{
+				object[] rObj = DBAccessFactory.GetDBAccess().QueryOneRecord("SELECT COUNT(*) FROM u_roleprocess WHERE roleid=@roleid", new IDataParameter[]{CreateParameter("@roleid", roleid)});
+				return Convert.ToInt32(rObj[0]) > 0;
+			}
+			catch (Exception ex)
+			{
+				ProcessException("根据条件查询记录数失败", ex.Message);
+			}
+			return false;
 		}
 	}
 }

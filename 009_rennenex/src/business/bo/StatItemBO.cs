@@ -13,9 +13,27 @@ namespace rennenex.business.bo
 	/// </summary>
 	public class StatItemBO : DefaultStatItemBO, StatItemBI
 	{
+		private DataView QueryByCondition(string strWhere, IDataParameter param)
+		{
+			DataView rDv = null;
+			try
+			{
+				rDv = DBAccessFactory.GetDBAccess().QueryDataView("SELECT " + String.Join(",", Columns) + " FROM " + STRTABLE + " WHERE " + strWhere, new IDataParameter[]{param}, STRTABLE);
+				if (IsShowChineseColumnName)
+				{
+					SetChineseCaption(rDv);
+				}
+			}
+			catch (Exception ex)
+			{
+				ProcessException("检索数据集失败", ex.Message);
+			}
+			return rDv;
+		}
+
 		public DataView QueryByStatName(string strStatname)
 		{
-			return QueryByCondition("statname='" + rennenex.util.StringConvert.ToSqlString(strStatname) + "'");
+			return QueryByCondition("statname=@statname", CreateParameter("@statname", strStatname));
 		}
 
 		private static string Aggregate(string function, string funcol)

@@ -11,12 +11,30 @@ namespace rennenex.business.bo
 	/// </summary>
 	public class TypeBO : DefaultTypeBO, TypeBI
 	{
+		private DataView QueryByCondition(string strWhere, IDataParameter param)
+		{
+			DataView rDv = null;
+			try
+			{
+				rDv = DBAccessFactory.GetDBAccess().QueryDataView("SELECT " + String.Join(",", Columns) + " FROM " + STRTABLE + " WHERE " + strWhere, new IDataParameter[]{param}, STRTABLE);
+				if (IsShowChineseColumnName)
+				{
+					SetChineseCaption(rDv);
+				}
+			}
+			catch (Exception ex)
+			{
+				ProcessException("检索数据集失败", ex.Message);
+			}
+			return rDv;
+		}
+
 		/// <summary>
 		/// 本大类（KINDID）中没有上级类型的类型。
 		/// </summary>
 		public DataView QueryParentTypes()
 		{
-			return QueryByCondition("kindid='" + rennenex.util.StringConvert.ToSqlString(KINDID) + "' AND (parenttypeid IS NULL OR parenttypeid='' OR parenttypeid='0' OR parenttypeid='-1')");
+			return QueryByCondition("kindid=@kindid AND (parenttypeid IS NULL OR parenttypeid='' OR parenttypeid='0' OR parenttypeid='-1')", CreateParameter("@kindid", KINDID));
 		}
 
 		/// <summary>
@@ -43,7 +61,7 @@ namespace rennenex.business.bo
 
 		public DataView QueryByKindID(string strKindID)
 		{
-			return QueryByCondition("kindid='" + rennenex.util.StringConvert.ToSqlString(strKindID) + "'");
+			return QueryByCondition("kindid=@kindid", CreateParameter("@kindid", strKindID));
 		}
 
 		/// <summary>
@@ -51,7 +69,7 @@ namespace rennenex.business.bo
 		/// </summary>
 		public DataView QuerySubTypes()
 		{
-			return QueryByCondition("parenttypeid='" + rennenex.util.StringConvert.ToSqlString(TYPEID) + "'");
+			return QueryByCondition("parenttypeid=@typeid", CreateParameter("@typeid", TYPEID));
 		}
 
 		/// <summary>
