@@ -99,6 +99,8 @@ namespace Framework.Tests
 				Assert.Equal("甲", dv[0]["typename"]);
 				Assert.Equal(int.Parse(type.TYPEID), dv[0]["typeid"]);
 				Assert.Equal("小类名称", dv.Table.Columns["typename"].Caption);
+				Assert.Equal("甲", type.QueryParentTypes()[0]["typename"]);
+				Assert.Equal(1, kind.QueryTypes().Count);
 			}
 			finally
 			{

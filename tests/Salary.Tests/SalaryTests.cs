@@ -187,6 +187,24 @@ namespace Salary.Tests
 		}
 
 		[Fact]
+		public void ItemEditFormAddsTheItemAfterTheLast()
+		{
+			string id = Account("项目帐套");
+			Item(id, "基本工资", "输入项", "", 0);
+			salaryui.account.ItemEditForm form = new salaryui.account.ItemEditForm();
+			form.AccountID = id;
+			form.Show();
+			System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+			((TextBox)typeof(salaryui.account.ItemEditForm).GetField("txtITEMNAME", flags).GetValue(form)).Text = "应发";
+			((TextBox)typeof(salaryui.account.ItemEditForm).GetField("txtDISPLAYFORMULAR", flags).GetValue(form)).Text = "[基本工资]*2";
+			typeof(salaryui.account.ItemEditForm).GetMethod("btnOK_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
+			form.Dispose();
+			DataView items = F.GetSalaryItemBI().QueryByAccountID(id);
+			Assert.Equal("1", items[1]["oid"].ToString());
+			Assert.Equal("col00*2", items[1]["dbformular"].ToString());
+		}
+
+		[Fact]
 		public void EmployeeAccountAssignment()
 		{
 			string a = Account("分配帐套"), b = Account("替换帐套");
@@ -335,6 +353,38 @@ namespace Salary.Tests
 		}
 
 		[Fact]
+		public void PESubItemImportFromXls()
+		{
+			PEItemBI item = F.GetPEItemBI();
+			item.ITEMCODE = "P'" + DateTime.Now.Ticks % 100000; item.ITEMNAME = "导入项目"; item.ITEMCLASS = salary.util.PEItemType.Types[0];
+			Assert.True(item.Insert());
+			Made("t_peitem", "peitemid", item.IDValue);
+			PELevelBI level = F.GetPELevelBI();
+			level.PELEVELNAME = "甲'" + DateTime.Now.Ticks % 100000; level.PELEVELVALUE = "1";
+			Assert.True(level.Insert());
+			Made("t_pelevel", "pelevelid", level.IDValue);
+			string file = System.IO.Path.GetTempFileName() + ".xls";
+			NPOI.HSSF.UserModel.HSSFWorkbook book = new NPOI.HSSF.UserModel.HSSFWorkbook();
+			NPOI.SS.UserModel.ISheet sheet = book.CreateSheet("Sheet1");
+			string[] head = { "项目代码", "子项名称", "级别名称", "权重" }, row = { item.ITEMCODE, "优秀", level.PELEVELNAME, "0.5" };
+			for (int r = 0; r < 2; r++)
+			{
+				NPOI.SS.UserModel.IRow line = sheet.CreateRow(r);
+				for (int c = 0; c < head.Length; c++) line.CreateCell(c).SetCellValue((r == 0 ? head : row)[c]);
+			}
+			using (System.IO.FileStream fs = System.IO.File.Create(file)) book.Write(fs);
+
+			salaryui.performance.PESubItemImportForm form = new salaryui.performance.PESubItemImportForm();
+			form.Show();
+			form.FileName = file;
+			typeof(salaryui.performance.PESubItemImportForm).GetMethod("btnOK_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+			form.Dispose();
+			DataView subs = F.GetPESubItemBI().QueryByPEItemID(item.IDValue);
+			Made("t_pesubitem", "pesubitemid", subs[0]["pesubitemid"].ToString());
+			Assert.Equal(level.IDValue, subs[0]["pelevelid"].ToString());
+		}
+
+		[Fact]
 		public void PiecepayCardsAndDetailTotals()
 		{
 			PiecepayCardBI card = F.GetPiecepayCardBI();
@@ -412,6 +462,29 @@ namespace Salary.Tests
 			form.Dispose();
 			object[] account = rennenex.db.DBAccessFactory.GetDBAccess().QueryOneRecord("SELECT accountno, bankname FROM t_bankaccount WHERE employeeid='" + Emp + "'");
 			Assert.Equal("6222000011112222", account[0].ToString());
+		}
+
+		/// <summary>人员信息 and 离职档案 together list each employee once; the search box keeps those whose number or name holds its text.</summary>
+		[Fact]
+		public void EmployeeSearch()
+		{
+			humanresource.business.bi.EmployeeBI emp = humanresource.business.ABusinessFactory.BusinessFactory.EmployeeBI;
+			emp.IDValue = Emp;
+			Assert.True(emp.Retrieve());
+			foreach (string search in new string[] { emp.EMPLOYEENO, "无此人'" })
+			{
+				int shown = 0;
+				foreach (salaryui.emp.EmployeeInfoUI form in new salaryui.emp.EmployeeInfoUI[] { new salaryui.emp.EmployeeInfoUI(), new salaryui.emp.DimissionEmployeeMainUI() })
+				{
+					form.Show();
+					System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+					((TextBox)typeof(salaryui.emp.EmployeeInfoUI).GetField("txtSearch", flags).GetValue(form)).Text = search;
+					form.InitDataGrid();
+					shown += ((DataView)((DataGridView)typeof(salaryui.emp.EmployeeInfoUI).GetField("dgMain", flags).GetValue(form)).DataSource).Count;
+					form.Close();
+				}
+				Assert.Equal(search == emp.EMPLOYEENO ? 1 : 0, shown);
+			}
 		}
 
 		[Theory]
