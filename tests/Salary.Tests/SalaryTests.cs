@@ -637,7 +637,8 @@ namespace Salary.Tests
 						continue;
 					if (open is salaryui.standard.SalaryUpdateForm)
 					{
-						((TreeView)typeof(salaryui.standard.SalaryUpdateForm).GetField("treeDept", flags).GetValue(open)).Nodes[0].Checked = true;
+						foreach (TreeNode node in ((TreeView)typeof(salaryui.standard.SalaryUpdateForm).GetField("treeDept", flags).GetValue(open)).Nodes)
+							node.Checked = node.Text == "本公司";
 						DataView dv = (DataView)((Janus.Windows.GridEX.GridEX)typeof(salaryui.standard.SalaryUpdateForm).GetField("dgMain", flags).GetValue(open)).DataSource;
 						rows = dv.Count;
 						inputOnly = dv.Table.Columns["col00"].ExtendedProperties.ContainsKey(id) && !dv.Table.Columns["col01"].ExtendedProperties.ContainsKey(id);
