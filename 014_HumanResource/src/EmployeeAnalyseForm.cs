@@ -524,25 +524,7 @@ namespace HumanResource
                         }
                     }
                     // The last run ends with the table: it is closed into its set here.
-                    if (childCount > 0)
-                    {
-                        Janus.Windows.GridEX.GridEXColumnSet colSetLast = dgMain.RootTable.ColumnSets.Add();
-                        colSetLast.Caption = parent;
-                        colSetLast.ColumnCount = childCount + 1;
-                        string colSetSumExpression = "";
-                        for (int j = 0; j < childCount; j++)
-                        {
-                            colSetSumExpression += "[" + dgMain.RootTable.Columns[cntTableColumns - j - 1].Key + "]+";
-                            colSetLast.Add(dgMain.RootTable.Columns[cntTableColumns - j - 1], 0, childCount - j, 1, 1);
-                        }
-                        DataColumn dcSetSum = dvResult.Table.Columns.Add(parent + "小计", typeof(int));
-                        dcSetSum.Expression = colSetSumExpression.Remove(colSetSumExpression.Length - 1, 1);
-                        Janus.Windows.GridEX.GridEXColumn gcSetSum = dgMain.RootTable.Columns.Add(parent + "小计");
-                        gcSetSum.DataMember = parent + "小计";
-                        gcSetSum.Caption = "小计";
-                        gcSetSum.AggregateFunction = Janus.Windows.GridEX.AggregateFunction.Sum;
-                        colSetLast.Add(dgMain.RootTable.Columns[parent + "小计"], 0, 0, 1, 1);
-                    }
+                    CloseLastColumnSet(dvResult.Table, parent, childCount, cntTableColumns);
                 }
                 else
                 {
@@ -596,6 +578,31 @@ namespace HumanResource
         /// Appends the columns of a new result to the table already shown. If the grid is empty it
         /// runs a normal query instead.
         /// </summary>
+        /// <summary>
+        /// 把表末最后一组"a-b"列并成一个列组，加上其小计列
+        /// </summary>
+        private void CloseLastColumnSet(DataTable table, string parent, int childCount, int cntTableColumns)
+        {
+            if (childCount == 0)
+                return;
+            Janus.Windows.GridEX.GridEXColumnSet colSetLast = dgMain.RootTable.ColumnSets.Add();
+            colSetLast.Caption = parent;
+            colSetLast.ColumnCount = childCount + 1;
+            string colSetSumExpression = "";
+            for (int j = 0; j < childCount; j++)
+            {
+                colSetSumExpression += "[" + dgMain.RootTable.Columns[cntTableColumns - j - 1].Key + "]+";
+                colSetLast.Add(dgMain.RootTable.Columns[cntTableColumns - j - 1], 0, childCount - j, 1, 1);
+            }
+            DataColumn dcSetSum = table.Columns.Add(parent + "小计", typeof(int));
+            dcSetSum.Expression = colSetSumExpression.Remove(colSetSumExpression.Length - 1, 1);
+            Janus.Windows.GridEX.GridEXColumn gcSetSum = dgMain.RootTable.Columns.Add(parent + "小计");
+            gcSetSum.DataMember = parent + "小计";
+            gcSetSum.Caption = "小计";
+            gcSetSum.AggregateFunction = Janus.Windows.GridEX.AggregateFunction.Sum;
+            colSetLast.Add(dgMain.RootTable.Columns[parent + "小计"], 0, 0, 1, 1);
+        }
+
         private void btnLinkQuery_Click(object sender, System.EventArgs e)
         {
             if (dgMain.DataSource == null || dgMain.RowCount == 0)
@@ -733,25 +740,7 @@ namespace HumanResource
                         }
                     }
                     // The last run ends with the table: it is closed into its set here.
-                    if (childCount > 0)
-                    {
-                        Janus.Windows.GridEX.GridEXColumnSet colSetLast = dgMain.RootTable.ColumnSets.Add();
-                        colSetLast.Caption = parent;
-                        colSetLast.ColumnCount = childCount + 1;
-                        string colSetSumExpression = "";
-                        for (int j = 0; j < childCount; j++)
-                        {
-                            colSetSumExpression += "[" + dgMain.RootTable.Columns[cntTableColumns - j - 1].Key + "]+";
-                            colSetLast.Add(dgMain.RootTable.Columns[cntTableColumns - j - 1], 0, childCount - j, 1, 1);
-                        }
-                        DataColumn dcSetSum = dv.Table.Columns.Add(parent + "小计", typeof(int));
-                        dcSetSum.Expression = colSetSumExpression.Remove(colSetSumExpression.Length - 1, 1);
-                        Janus.Windows.GridEX.GridEXColumn gcSetSum = dgMain.RootTable.Columns.Add(parent + "小计");
-                        gcSetSum.DataMember = parent + "小计";
-                        gcSetSum.Caption = "小计";
-                        gcSetSum.AggregateFunction = Janus.Windows.GridEX.AggregateFunction.Sum;
-                        colSetLast.Add(dgMain.RootTable.Columns[parent + "小计"], 0, 0, 1, 1);
-                    }
+                    CloseLastColumnSet(dv.Table, parent, childCount, cntTableColumns);
                 }
                 dgMain.ReAutoSize();
             }
