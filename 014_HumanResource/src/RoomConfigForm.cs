@@ -125,6 +125,8 @@ namespace HumanResource
 					if (drv[col].ToString().Trim().Length == 0) drv[col] = 0;
 				}
 			}
+			// 解除绑定会清空列，Mono 仍按原来的首列重画：解绑到重新载入期间不显示表格
+			this.dgRooms.Visible = false;
 			this.dgRooms.DataSource = null;
 			if (_roombi.UpdateRows(_roomdv))
 			{
@@ -132,6 +134,7 @@ namespace HumanResource
 				this.DialogResult = DialogResult.OK;
 			}
 			LoadRooms();
+			this.dgRooms.Visible = true;
 		}
 
 		private void roombi_FireBusinessError(object sender, rennenex.business.BusinessErrorEventArgs e)

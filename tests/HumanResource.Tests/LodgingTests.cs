@@ -36,6 +36,33 @@ namespace HumanResource.Tests
 			return Screens.Scalar("select roomid from t_room where dormitoryid='" + dormitoryid + "'").ToString();
 		}
 
+		/// <summary>配置房间 → 保存 with a later cell current, as Tab leaves it: the unbound grid is not painted while the save's message box is up.</summary>
+		[Fact]
+		public void RoomConfigSavesWithALaterCellCurrent()
+		{
+			RoomConfigForm rooms = new RoomConfigForm() { DormitoryID = dormitoryid, DormitoryName = "宿舍" };
+			rooms.Show();
+			Screens.Handler(rooms, "btnAdd_Click");
+			DataGridView grid = Screens.Field<DataGridView>(rooms, "dgRooms");
+			grid.Rows[0].Cells["roomno"].Value = "101";
+			grid.CurrentCell = grid.Rows[0].Cells["honor"];
+			Application.DoEvents();
+			Exception painted = null;
+			System.Threading.ThreadExceptionEventHandler caught = delegate(object sender, System.Threading.ThreadExceptionEventArgs e) { painted = e.Exception; };
+			Application.ThreadException += caught;
+			try
+			{
+				Screens.Handler(rooms, "btnSave_Click");
+			}
+			finally
+			{
+				Application.ThreadException -= caught;
+				rooms.Close();
+			}
+			Assert.Null(painted);
+			Assert.Equal("101", Screens.Scalar("select roomno from t_room where dormitoryid='" + dormitoryid + "'"));
+		}
+
 		/// <summary>配置房间 adds a room; 设置床位 adds a bed and files a move-in for a picked employee.</summary>
 		private string RoomWithApplication(string month)
 		{

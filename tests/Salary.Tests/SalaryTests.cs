@@ -211,6 +211,24 @@ namespace Salary.Tests
 			form.Close();
 		}
 
+		/// <summary>A group node empties the item grid while it has the focus; leaving the grid then ends no edit.</summary>
+		[Fact]
+		public void AccountMainFormLeavesTheItemGridEmptiedByAGroup()
+		{
+			string id = Account("离开帐套");
+			Item(id, "基本工资", "输入项", "", 0);
+			salaryui.account.AccountMainForm form = AccountForm(id);
+			System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+			rennenex.windows.ui.rennenexDataGrid grid = (rennenex.windows.ui.rennenexDataGrid)typeof(salaryui.account.AccountMainForm).GetField("dgItem", flags).GetValue(form);
+			TreeView tree = (TreeView)typeof(salaryui.account.AccountMainForm).GetField("tvAccount", flags).GetValue(form);
+			grid.Focus();
+			tree.SelectedNode = tree.Nodes[1];
+			Assert.Null(grid.DataSource);
+			tree.Focus();
+			Assert.Same(tree, form.ActiveControl);
+			form.Close();
+		}
+
 		[Fact]
 		public void AccountMainFormRefusesDeletingItemUsedByFormula()
 		{
@@ -467,6 +485,26 @@ namespace Salary.Tests
 			form.Close();
 			Assert.Null(salarybi.GetMonthByAccountID(id));
 			Assert.Equal("2026-12", salarybi.GetHistoryMonthByAccountID(id)[0]["salarydate"].ToString());
+		}
+
+		/// <summary>新开工资 of a month before the last keeps that month on screen.</summary>
+		[Fact]
+		public void NewSalaryKeepsTheOpenedMonth()
+		{
+			string id = Account("新开帐套");
+			Item(id, "基本工资", "输入项", "", 0);
+			Assert.True(F.GetEmployeeAccountBI().SetEmployeeAccount(new string[] { Emp }, id));
+			salaryui.standard.SalaryMainForm form = new salaryui.standard.SalaryMainForm();
+			form.Show();
+			Application.DoEvents();
+			form.AccountID = id;
+			foreach (string month in new string[] { "2026-12", "2026-11" })
+			{
+				form.SalaryMonth = month;
+				form.NewSalary();
+			}
+			Assert.Equal("2026-11", form.SalaryMonth);
+			form.Close();
 		}
 
 		[Fact]

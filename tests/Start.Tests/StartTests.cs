@@ -287,7 +287,7 @@ namespace Start.Tests
 			try
 			{
 				ShowMain();
-				string read = null;
+				string read = null, dorm = null, room = null;
 				Ui.When<rennenexSelectDialog>(s =>
 				{
 					rennenexDataGrid grid = Field<rennenexDataGrid>(s, "dataGrid");
@@ -300,12 +300,16 @@ namespace Start.Tests
 				Ui.When<RoomFeesEditForm>(f =>
 				{
 					read = Field<TextBox>(f, "txtDesc").Text;
+					dorm = f.DormName;
+					room = f.RoomName;
 					Field<TextBox>(f, "txtDesc").Text = "改";
 					Field<Button>(f, "btnOk").PerformClick();
 					f.Close();
 				});
 				Click("房费修改");
 				Assert.Equal("原", read);
+				Assert.Equal(id, dorm);
+				Assert.Equal("101", room);
 				DataView fees = db.QueryDataView("select roomfeesmonth, description from t_roomfees where roomid='" + id + "'", "t_roomfees");
 				Assert.Equal(1, fees.Count);
 				Assert.Equal("2030-01", fees[0]["roomfeesmonth"]);
@@ -316,6 +320,36 @@ namespace Start.Tests
 				foreach (string t in new string[] { "t_roomfees where roomid", "t_room where roomid", "t_dormitory where dormitoryid" })
 					db.ExecNonQuery("delete from " + t + "='" + id + "'");
 			}
+		}
+
+		/// <summary>打开复职申请 with no request: Return, then Escape in the empty picker, as a user presses them.</summary>
+		[Fact]
+		public void EmptyPickerTakesReturnThenEscape()
+		{
+			ShowMain();
+			int rows = -1;
+			Exception error = null;
+			Ui.When<rennenexSelectDialog>(s =>
+			{
+				rows = Field<rennenexDataGrid>(s, "dataGrid").Count;
+				try
+				{
+					foreach (Keys key in new Keys[] { Keys.Return, Keys.Escape })
+					{
+						Message down = Message.Create(s.ActiveControl.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+						s.ActiveControl.PreProcessMessage(ref down);
+					}
+				}
+				catch (Exception e)
+				{
+					error = e;
+				}
+				s.Close();
+			});
+			Click("打开复职申请");
+			Assert.Equal(0, rows);
+			Assert.Null(error);
+			Assert.Empty(Ui.Messages);
 		}
 
 		[Fact]

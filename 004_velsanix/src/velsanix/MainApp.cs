@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
@@ -31,9 +32,24 @@ namespace velsanix
 			return continuework.ShowDialog() == DialogResult.OK;
 		}
 
+		/// <summary>
+		/// 界面线程未处理的异常：显示异常对话框，用户选择退出时结束程序
+		/// </summary>
+		private static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
+		{
+			using (ThreadExceptionDialog dialog = new ThreadExceptionDialog(e.Exception))
+			{
+				if (dialog.ShowDialog() == DialogResult.Abort)
+				{
+					Application.Exit();
+				}
+			}
+		}
+
 		[STAThread]
 		static void Main()
 		{
+			Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);
 			Logo logo = new Logo();
 			logo.Show();
 			logo.Text = "正在初始化系统参数...";

@@ -266,7 +266,9 @@ namespace salaryui.standard
 				if (!_salarybi.Insert())
 					return;
 			}
+			string month = SalaryMonth;
 			InitMonths();
+			SalaryMonth = month;
 		}
 
 		/// <summary>

@@ -432,6 +432,16 @@ namespace RenneNex.util
 				{
 					form.ID = bi.IDValue;
 					form.RoomID = bi.ROOMID;
+					humanresource.business.bi.RoomBI roombi = humanresource.business.ABusinessFactory.BusinessFactory.RoomBI;
+					roombi.IDValue = bi.ROOMID;
+					if (roombi.Retrieve())
+					{
+						form.RoomName = roombi.ROOMNO;
+						humanresource.business.bi.DormitoryBI dormbi = humanresource.business.ABusinessFactory.BusinessFactory.DormitoryBI;
+						dormbi.IDValue = roombi.DORMITORYID;
+						if (dormbi.Retrieve())
+							form.DormName = dormbi.DORMITORYNAME;
+					}
 					form.ShowDialog(this);
 				}
 			}

@@ -120,6 +120,17 @@ namespace rennenex.windows.ui
 			}
 		}
 
+		/// <summary>
+		/// 离开表格时结束当前编辑；没有数据源时不结束（Mono 的 DataGrid 不查是否有当前编辑）
+		/// </summary>
+		protected override void OnLeave(EventArgs e)
+		{
+			if(this.DataSource != null)
+			{
+				base.OnLeave(e);
+			}
+		}
+
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			base.OnMouseDown(e);
