@@ -575,10 +575,6 @@ namespace HumanResource
         }
 
         /// <summary>
-        /// Appends the columns of a new result to the table already shown. If the grid is empty it
-        /// runs a normal query instead.
-        /// </summary>
-        /// <summary>
         /// 把表末最后一组"a-b"列并成一个列组，加上其小计列
         /// </summary>
         private void CloseLastColumnSet(DataTable table, string parent, int childCount, int cntTableColumns)
@@ -603,6 +599,10 @@ namespace HumanResource
             colSetLast.Add(dgMain.RootTable.Columns[parent + "小计"], 0, 0, 1, 1);
         }
 
+        /// <summary>
+        /// Appends the columns of a new result to the table already shown. If the grid is empty it
+        /// runs a normal query instead.
+        /// </summary>
         private void btnLinkQuery_Click(object sender, System.EventArgs e)
         {
             if (dgMain.DataSource == null || dgMain.RowCount == 0)
