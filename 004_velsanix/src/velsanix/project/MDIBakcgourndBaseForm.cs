@@ -267,10 +267,12 @@ namespace velsanix.project
                     byte[] appDeskBackground = bi.GetAppDeskBackground();
                     if (appDeskBackground != null)
                     {
-                        // The stream is closed right after loading, although a GDI+ image from a
-                        // stream normally needs the stream kept open for its lifetime.
+                        // The picture is copied into a new bitmap before the stream is closed, so
+                        // the kept image does not depend on the stream.
                         System.IO.MemoryStream stream = new System.IO.MemoryStream(appDeskBackground);
-                        this._Image = Image.FromStream(stream);
+                        Image loaded = Image.FromStream(stream);
+                        this._Image = new Bitmap(loaded);
+                        loaded.Dispose();
                         stream.Close();
                     }
 
