@@ -77,6 +77,10 @@ namespace velsanix.project
         {
             if (_fileName != null && _fileName.Length > 0)
             {
+                string PosNo = cmbPosition.SelectedItem != null ? cmbPosition.SelectedItem.ToString() : null;
+                if (PosNo == "平铺") _position = "file";
+                else if (PosNo == "居中") _position = "logo";
+                else if (PosNo == "拉伸") _position = "draw";
                 _userbi.IDValue = rennenex.util.system.AppGlobalParams.loginBI.Userid;
                 if (_userbi.Retrieve())
                 {
