@@ -7,7 +7,7 @@ namespace MelroDor
     
     [GeneratedCodeAttribute("TlbImp", "23.0.0.0")]
     [TypeLibTypeAttribute(((short)(4160)))]
-    [InterfaceTypeAttribute(((short)(3)))]
+    [InterfaceTypeAttribute(((short)(0)))]
     [GuidAttribute("2417FE09-F052-49E3-8C5A-D3A6AAE13F63")]
     public interface IMelroDorForm
     {
@@ -100,7 +100,7 @@ namespace MelroDor
     
     [GeneratedCodeAttribute("TlbImp", "23.0.0.0")]
     [ComImportAttribute()]
-    [GuidAttribute("22CBFF66-9105-44BB-90CC-B5E33293E792")]
+    [GuidAttribute("2417FE09-F052-49E3-8C5A-D3A6AAE13F63")]
     [InterfaceTypeAttribute(((short)(2)))]
     [TypeLibTypeAttribute(((short)(256)))]
     public interface MelroDorForm : IMelroDorForm
