@@ -77,7 +77,7 @@ namespace humanresource.business
             {
                 if (CheckFilePath(FileName, false) == true)
                 {
-                    StreamReader myStreamReader = File.OpenText(curdirectory + "\\" + FileName);
+                    StreamReader myStreamReader = File.OpenText(FileName);
                     musicPath = myStreamReader.ReadLine();
                     myStreamReader.Close();
                 }
@@ -129,7 +129,7 @@ namespace humanresource.business
         {
             if (CheckFilePath(FileName, false) == true)
             {
-                StreamReader myStreamReader = File.OpenText(curdirectory + "\\" + FileName);
+                StreamReader myStreamReader = File.OpenText(FileName);
                 string str1 = myStreamReader.ReadLine();
                 string isAlter = myStreamReader.ReadLine();
                 if (isAlter == null || isAlter.Length == 0)
@@ -160,12 +160,14 @@ namespace humanresource.business
         {
             try
             {
+                string musicPath = GetMusicPath();
                 if (CheckFilePath(FileName, true) == false)
                 {
                     if (CreateFile() == false)
                     {
                         return false;
                     }
+                    myStreamWriter.Write(musicPath);
                 }
 
                 StringBuilder dataSetting = new StringBuilder();
