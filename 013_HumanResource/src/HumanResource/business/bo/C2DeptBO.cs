@@ -72,7 +72,7 @@ namespace humanresource.business.bo
 			{
 				try
 				{
-					string strSql="update sysinfo set(gb='"+EscapeSql(this.DEPTNAME)+"') WHERE sysname='companyname'";
+					string strSql="update sysinfo set gb='"+EscapeSql(this.DEPTNAME)+"' WHERE sysname='companyname'";
 					ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery( strSql );
 					return true;
 				}
