@@ -492,6 +492,7 @@ namespace humanresource.business.bo
 						al.Add(colnamedv[j]["ColumnName"].ToString());
 					}
 				}
+				DBAccessFactory.GetDBAccess().BeginTransaction();
 				dv.RowStateFilter = DataViewRowState.ModifiedCurrent;
 				for( i=0;i<dv.Count;i++)
 				{
