@@ -511,7 +511,10 @@ namespace humanresource.business.bo
 				for(int m=0;m<dv.Count;m++)
 				{
 					IDValue = dv[m]["borrowid"].ToString();
-					this.Delete();
+					if(!this.Delete())
+					{
+						throw new Exception("删除记录失败");
+					}
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 
