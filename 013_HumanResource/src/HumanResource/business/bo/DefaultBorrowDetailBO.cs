@@ -508,7 +508,8 @@ namespace humanresource.business.bo
 				for(int row = 0; row < dv.Count;row++)
 				{
 					IDValue = dv[row]["borrowdetailsid"].ToString();   
-					Delete();
+					if(!Delete())
+						throw new Exception("删除记录失败");
 				}
 
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
