@@ -358,7 +358,8 @@ namespace humanresource.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					this.IDValue=dv[i]["ID"].ToString();
-					this.Delete();
+					if(!this.Delete())
+						throw new Exception("删除记录失败");
 				}				
 				ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(true);
 				dv.Table.AcceptChanges();
