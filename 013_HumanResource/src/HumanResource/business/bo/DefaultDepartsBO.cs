@@ -359,6 +359,11 @@ namespace humanresource.business.bo
             bool bRet = false;
             if ((DEPART_ID != null) && (DEPART_ID.Trim().Length > 0))
             {
+                if (GetCountByCondition("depart_id='" + EscapeSql(DEPART_ID) + "'") == 0)
+                {
+                    NewID = DEPART_ID;
+                    return Insert();
+                }
                 string sql = "UPDATE departs SET ";
                 if (DEPART_ID != null)
                 {
@@ -497,7 +502,7 @@ namespace humanresource.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					IDValue = dv[i]["depart_id"].ToString();
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				}
 
 				ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(true);
