@@ -446,7 +446,7 @@ namespace humanresource.business.bo
 				for ( int i = 0; i < tmpDV.Count; i ++ )
 				{
 					this.IDValue = tmpDV[i]["deptpositionid"].ToString();
-					Delete();
+					if ( !Delete() && this.IDValue.Length > 0 ) throw new Exception("删除记录失败");
 				}
 
 
