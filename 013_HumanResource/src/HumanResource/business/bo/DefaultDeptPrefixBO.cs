@@ -359,7 +359,10 @@ namespace humanresource.business.bo
 				for(i=0; i<dv.Count; i++)
 				{
 					this.IDValue=dv[i]["deptid"].ToString();
-					this.Delete();
+					if(!this.Delete())
+					{
+						throw new Exception("删除记录失败");
+					}
 				}
 				
 				rennenex.db.DBAccessFactory.GetDBAccess(null).EndTransaction(true);				
