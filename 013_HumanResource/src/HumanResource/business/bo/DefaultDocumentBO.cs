@@ -388,7 +388,7 @@ namespace humanresource.business.bo
 				if (REMINDERDATE != null)
 				{
 					Sql+="," ;
-					Sql+="reminderdate='"+StringConvert.ToSqlString(REMINDERDATE)+"'";
+					Sql+="reminderdate="+(REMINDERDATE.Trim().Length==0?"null":"'"+StringConvert.ToSqlString(REMINDERDATE)+"'");
 				}
 
 				if (CREATEDATE != null)
@@ -514,7 +514,8 @@ namespace humanresource.business.bo
 				for (int i = 0; i < dv.Count; i++)
 				{
 						this.IDValue = dv[i]["documentid"].ToString();
-						Delete();
+						if(!Delete())
+							throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				dv.Table.AcceptChanges();
@@ -591,7 +592,7 @@ namespace humanresource.business.bo
 				Sql+=",";
 				ValuesStr+=",";
                 Sql+="reminderdate";
-				ValuesStr+="'"+StringConvert.ToSqlString(REMINDERDATE)+"'";
+				ValuesStr+=(REMINDERDATE.Trim().Length==0?"null":"'"+StringConvert.ToSqlString(REMINDERDATE)+"'");
 			}
 
 			if(CREATEDATE !=null)
