@@ -1354,7 +1354,7 @@ namespace humanresource.business.bo {
                 }
                 if(this.BIRTH_DATE != null && this.BIRTH_DATE.Trim().Length != 0) {
                     sql += ",";
-                    sql += "birth_date=" + this.BIRTH_DATE;
+                    sql += "birth_date='" + StringConvert.ToSqlString(this.BIRTH_DATE) + "'";
                 }
                 if(this.HIRE_DATE != null && this.HIRE_DATE.Trim().Length != 0) {
                     sql += ",";
@@ -1362,23 +1362,23 @@ namespace humanresource.business.bo {
                 }
                 if(this.CONTRACT_DATE != null && this.CONTRACT_DATE.Trim().Length != 0) {
                     sql += ",";
-                    sql += "contract_date=" + this.CONTRACT_DATE;
+                    sql += "contract_date='" + StringConvert.ToSqlString(this.CONTRACT_DATE) + "'";
                 }
                 if(this.CONTRACT_OVER_DATE != null && this.CONTRACT_OVER_DATE.Trim().Length != 0) {
                     sql += ",";
-                    sql += "contract_over_date=" + this.CONTRACT_OVER_DATE;
+                    sql += "contract_over_date='" + StringConvert.ToSqlString(this.CONTRACT_OVER_DATE) + "'";
                 }
                 if(this.CARDBEGDATE != null && this.CARDBEGDATE.Trim().Length != 0) {
                     sql += ",";
-                    sql += "CardBegDate=" + this.CARDBEGDATE;
+                    sql += "CardBegDate='" + StringConvert.ToSqlString(this.CARDBEGDATE) + "'";
                 }
                 if(this.CARDENDDATE != null && this.CARDENDDATE.Trim().Length != 0) {
                     sql += ",";
-                    sql += "CardEndDate=" + this.CARDENDDATE;
+                    sql += "CardEndDate='" + StringConvert.ToSqlString(this.CARDENDDATE) + "'";
                 }
                 if(this.LEAVE_DATE != null && this.LEAVE_DATE.Trim().Length != 0) {
                     sql += ",";
-                    sql += "leave_date=" + this.LEAVE_DATE;
+                    sql += "leave_date='" + StringConvert.ToSqlString(this.LEAVE_DATE) + "'";
                 }
                 if(this.DIMISSION_TYPE_ID != null) {
                     sql += ",";
@@ -1426,7 +1426,7 @@ namespace humanresource.business.bo {
                 }
                 if(this.ISSUE_DATE != null && this.ISSUE_DATE.Trim().Length != 0) {
                     sql += ",";
-                    sql += "issue_date=" + this.ISSUE_DATE;
+                    sql += "issue_date='" + StringConvert.ToSqlString(this.ISSUE_DATE) + "'";
                 }
                 if(this.ICID != null && this.ICID.Trim().Length != 0) {
                     sql += ",";
@@ -1470,11 +1470,11 @@ namespace humanresource.business.bo {
                 }
                 if(this.CHARGE_DATE != null && this.CHARGE_DATE.Trim().Length != 0) {
                     sql += ",";
-                    sql += "charge_date=" + this.CHARGE_DATE;
+                    sql += "charge_date='" + StringConvert.ToSqlString(this.CHARGE_DATE) + "'";
                 }
                 if(this.LAST_DATE != null && this.LAST_DATE.Trim().Length != 0) {
                     sql += ",";
-                    sql += "last_date=" + this.LAST_DATE;
+                    sql += "last_date='" + StringConvert.ToSqlString(this.LAST_DATE) + "'";
                 }
                 if(this.LAST_BALANCE != null && this.LAST_BALANCE.Trim().Length != 0) {
                     sql += ",";
@@ -1486,7 +1486,7 @@ namespace humanresource.business.bo {
                 }
                 if(this.ACCESS_LEVEL != null && this.ACCESS_LEVEL.Trim().Length != 0) {
                     sql += ",";
-                    sql += "access_level=" + this.ACCESS_LEVEL;
+                    sql += "access_level='" + StringConvert.ToSqlString(this.ACCESS_LEVEL) + "'";
                 }
                 if(this.ACCESS_PWD != null) {
                     sql += ",";
@@ -1546,7 +1546,7 @@ namespace humanresource.business.bo {
                 }
                 if(this.PHOTO != null && this.PHOTO.Trim().Length != 0) {
                     sql += ",";
-                    sql += "photo=" + this.PHOTO;
+                    sql += "photo='" + StringConvert.ToSqlString(this.PHOTO) + "'";
                 }
                 if(this.REMARK != null) {
                     sql += ",";
@@ -1666,7 +1666,9 @@ namespace humanresource.business.bo {
                 dv.RowStateFilter = DataViewRowState.Deleted;
                 for(int i=0;i<dv.Count;i++) {
                     this.IDValue = dv[i]["emp_id"].ToString();
-                    this.Delete();
+                    if(!this.Delete()) {
+                        throw new Exception("删除记录失败");
+                    }
 
                 }
                 // 提交
@@ -1795,7 +1797,7 @@ namespace humanresource.business.bo {
                 sql += ",";
                 valuesSql+=",";
                 sql += "birth_date";
-                valuesSql+=this.BIRTH_DATE;
+                valuesSql+="'"+StringConvert.ToSqlString(this.BIRTH_DATE)+"'";
             }
             if(this.HIRE_DATE!=null && this.HIRE_DATE.Trim().Length!=0) {
                 sql += ",";
@@ -1807,31 +1809,31 @@ namespace humanresource.business.bo {
                 sql += ",";
                 valuesSql+=",";
                 sql += "contract_date";
-                valuesSql+=this.CONTRACT_DATE;
+                valuesSql+="'"+StringConvert.ToSqlString(this.CONTRACT_DATE)+"'";
             }
             if(this.CONTRACT_OVER_DATE!=null && this.CONTRACT_OVER_DATE.Trim().Length!=0) {
                 sql += ",";
                 valuesSql+=",";
                 sql += "contract_over_date";
-                valuesSql+=this.CONTRACT_OVER_DATE;
+                valuesSql+="'"+StringConvert.ToSqlString(this.CONTRACT_OVER_DATE)+"'";
             }
             if(this.CARDBEGDATE!=null && this.CARDBEGDATE.Trim().Length!=0) {
                 sql += ",";
                 valuesSql+=",";
                 sql += "CardBegDate";
-                valuesSql+=this.CARDBEGDATE;
+                valuesSql+="'"+StringConvert.ToSqlString(this.CARDBEGDATE)+"'";
             }
             if(this.CARDENDDATE!=null && this.CARDENDDATE.Trim().Length!=0) {
                 sql += ",";
                 valuesSql+=",";
                 sql += "CardEndDate";
-                valuesSql+=this.CARDENDDATE;
+                valuesSql+="'"+StringConvert.ToSqlString(this.CARDENDDATE)+"'";
             }
             if(this.LEAVE_DATE!=null && this.LEAVE_DATE.Trim().Length!=0) {
                 sql += ",";
                 valuesSql+=",";
                 sql += "leave_date";
-                valuesSql+=this.LEAVE_DATE;
+                valuesSql+="'"+StringConvert.ToSqlString(this.LEAVE_DATE)+"'";
             }
             if(this.DIMISSION_TYPE_ID!=null) {
                 sql += ",";
@@ -1903,7 +1905,7 @@ namespace humanresource.business.bo {
                 sql += ",";
                 valuesSql+=",";
                 sql += "issue_date";
-                valuesSql+=this.ISSUE_DATE;
+                valuesSql+="'"+StringConvert.ToSqlString(this.ISSUE_DATE)+"'";
             }
             if(this.ICID!=null && this.ICID.Trim().Length!=0) {
                 sql += ",";
@@ -1969,13 +1971,13 @@ namespace humanresource.business.bo {
                 sql += ",";
                 valuesSql+=",";
                 sql += "charge_date";
-                valuesSql+=this.CHARGE_DATE;
+                valuesSql+="'"+StringConvert.ToSqlString(this.CHARGE_DATE)+"'";
             }
             if(this.LAST_DATE!=null && this.LAST_DATE.Trim().Length!=0) {
                 sql += ",";
                 valuesSql+=",";
                 sql += "last_date";
-                valuesSql+=this.LAST_DATE;
+                valuesSql+="'"+StringConvert.ToSqlString(this.LAST_DATE)+"'";
             }
             if(this.LAST_BALANCE!=null && this.LAST_BALANCE.Trim().Length!=0) {
                 sql += ",";
@@ -2083,7 +2085,7 @@ namespace humanresource.business.bo {
                 sql += ",";
                 valuesSql+=",";
                 sql += "photo";
-                valuesSql+=this.PHOTO;
+                valuesSql+="'"+StringConvert.ToSqlString(this.PHOTO)+"'";
             }
             if(this.REMARK!=null) {
                 sql += ",";

@@ -156,7 +156,7 @@ namespace humanresource.business.bo
 				if (objEmpBo.STATUS != "离职" && this.STATUS == "离职")
 				{
 					_eremployeebi.STATUS_ID = "LE";//离职状态
-					_eremployeebi.LEAVE_DATE = "'" + this.OUTDATE + "'";
+					_eremployeebi.LEAVE_DATE = this.OUTDATE;
 					_eremployeebi.LEAVE_CAUSE = this.LEAVECAUSE;
 					_eremployeebi.DIMISSION_TYPE_ID="01";
 				}
