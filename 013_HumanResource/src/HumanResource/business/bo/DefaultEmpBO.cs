@@ -834,7 +834,7 @@ namespace humanresource.business.bo
                 try
                 {
                     string sql="DELETE FROM t_emp WHERE FItemID="+FITEMID;
-                    DBAccessFactory.GetDBAccess(null).ExecNonQuery(sql);
+                    ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(sql);
                     returnValue=true;
                 }
                 catch(Exception err)
@@ -890,7 +890,7 @@ namespace humanresource.business.bo
                 if(FBIRTHDAY!=null && FBIRTHDAY.Trim().Length>0)
                 {
                     sql+=",";
-                    sql=sql+"FBirthday="+FBIRTHDAY;
+                    sql=sql+"FBirthday='"+rennenex.util.StringConvert.ToSqlString(FBIRTHDAY)+"'";
                 }
                 if(FEMAIL!=null)
                 {
@@ -925,12 +925,12 @@ namespace humanresource.business.bo
                 if(FHIREDATE!=null && FHIREDATE.Trim().Length>0)
                 {
                     sql+=",";
-                    sql=sql+"FHireDate="+FHIREDATE;
+                    sql=sql+"FHireDate='"+rennenex.util.StringConvert.ToSqlString(FHIREDATE)+"'";
                 }
                 if(FLEAVEDATE!=null && FLEAVEDATE.Trim().Length>0)
                 {
                     sql+=",";
-                    sql=sql+"FLeaveDate="+FLEAVEDATE;
+                    sql=sql+"FLeaveDate='"+rennenex.util.StringConvert.ToSqlString(FLEAVEDATE)+"'";
                 }
                 if(FEMPGROUPID!=null && FEMPGROUPID.Trim().Length>0)
                 {
@@ -1174,7 +1174,7 @@ namespace humanresource.business.bo
                 for(int rows=0;rows<dv.Count;rows++)
                 {
                     IDValue=dv[rows]["FItemID"].ToString();
-                    Delete();
+                    if(!Delete()) throw new Exception("删除记录失败");
                 }
 
                 ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(true);
@@ -1219,7 +1219,7 @@ namespace humanresource.business.bo
                 sql+=",";
                 subsql+=",";
                 sql+="FBirthday";
-                subsql+=FBIRTHDAY;
+                subsql=subsql+ "'"+rennenex.util.StringConvert.ToSqlString(FBIRTHDAY)+"'";
             }
             if(FEMAIL!=null)
             {
@@ -1268,14 +1268,14 @@ namespace humanresource.business.bo
                 sql+=",";
                 subsql+=",";
                 sql+="FHireDate";
-                subsql+=FHIREDATE;
+                subsql=subsql+ "'"+rennenex.util.StringConvert.ToSqlString(FHIREDATE)+"'";
             }
             if(FLEAVEDATE!=null && FLEAVEDATE.Trim().Length>0)
             {
                 sql+=",";
                 subsql+=",";
                 sql+="FLeaveDate";
-                subsql+=FLEAVEDATE;
+                subsql=subsql+ "'"+rennenex.util.StringConvert.ToSqlString(FLEAVEDATE)+"'";
             }
             if(FEMPGROUPID!=null && FEMPGROUPID.Trim().Length>0)
             {
