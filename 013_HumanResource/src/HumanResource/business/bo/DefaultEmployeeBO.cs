@@ -1165,7 +1165,8 @@ namespace humanresource.business.bo
                 for (int i = 0; i < dv.Count; i++)
                 {
                     IDValue = dv[i]["employeeid"].ToString();
-                    Delete();
+                    if (!Delete())
+                        throw new Exception("删除记录失败");
                 }
 
                 DBAccessFactory.GetDBAccess().EndTransaction(true);
