@@ -628,7 +628,8 @@ namespace humanresource.business.bo
 				for(int i=0; i<dv.Count; i++)
 				{
 					IDValue = dv[i]["employeefeesid"].ToString();
-					Delete();
+					if(!Delete())
+						throw new Exception("删除记录失败");
 				}
 
 				//结束事务处理
