@@ -300,7 +300,7 @@ namespace humanresource.business.bo
 				if(this.卡ID!=null && this.卡ID.Trim().Length>0)
 				{
 					strUpdateSql = strUpdateSql + ",";
-					strUpdateSql = strUpdateSql + "卡ID="+this.卡ID;
+					strUpdateSql = strUpdateSql + "卡ID='"+StringConvert.ToSqlString(this.卡ID)+"'";
 				}
 				if(this.卡印刷号!=null)
 				{
@@ -310,7 +310,7 @@ namespace humanresource.business.bo
 				if(this.卡序列号!=null && this.卡序列号.Trim().Length>0)
 				{
 					strUpdateSql = strUpdateSql + ",";
-					strUpdateSql = strUpdateSql + "卡序列号="+this.卡序列号;
+					strUpdateSql = strUpdateSql + "卡序列号='"+StringConvert.ToSqlString(this.卡序列号)+"'";
 				}
 				if(this.卡状态!=null)
 				{
@@ -330,7 +330,7 @@ namespace humanresource.business.bo
 				if(this.出生日期!=null && this.出生日期.Trim().Length>0)
 				{
 					strUpdateSql = strUpdateSql + ",";
-					strUpdateSql = strUpdateSql + "出生日期="+this.出生日期;
+					strUpdateSql = strUpdateSql + "出生日期='"+StringConvert.ToSqlString(this.出生日期)+"'";
 				}
 				if(this.身份证!=null)
 				{
@@ -345,12 +345,12 @@ namespace humanresource.business.bo
 				if(this.入职日期!=null && this.入职日期.Trim().Length>0)
 				{
 					strUpdateSql = strUpdateSql + ",";
-					strUpdateSql = strUpdateSql + "入职日期="+this.入职日期;
+					strUpdateSql = strUpdateSql + "入职日期='"+StringConvert.ToSqlString(this.入职日期)+"'";
 				}
 				if(this.离职日期!=null && this.离职日期.Trim().Length>0)
 				{
 					strUpdateSql = strUpdateSql + ",";
-					strUpdateSql = strUpdateSql + "离职日期="+this.离职日期;
+					strUpdateSql = strUpdateSql + "离职日期='"+StringConvert.ToSqlString(this.离职日期)+"'";
 				}
 				strUpdateSql = strUpdateSql + " WHERE 人员ID=" + this.人员ID;
 				try
@@ -430,7 +430,7 @@ namespace humanresource.business.bo
 				dv.RowStateFilter=DataViewRowState.Deleted;
 				for(int i=0;i<dv.Count;i++){
 					this.IDValue=dv[i]["人员ID"].ToString();
-					this.Delete();
+					if(!this.Delete()) throw new Exception("删除记录失败");
 				} 
 				ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(true);
 				dv.Table.AcceptChanges();
@@ -525,7 +525,7 @@ namespace humanresource.business.bo
 				strInsertSql = strInsertSql + ",";
 				strInsertSql2 = strInsertSql2 + ",";
 				strInsertSql = strInsertSql+"卡ID";
-				strInsertSql2 = strInsertSql2+this.卡ID;
+				strInsertSql2 = strInsertSql2+"'"+StringConvert.ToSqlString(this.卡ID)+"'";
 			}
 			if(this.卡印刷号!=null)
 			{
@@ -539,7 +539,7 @@ namespace humanresource.business.bo
 				strInsertSql = strInsertSql + ",";
 				strInsertSql2 = strInsertSql2 + ",";
 				strInsertSql = strInsertSql+"卡序列号";
-				strInsertSql2 = strInsertSql2+this.卡序列号;
+				strInsertSql2 = strInsertSql2+"'"+StringConvert.ToSqlString(this.卡序列号)+"'";
 			}
 			if(this.卡状态!=null)
 			{
@@ -570,7 +570,7 @@ namespace humanresource.business.bo
 				strInsertSql = strInsertSql + ",";
 				strInsertSql2 = strInsertSql2 + ",";
 				strInsertSql = strInsertSql+"出生日期";
-				strInsertSql2 = strInsertSql2+this.出生日期;
+				strInsertSql2 = strInsertSql2+"'"+StringConvert.ToSqlString(this.出生日期)+"'";
 			}
 			if(this.身份证!=null)
 			{
@@ -591,14 +591,14 @@ namespace humanresource.business.bo
 				strInsertSql = strInsertSql + ",";
 				strInsertSql2 = strInsertSql2 + ",";
 				strInsertSql = strInsertSql+"入职日期";
-				strInsertSql2 = strInsertSql2+this.入职日期;
+				strInsertSql2 = strInsertSql2+"'"+StringConvert.ToSqlString(this.入职日期)+"'";
 			}
 			if(this.离职日期!=null && this.离职日期.Trim().Length>0)
 			{
 				strInsertSql = strInsertSql + ",";
 				strInsertSql2 = strInsertSql2 + ",";
 				strInsertSql = strInsertSql+"离职日期";
-				strInsertSql2 = strInsertSql2+this.离职日期;
+				strInsertSql2 = strInsertSql2+"'"+StringConvert.ToSqlString(this.离职日期)+"'";
 			}
 			strInsertSql = strInsertSql+strInsertSql2+")";
 			try
