@@ -950,7 +950,8 @@ namespace humanresource.business.bo
 				for( int i=0;i<dv.Count;i++ )
 				{
 					IDValue = dv[i]["recruitid"].ToString();
-					Delete(); 
+					if (!Delete() && IDValue.Length > 0)
+						throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				dv.Table.AcceptChanges();
