@@ -551,7 +551,8 @@ namespace humanresource.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					IDValue = dv[i]["CardNO"].ToString();
-					this.Delete();
+					if(!this.Delete() && IDValue.Length != 0)
+						throw new Exception("删除记录失败");
 				}
 			
 				BusinessParams.EastRiverDBAccess.EndTransaction(true);
