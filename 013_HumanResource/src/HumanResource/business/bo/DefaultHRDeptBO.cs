@@ -427,7 +427,7 @@ namespace humanresource.business.bo
 				dv.RowStateFilter = DataViewRowState.Deleted;
 				for (int i = 0; i< dv.Count; i++) {
 					IDValue = dv[i]["DeptID"].ToString();
-					Delete();	
+					if (!Delete()) throw new Exception("删除记录失败");
 				}
 	
 				ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(true);
