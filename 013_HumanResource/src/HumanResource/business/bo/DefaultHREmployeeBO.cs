@@ -1030,7 +1030,10 @@ namespace humanresource.business.bo
                 for(int i=0;i<dv.Count;i++)
                 {
                     this.IDValue=dv[i]["EmplID"].ToString();
-                    Delete();
+                    if(!Delete())
+                    {
+                        throw new Exception("删除记录失败");
+                    }
                 }
 
 
