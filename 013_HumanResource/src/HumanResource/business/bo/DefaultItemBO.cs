@@ -733,7 +733,8 @@ namespace humanresource.business.bo{
 				dv.RowStateFilter=DataViewRowState.Deleted;
 				for(int i=0;i<dv.Count;i++){
 					IDValue=dv[i]["FItemID"].ToString();
-					Delete();
+					if(!Delete() && IDValue.Length>0)
+						throw new Exception("删除记录失败");
 				}
 				// 提交事务
 				ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(true);
