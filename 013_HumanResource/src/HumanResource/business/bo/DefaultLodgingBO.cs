@@ -646,7 +646,7 @@ namespace humanresource.business.bo
 				for (int row = 0;row<dv.Count;row++)
 				{
 					IDValue = dv[row]["bedid"].ToString();
-					Delete();
+					if (!Delete() && IDValue.Length > 0) throw new Exception("删除记录失败");
 				}
 
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
