@@ -459,7 +459,7 @@ namespace humanresource.business.bo
 				for(int i=0;i<dv.Count;i++)   //处理删除的行
 				{
 					this.IDValue=dv[i]["marryid"].ToString();
-					this.Delete();
+					if (!this.Delete()) throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				bReturn=true;
