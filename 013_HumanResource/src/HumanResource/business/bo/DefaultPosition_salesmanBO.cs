@@ -380,7 +380,8 @@ namespace humanresource.business.bo
 				for( int i=0; i<dv.Count; i++ )
 				{
 					IDValue = dv[i]["position_salesmanid"].ToString();
-					Delete();
+					if( !Delete() && IDValue.Length > 0 )
+						throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				dv.Table.AcceptChanges();
