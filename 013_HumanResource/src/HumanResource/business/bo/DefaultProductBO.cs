@@ -303,6 +303,10 @@ namespace humanresource.business.bo
                         {
                             strSql += oColumns[y] + "='" + SqlText(dv[i][oColumns[y]].ToString()) + "'";
                         }
+                        else if (dv.Table.Columns[y].DataType == typeof(System.String))
+                        {
+                            strSql += oColumns[y] + "=NULL";
+                        }
                         else
                         {
                             if (dv[i][oColumns[y]].ToString().Length == 0)
@@ -432,6 +436,10 @@ namespace humanresource.business.bo
                         if (dv[i][oColumns[y]].GetType().Equals(typeof(System.String)))
                         {
                             strSql += "'" + SqlText(dv[i][oColumns[y]].ToString()) + "'";
+                        }
+                        else if (dv.Table.Columns[y].DataType == typeof(System.String))
+                        {
+                            strSql += "NULL";
                         }
                         else
                         {
