@@ -320,7 +320,7 @@ namespace humanresource.business.bo {
                 dv.RowStateFilter = DataViewRowState.Deleted;
                 for (int i=0;i<dv.Count;i++) {
                     IDValue = dv[i]["recommendid"].ToString();
-                    Delete();
+                    if (!Delete()) throw new Exception("删除记录失败");
                 }
                 DBAccessFactory.GetDBAccess(null).EndTransaction(true);
                 bReturn = true;
