@@ -466,7 +466,7 @@ namespace humanresource.business.bo{
 				dv.RowStateFilter=DataViewRowState.Deleted;
 				for(int i=0;i<dv.Count;i++){
 					IDValue=dv[i]["reminderid"].ToString();
-					this.Delete();
+					if(!this.Delete()) throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				dv.Table.AcceptChanges();
