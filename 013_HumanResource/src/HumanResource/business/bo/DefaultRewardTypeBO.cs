@@ -447,9 +447,9 @@ namespace humanresource.business.bo
 				for(int i=0;i<dv.Count;i++) //删除
 				{
 					this.IDValue=dv[i]["rewardtypeid"].ToString();
-					// Delete catches its own errors and returns false, so a failed delete does not
-					// roll back the transaction.
-					this.Delete();
+					// Delete catches its own errors and returns false, so a false result is raised
+					// here to roll back the transaction.
+					if(!this.Delete()) throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				// Changes are accepted only after commit, so on failure the row states are kept
