@@ -511,7 +511,7 @@ namespace humanresource.business.bo
 			for (int idex=0; idex<dv.Count; idex++)
 			{
 				IDValue = dv[idex]["roomid"].ToString();
-				Delete();
+				if (!Delete()) throw new Exception("删除记录失败");
 			}
 			rennenex.db.DBAccessFactory.GetDBAccess().EndTransaction(true);
 			dv.Table.AcceptChanges();
