@@ -431,7 +431,8 @@ public class DefaultRuleDocumentBO : DefaultRuleDocumentBI,   BusinessInterface,
                 for (int i = 0; i < dv.Count; i++)
                 {
                     IDValue = dv[i]["ruledocumentid"].ToString();
-                    Delete();
+                    if (!Delete())
+                        throw new Exception("删除记录失败");
                 }
                 DBAccessFactory.GetDBAccess(null).EndTransaction(true);
                 dv.Table.AcceptChanges();
