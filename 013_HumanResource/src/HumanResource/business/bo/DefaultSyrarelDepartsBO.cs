@@ -480,7 +480,8 @@ namespace humanresource.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					IDValue=dv[i]["depart_id"].ToString();
-					Delete();
+					if(!Delete())
+						throw new Exception("删除记录失败");
 				}
 
                 ABusinessParams.BusinessParams.EastRiverDBAccess.EndTransaction(true);
