@@ -805,7 +805,7 @@ namespace humanresource.business.bo
 				if (KIND != null && KIND.Trim().Length != 0)
 				{						
 					strSql+=",";
-					strSql+="kind="+KIND;
+					strSql+="kind='"+StringConvert.ToSqlString(KIND)+"'";
 				}
 				if (ID_CARD != null)
 				{						
@@ -875,7 +875,7 @@ namespace humanresource.business.bo
 				if (BIRTH_DATE != null && BIRTH_DATE.Trim().Length!=0)
 				{						
 					strSql+=",";
-					strSql+="birth_date="+BIRTH_DATE;
+					strSql+="birth_date='"+StringConvert.ToSqlString(BIRTH_DATE)+"'";
 				}
 				if (HIRE_DATE != null && HIRE_DATE.Trim().Length!=0)
 				{						
@@ -885,22 +885,22 @@ namespace humanresource.business.bo
 				if (CARDBEG_DATE != null && CARDBEG_DATE.Trim().Length!=0)
 				{						
 					strSql+=",";
-					strSql+="cardbeg_date="+CARDBEG_DATE;
+					strSql+="cardbeg_date='"+StringConvert.ToSqlString(CARDBEG_DATE)+"'";
 				}
 				if (CARDEND_DATE != null && CARDEND_DATE.Trim().Length!=0)
 				{						
 					strSql+=",";
-					strSql+="cardend_date="+CARDEND_DATE;
+					strSql+="cardend_date='"+StringConvert.ToSqlString(CARDEND_DATE)+"'";
 				}
 				if (LEAVE_DATE != null && LEAVE_DATE.Trim().Length!=0)
 				{						
 					strSql+=",";
-					strSql+="leave_date="+LEAVE_DATE;
+					strSql+="leave_date='"+StringConvert.ToSqlString(LEAVE_DATE)+"'";
 				}
 				if (JOIN_DATE != null && JOIN_DATE.Trim().Length!=0)
 				{						
 					strSql+=",";
-					strSql+="join_date="+JOIN_DATE;
+					strSql+="join_date='"+StringConvert.ToSqlString(JOIN_DATE)+"'";
 				}
 				if (TEMP_MONTH != null && TEMP_MONTH.Trim().Length!=0)
 				{						
@@ -980,12 +980,12 @@ namespace humanresource.business.bo
 				if (ISSUE_DATE != null && ISSUE_DATE.Trim().Length!=0)
 				{						
 					strSql+=",";
-					strSql+="issue_date="+ISSUE_DATE;
+					strSql+="issue_date='"+StringConvert.ToSqlString(ISSUE_DATE)+"'";
 				}
 				if (ACCESS_LEVEL != null && ACCESS_LEVEL.Trim().Length!=0)
 				{						
 					strSql+=",";
-					strSql+="access_level="+ACCESS_LEVEL;
+					strSql+="access_level='"+StringConvert.ToSqlString(ACCESS_LEVEL)+"'";
 				}
 				if (ACCESS_PWD != null)
 				{						
@@ -1005,7 +1005,7 @@ namespace humanresource.business.bo
 				if (PHOTO != null && PHOTO.Trim().Length!=0)
 				{						
 					strSql+=",";
-					strSql+="photo="+PHOTO;
+					strSql+="photo='"+StringConvert.ToSqlString(PHOTO)+"'";
 				}
 				if (ISPATROL != null && ISPATROL.Trim().Length!=0)
 				{						
@@ -1203,7 +1203,7 @@ namespace humanresource.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					this.IDValue=dv[i]["emp_id"].ToString();
-					this.Delete();
+					if (!this.Delete()) throw new Exception("删除记录失败");
 				}
 				//提交事务
 				BusinessParams.EastRiverDBAccess.EndTransaction(true);
@@ -1256,7 +1256,7 @@ namespace humanresource.business.bo
 				strSql+=",";
 				tmpSql+=",";
 				strSql+="kind";
-				tmpSql+=KIND;
+				tmpSql+="'"+StringConvert.ToSqlString(KIND)+"'";
 			}
 			if (ID_CARD != null)
 			{
@@ -1354,7 +1354,7 @@ namespace humanresource.business.bo
 				strSql+=",";
 				tmpSql+=",";
 				strSql+="birth_date";
-				tmpSql+=BIRTH_DATE;
+				tmpSql+="'"+StringConvert.ToSqlString(BIRTH_DATE)+"'";
 			}
 			if (HIRE_DATE != null && HIRE_DATE.Trim().Length!=0)
 			{
@@ -1368,28 +1368,28 @@ namespace humanresource.business.bo
 				strSql+=",";
 				tmpSql+=",";
 				strSql+="cardbeg_date";
-				tmpSql+=CARDBEG_DATE;
+				tmpSql+="'"+StringConvert.ToSqlString(CARDBEG_DATE)+"'";
 			}
 			if (CARDEND_DATE != null && CARDEND_DATE.Trim().Length!=0)
 			{
 				strSql+=",";
 				tmpSql+=",";
 				strSql+="cardend_date";
-				tmpSql+=CARDEND_DATE;
+				tmpSql+="'"+StringConvert.ToSqlString(CARDEND_DATE)+"'";
 			}
 			if (LEAVE_DATE != null && LEAVE_DATE.Trim().Length!=0)
 			{
 				strSql+=",";
 				tmpSql+=",";
 				strSql+="leave_date";
-				tmpSql+=LEAVE_DATE;
+				tmpSql+="'"+StringConvert.ToSqlString(LEAVE_DATE)+"'";
 			}
 			if (JOIN_DATE != null && JOIN_DATE.Trim().Length!=0)
 			{
 				strSql+=",";
 				tmpSql+=",";
 				strSql+="join_date";
-				tmpSql+=JOIN_DATE;
+				tmpSql+="'"+StringConvert.ToSqlString(JOIN_DATE)+"'";
 			}
 			if (TEMP_MONTH != null && TEMP_MONTH.Trim().Length!=0)
 			{
@@ -1501,14 +1501,14 @@ namespace humanresource.business.bo
 				strSql+=",";
 				tmpSql+=",";
 				strSql+="issue_date";
-				tmpSql+=ISSUE_DATE;
+				tmpSql+="'"+StringConvert.ToSqlString(ISSUE_DATE)+"'";
 			}
 			if (ACCESS_LEVEL != null && ACCESS_LEVEL.Trim().Length!=0)
 			{
 				strSql+=",";
 				tmpSql+=",";
 				strSql+="access_level";
-				tmpSql+=ACCESS_LEVEL;
+				tmpSql+="'"+StringConvert.ToSqlString(ACCESS_LEVEL)+"'";
 			}
 			if (ACCESS_PWD != null)
 			{
@@ -1536,7 +1536,7 @@ namespace humanresource.business.bo
 				strSql+=",";
 				tmpSql+=",";
 				strSql+="photo";
-				tmpSql+=PHOTO;
+				tmpSql+="'"+StringConvert.ToSqlString(PHOTO)+"'";
 			}
 			if (ISPATROL != null && ISPATROL.Trim().Length!=0)
 			{

@@ -102,7 +102,7 @@ namespace humanresource.business.bo
 				if((ebo.STATUS!="离职")&&(this.STATUS=="离职"))
 				{
 					_eremployeebi.STATUS_ID = "LE";
-					_eremployeebi.LEAVE_DATE= "'" + this.OUTDATE + "'";
+					_eremployeebi.LEAVE_DATE= this.OUTDATE;
 					_eremployeebi.LEAVE_CAUSE = this.LEAVECAUSE;
 					_eremployeebi.DIMISSION_TYPE_ID = "01";
 				}
