@@ -657,7 +657,8 @@ namespace humanresource.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 			               IDValue=dv[i]["trainingplanid"].ToString();
-				       Delete();
+				       if(!Delete())
+				           throw new Exception("删除记录失败");
 				}			
 			DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 		        dv.Table.AcceptChanges();
