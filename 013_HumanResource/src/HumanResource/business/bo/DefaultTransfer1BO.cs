@@ -432,7 +432,7 @@ namespace humanresource.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					IDValue=dv[i]["transferid"].ToString();
-					Delete();
+					if(!Delete()) throw new System.Exception("删除记录失败");
 				}
 				
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
