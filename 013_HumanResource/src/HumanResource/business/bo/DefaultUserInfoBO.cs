@@ -330,7 +330,10 @@ namespace humanresource.business.bo
 				for (int row = 0; row < dv.Count; row++)
 				{
 					IDValue = dv[row]["userinfoid"].ToString();
-					Delete();
+					if (!Delete())
+					{
+						throw new Exception("删除记录失败");
+					}
 				}
 
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
