@@ -1278,7 +1278,10 @@ namespace humanresource.business.bo
                 for (int i=0;i<dv.Count;i++)
                 {
                     IDValue = dv[i]["waterelecfees"].ToString();
-                    this.Delete();
+                    if(!this.Delete())
+                    {
+                        throw new Exception("删除记录失败");
+                    }
                 }
                 DBAccessFactory.GetDBAccess().EndTransaction(true);
                 dv.Table.AcceptChanges();
