@@ -683,7 +683,8 @@ namespace humanresource.business.bo
 				for (int i=0;i<dv.Count;i++)
 				{
 					IDValue=dv[i]["websiteid"].ToString();
-					Delete();
+					if(!Delete() && IDValue.Length>0)
+						throw new Exception("删除记录失败");
 				}
 
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
