@@ -77,7 +77,7 @@ namespace humanresource.business.bo
 		{
 			try
 			{
-				string sql="update departs set depart_id = replace(depart_id,'"+EscapeSql(oldid)+"','"+EscapeSql(newid)+"') WHERE depart_id like '"+ EscapeSql(oldid)+"%'";
+				string sql="update departs set depart_id = concat('"+EscapeSql(newid)+"',substring(depart_id,"+(oldid.Length+1)+",len(depart_id))) WHERE depart_id like '"+ EscapeSql(oldid)+"%'";
 				ABusinessParams.BusinessParams.EastRiverDBAccess.ExecNonQuery(sql);
 				return true;
 			}
