@@ -145,7 +145,7 @@ namespace humanresource.business.bo
                             this.FILENAME = strPath;
                         }
 
-                        FileStream fs = new FileStream(strPath, FileMode.OpenOrCreate, FileAccess.Read);
+                        FileStream fs = new FileStream(strPath, FileMode.Open, FileAccess.Read);
                         byte[] buffer = new byte[fs.Length];
                         fs.Read(buffer, 0, (int)fs.Length);
                         fs.Close();
@@ -156,7 +156,7 @@ namespace humanresource.business.bo
                         {
                             OleDbConnection oleDBConn = new OleDbConnection(strConn);
                             oleDBConn.Open();
-                            OleDbCommand oleDBCommand = new OleDbCommand(strSQL, oleDBConn);
+                            OleDbCommand oleDBCommand = new OleDbCommand(strSQL.Replace("sourcefile=@sourcefile", "sourcefile=?"), oleDBConn);
                             {
                                 oleDBCommand.Parameters.Add(@"@sourcefile", buffer);
                             }
@@ -178,7 +178,7 @@ namespace humanresource.business.bo
                         {
                             OdbcConnection odbcConn = new OdbcConnection(strConn);
                             odbcConn.Open();
-                            OdbcCommand odbcCommand = new OdbcCommand(strSQL, odbcConn);
+                            OdbcCommand odbcCommand = new OdbcCommand(strSQL.Replace("sourcefile=@sourcefile", "sourcefile=?"), odbcConn);
                             odbcCommand.Parameters.Add(@"@sourcefile", buffer);
                             odbcCommand.ExecuteNonQuery();
                             odbcConn.Close();
@@ -521,7 +521,7 @@ namespace humanresource.business.bo
 				{
 					OleDbConnection oleDBConn = new OleDbConnection(strConn);
 					oleDBConn.Open();
-					OleDbCommand oleDBCommand = new OleDbCommand(strSQL,oleDBConn);					
+					OleDbCommand oleDBCommand = new OleDbCommand(strSQL.Replace("sourcefile=@photo", "sourcefile=?"),oleDBConn);					
 					{
 						oleDBCommand.Parameters.Add(@"@photo", imgarray);
 					}
@@ -543,7 +543,7 @@ namespace humanresource.business.bo
 				{
 					OdbcConnection odbcConn = new OdbcConnection(strConn);
 					odbcConn.Open();
-					OdbcCommand odbcCommand = new OdbcCommand(strSQL, odbcConn);
+					OdbcCommand odbcCommand = new OdbcCommand(strSQL.Replace("sourcefile=@photo", "sourcefile=?"), odbcConn);
 					odbcCommand.Parameters.Add(@"@photo", imgarray);
 					odbcCommand.ExecuteNonQuery();
 					odbcConn.Close();

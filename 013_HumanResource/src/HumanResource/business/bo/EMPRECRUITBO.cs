@@ -170,7 +170,7 @@ namespace humanresource.business.bo
 				{     
 					OleDbConnection connection = new OleDbConnection(strConnection);
 					connection.Open();
-					OleDbCommand command = new OleDbCommand(sql,connection);
+					OleDbCommand command = new OleDbCommand(sql.Replace("@photo","?"),connection);
 					command.Parameters.Add("@photo",imgarray);
 					command.ExecuteNonQuery();
 					connection.Close();	
@@ -186,7 +186,7 @@ namespace humanresource.business.bo
 				{
 					OdbcConnection connection = new OdbcConnection(strConnection);
 					connection.Open();
-					OdbcCommand command = new OdbcCommand(sql,connection);
+					OdbcCommand command = new OdbcCommand(sql.Replace("@photo","?"),connection);
 					command.Parameters.Add("@photo",imgarray);
 					command.ExecuteNonQuery();
 					connection.Close();	
@@ -217,7 +217,7 @@ namespace humanresource.business.bo
 			{
 				try 
 				{
-					FileStream fstr = new FileStream (strPath,FileMode.OpenOrCreate,FileAccess.Read);
+					FileStream fstr = new FileStream (strPath,FileMode.Open,FileAccess.Read);
 					byte[] imgarray = new byte[fstr.Length];
 					fstr.Read (imgarray,0,(int)fstr.Length);
 					fstr.Close();
