@@ -760,6 +760,7 @@ namespace humanresource.business.bo{
 		{
 			DataView dv=null;
 			DataView dv1=null;
+			string originalWhere=strWhere;
 			try 
 			{
 				string strSQL="SELECT a.employeeid, {0} a.employeeno,a.employeename,a.employeetype,a.sex,a.idcardno,c.accountno, a.birthday,a.年龄,a.bloodtype,a.computerlevel,a.foreignlanguage,a.languagelevel,a.urgentcontact,a.urgentperson,a.sourceworker,a.passeddate,a.people,a.marriage,a.politics,a.birthplace,a.lastschool,a.major,a.degree,a.pictureid,a.deptid,a.positionname,a.title,a.positiontype,a.startdate,a.servicelength,a.详细工龄,a.mobile,a.telephone,a.email,a.contactaddress,a.address,a.othercontact,b.*,a.status,a.description FROM v_employeex a LEFT OUTER JOIN dbo.t_customercolumn b ON  a.employeeid = b.empid  LEFT OUTER JOIN dbo.t_bankaccount c ON a.employeeid = c.employeeid";
@@ -837,7 +838,7 @@ namespace humanresource.business.bo{
 					ProcessException("警告","出生日期当中可能存在错误格式！");
 					try 
 					{
-						string strSQL="SELECT a.employeeid, {0} a.employeeno,a.employeename,a.employeetype,a.sex,a.idcardno,c.accountno, a.birthday,a.年龄,a.degrees,a.computerlevel,a.foreignlanguage,a.languagelevel,a.urgentcontact,a.urgentperson,a.sourceworker,a.passeddate,a.people,a.marriage,a.politics,a.birthplace,a.lastschool,a.major,a.degree,a.pictureid,a.deptid,a.positionname,a.title,a.positiontype,a.startdate,a.servicelength,a.详细工龄,a.mobile,a.telephone,a.email,a.contactaddress,a.address,a.othercontact,b.*,a.status,a.description FROM v_employeex a LEFT OUTER JOIN dbo.t_customercolumn b ON  a.employeeid = b.empid  LEFT OUTER JOIN dbo.t_bankaccount c ON a.employeeid = c.employeeid";
+						string strSQL="SELECT a.employeeid, {0} a.employeeno,a.employeename,a.employeetype,a.sex,a.idcardno,c.accountno, a.birthday,a.bloodtype,a.computerlevel,a.foreignlanguage,a.languagelevel,a.urgentcontact,a.urgentperson,a.sourceworker,a.passeddate,a.people,a.marriage,a.politics,a.birthplace,a.lastschool,a.major,a.degree,a.pictureid,a.deptid,a.positionname,a.title,a.positiontype,a.startdate,a.servicelength,a.mobile,a.telephone,a.email,a.contactaddress,a.address,a.othercontact,b.*,a.status,a.description FROM v_employee a LEFT OUTER JOIN dbo.t_customercolumn b ON  a.employeeid = b.empid  LEFT OUTER JOIN dbo.t_bankaccount c ON a.employeeid = c.employeeid";
 						if(dv1==null || dv1.Count==0)
 						{
 							strSQL=strSQL.Replace("{0}","a.deptname as 部门名称,");
@@ -853,7 +854,7 @@ namespace humanresource.business.bo{
 						}
 						if(strWhere!=null && strWhere.Length>0)
 						{
-							strWhere=strWhere.Replace("employeeid","a.employeeid");     
+							strWhere=originalWhere.Replace("employeeid","a.employeeid");     
 							strSQL+=" WHERE " + strWhere;    
 						} 
 						strSQL+=" order by ordernumber,oid,employeeno";
@@ -904,7 +905,10 @@ namespace humanresource.business.bo{
 							#endregion
 						}
 					}
-					catch(Exception){}
+					catch(Exception eee)
+					{
+						ProcessException("检索数据集失败",eee.Message);
+					}
 				}
 				else
 				{
@@ -1265,7 +1269,7 @@ namespace humanresource.business.bo{
 						return blnResult;
 					}
 					ReminderBI reminderBI=ABusinessFactory.BusinessFactory.ReminderBI;
-					reminderBI.DeleteByCondition("isalert='是' and remindername like '%" + SqlValue(EMPLOYEENAME) +"%'");
+					reminderBI.DeleteByCondition("isalert='是' and associatedid='" + SqlValue(EMPLOYEEID) +"'");
 					TransferBI tbo=ABusinessFactory.BusinessFactory.TransferBI;
 					tbo.DESCRIPTION=desc;
 					tbo.EMPLOYEEID=this.EMPLOYEEID;
@@ -1953,6 +1957,14 @@ namespace humanresource.business.bo{
 						{   
 							deleteSuccess = DeleteByCondition(condition);
 						}
+						else
+						{
+							deleteSuccess = false;
+						}
+					}
+					else
+					{
+						deleteSuccess = false;
 					}
 					if(!deleteSuccess)
 					{
