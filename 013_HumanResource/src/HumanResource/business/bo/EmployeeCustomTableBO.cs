@@ -330,7 +330,7 @@ namespace humanresource.business.bo
                     return false;
                 }
 
-                if(dv[0]["empid"].ToString().Length == 0)
+                if(dv[0]["employeeid"].ToString().Length == 0)
                 {
                     ProcessException("更新值失败 ", "员工编号不能为空!");
                     return false;
@@ -533,6 +533,7 @@ namespace humanresource.business.bo
                         _columnlist.Add(_columndesc[i]["ColumnName"].ToString());
                     }
                 }
+                DBAccessFactory.GetDBAccess().BeginTransaction();
                 dv.RowStateFilter=DataViewRowState.ModifiedCurrent;
                 for(_i=0;_i<dv.Count;_i++)
                 {
@@ -600,7 +601,8 @@ namespace humanresource.business.bo
                 {
                     string[] ids=new string[1];
                     ids[0]=dv[i][KeyName].ToString();
-                    DeleteByIDs(ids);
+                    if(!DeleteByIDs(ids))
+                        throw new Exception("删除自定义属性失败");
                 }
 
                 DBAccessFactory.GetDBAccess().EndTransaction(true);
