@@ -92,18 +92,19 @@ namespace humanresource.business.bo
             return false;
         }
         /// <summary>
-        /// replace() changes every occurrence of oldid inside deptid and deptno, not only the
-        /// prefix. The WHERE clause limits the update to rows whose deptid starts with oldid.
+        /// concat() and substring() replace only the leading oldid of deptid, and of deptno when
+        /// deptno starts with oldid. The WHERE clause limits the update to rows whose deptid starts
+        /// with oldid.
         /// </summary>
         public virtual bool UpdateIDs(string oldid, string newid)
         {
             try
             {
                 string strSQL = "update hrdept";
-                strSQL += " set deptid = replace(deptid";
-                strSQL += ",'" + SqlQuote(oldid) + "','" + SqlQuote(newid) + "')";
-                strSQL += ",deptno = replace(deptno";
-                strSQL += ",'" + SqlQuote(oldid) + "','" + SqlQuote(newid) + "')";
+                strSQL += " set deptid = concat('" + SqlQuote(newid) + "',substring(deptid";
+                strSQL += "," + (oldid.Length + 1) + ",len(deptid)))";
+                strSQL += ",deptno = case when deptno like '" + SqlQuote(oldid) + "%' then concat('" + SqlQuote(newid) + "',substring(deptno";
+                strSQL += "," + (oldid.Length + 1) + ",len(deptno))) else deptno end";
                 strSQL += " WHERE deptid like '" + SqlQuote(oldid) + "%'";
                 BusinessParams.EastRiverDBAccess.ExecNonQuery(strSQL);
                 return true;
