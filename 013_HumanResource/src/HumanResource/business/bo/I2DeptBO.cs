@@ -14,7 +14,7 @@ namespace humanresource.business.bo {
 		public override bool Delete() {
 			if (this.Retrieve()) {
 				//删除对应的sparks的部门信息
-				((BusinessInterface)(this._deptbi)).DeleteByCondition("INSIDE_ID='"+this.DEPTID+"'");
+				((BusinessInterface)(this._deptbi)).DeleteByCondition("INSIDE_ID='"+this.DEPTID.Replace("'","''")+"'");
 				return base.Delete ();
 			} else {
 				base.ProcessException("删除失败","员工编号不存在！");
@@ -69,6 +69,9 @@ namespace humanresource.business.bo {
 						string id=this._deptbi.GetSyrarelDeptIDByID(this.PARENTDEPTID);
 						//找出父部门下最大的子部门的编号
 						string maxiccodeptsid=this._deptbi.GetMaxSonDeptIDByID(id);
+						if (maxiccodeptsid==null || maxiccodeptsid.Length==0) {
+							maxiccodeptsid=id+"00";
+						}
 						string pattern="";
 						for(int i=0;i < maxiccodeptsid.Length ;i++)
 							pattern+="0";
