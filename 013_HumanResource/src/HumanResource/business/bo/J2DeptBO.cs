@@ -82,7 +82,13 @@ namespace humanresource.business.bo
 				_deptbi.部门名称 = this.DEPTNAME ;
 				_deptbi.部门编号 = this.IDValue;
 
-				return base.Update();
+				if(base.Update())
+				{
+					_deptbi.Update();
+					return true ;
+				}
+				else
+					return false ;
 			}
 			else
 				return this.Insert();
