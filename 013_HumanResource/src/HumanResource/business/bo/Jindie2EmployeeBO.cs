@@ -180,13 +180,11 @@ namespace humanresource.business.bo
                     _empbo.FOTHERARACCTID = "0";
                     _empbo.FPREAPACCTID = "0";
                     _empbo.FPREARACCTID = "0";
-                    // The local insert runs first. The results of the two external inserts are
-                    // ignored, so true is returned even if either of them fails.
+                    // The local insert runs first. False is returned if either external insert
+                    // fails; rows already inserted are not removed.
                     if (base.Insert())
                     {
-                        _itembo.Insert();
-                        _empbo.Insert();
-                        return true;
+                        return _itembo.Insert() && _empbo.Insert();
                     }
                     return false;
                 }
@@ -285,13 +283,10 @@ namespace humanresource.business.bo
                             _empbo.FOTHERARACCTID = "0";
                             _empbo.FPREAPACCTID = "0";
                             _empbo.FPREARACCTID = "0";
-                            // As in Insert, the results of the two external updates are ignored
-                            // once the local update succeeds.
+                            // As in Insert, false is returned if either external update fails.
                             if (base.Update())
                             {
-                                _itembo.Update();
-                                _empbo.Update();
-                                return true;
+                                return _itembo.Update() && _empbo.Update();
                             }
                             else
                             {
