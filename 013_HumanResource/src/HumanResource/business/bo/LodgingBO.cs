@@ -260,6 +260,11 @@ namespace humanresource.business.bo
 				this.BEDID = null;
 				this.EMPLOYEEID = bedBO.EMPLOYEEID;
 				
+				if( bedBO.STARTDATE == null || bedBO.STARTDATE.Length == 0 )
+				{
+					bedBO.STARTDATE = DateTime.Now.ToString("yyyy-MM-dd");
+				}
+
 				if( bRemove )
 				{
 					DateTime dd = System.Convert.ToDateTime(bedBO.STARTDATE.ToString());
