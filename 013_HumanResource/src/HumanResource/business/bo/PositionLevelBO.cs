@@ -471,7 +471,8 @@ namespace humanresource.business.bo
             for(int i=0;i<dv.Count;i++)
             {
                 this.IDValue=dv[i]["positionlevelid"].ToString();
-                Delete();
+                if(!Delete())
+                    throw new Exception("删除记录失败");
             }
 
             DBAccessFactory.GetDBAccess().EndTransaction(true);
