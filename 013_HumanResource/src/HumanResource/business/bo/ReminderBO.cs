@@ -95,7 +95,7 @@ namespace humanresource.business.bo
 							DateTime dtalertdate = alertdate.AddYears(1);
 							ALERTDATE = dtalertdate.ToString("yyyy-MM-dd");
 						}
-						return Update();
+						return Insert();
 					}
 					if (REPEATTYPE=="每月")
 					{
@@ -112,7 +112,7 @@ namespace humanresource.business.bo
 						DateTime dtalertdate = reminderdate.AddMonths(1);
 						dtalertdate=dtalertdate.AddDays(alertDay);
 						ALERTDATE =dtalertdate.ToString("yyyy-MM-dd");
-						return Update();
+						return Insert();
 
 					}
 					if (REPEATTYPE=="每周")
@@ -125,7 +125,7 @@ namespace humanresource.business.bo
 						ENDDATE = dtendDate.ToString("yyyy-MM-dd");
 						DateTime dtalertdate = alertdate.AddDays(7);
 						ALERTDATE =dtalertdate.ToString("yyyy-MM-dd");
-						return Update();
+						return Insert();
 					}
 
 				}
@@ -175,8 +175,7 @@ namespace humanresource.business.bo
                 ALERTDATE = reminderdate.AddDays(-diffday).ToString("yyyy-MM-dd");
                 REMINDERDATE = reminderdate.ToString("yyyy-MM-dd");
                 ENDDATE = reminderdate.AddDays(1).ToString("yyyy-MM-dd");
-                Insert();
-                return true;
+                return Insert();
 			}
 			catch(Exception e)
 			{
