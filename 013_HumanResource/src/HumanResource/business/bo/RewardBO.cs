@@ -76,7 +76,7 @@ namespace humanresource.business.bo
 
 						dv[i].EndEdit(); //**2此方法不可少，否则dv.Count=0
 
-						dv.RowFilter = "customercolumn_rewardid=" + dv[i]["customercolumn_rewardid"].ToString();
+						dv.RowFilter = "customercolumn_rewardid='" + dv[i]["customercolumn_rewardid"].ToString().Replace("'", "''") + "'";
 						
 						//**3必须先过滤在同步，因为合并插在同步时是根据customercolumn_rewardid来进行的，
 						// 已经构建同步还是无customercolumn_rewardid=id字段没有购件出该字段 ，导致run time err.
@@ -119,7 +119,7 @@ namespace humanresource.business.bo
 
 						dv[i].EndEdit(); //**2此方法不可少，否则dv.Count=0
 
-						dv.RowFilter = "customercolumn_rewardid=" + dv[i]["customercolumn_rewardid"].ToString();
+						dv.RowFilter = "customercolumn_rewardid='" + dv[i]["customercolumn_rewardid"].ToString().Replace("'", "''") + "'";
 						
 						//**3必须先过滤在同步，因为合并插在同步时是根据customercolumn_rewardid来进行的，
 						// 已经构建同步还是无customercolumn_rewardid=id字段没有购件出该字段 ，导致run time err.
