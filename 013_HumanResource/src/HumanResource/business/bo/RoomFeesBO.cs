@@ -187,7 +187,7 @@ namespace humanresource.business.bo
 						TimeSpan ts=startdate-temp;//开始时间比月初大
 						if(ts.Days<0)
 						{
-							days=days-(tempEnd-enddate).Days-1;
+							days=days-Math.Max((tempEnd-enddate).Days,0)-1;
 							count+=days;												
 							if(ht[dv[i]["employeeid"].ToString()]==null)
 							{
@@ -296,7 +296,7 @@ namespace humanresource.business.bo
 						TimeSpan ts=startdate-temp;//开始时间比月初大
 						if(ts.Days<0)
 						{
-							days=days-(tempEnd-enddate).Days-1;
+							days=days-Math.Max((tempEnd-enddate).Days,0)-1;
 							count+=days;
 							if(ht.ContainsKey(dv[i]["employeeid"].ToString()))
 							{
