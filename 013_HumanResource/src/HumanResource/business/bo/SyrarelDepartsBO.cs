@@ -91,7 +91,7 @@ namespace humanresource.business.bo
 		{
 			try
 			{
-				string sqlstr = "update departs set depart_id = replace(depart_id,'" + SqlText(oldid) + "','" + SqlText(newid) + "') WHERE depart_id like '"+ SqlText(oldid) +"%'";
+				string sqlstr = "update departs set depart_id = concat('" + SqlText(newid) + "',substring(depart_id," + (oldid.Length + 1) + ",len(depart_id))) WHERE depart_id like '"+ SqlText(oldid) +"%'";
 				BusinessParams.EastRiverDBAccess.ExecNonQuery(sqlstr);
 				return true;
 			}	
