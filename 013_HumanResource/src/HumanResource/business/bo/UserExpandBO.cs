@@ -54,7 +54,7 @@ namespace humanresource.business.bo
 						OleDbConnection conn=new OleDbConnection(strConn);
 						conn.Open();
 
-						OleDbCommand cmd=new OleDbCommand(strSQL,conn);
+						OleDbCommand cmd=new OleDbCommand(strSQL.Replace("@sourcefile","?"),conn);
 
 						cmd.Parameters.Add("@sourcefile",MyData);
 						cmd.ExecuteNonQuery();
@@ -69,7 +69,7 @@ namespace humanresource.business.bo
 						OdbcConnection conn=new OdbcConnection(strConn);
 						conn.Open();
 
-						OdbcCommand cmd=new OdbcCommand(strSQL,conn);
+						OdbcCommand cmd=new OdbcCommand(strSQL.Replace("@sourcefile","?"),conn);
 
 						cmd.Parameters.Add("@sourcefile",MyData);
 						cmd.ExecuteNonQuery();
