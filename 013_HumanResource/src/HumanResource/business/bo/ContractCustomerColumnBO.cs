@@ -101,6 +101,7 @@ namespace humanresource.business.bo
 			bool blnResult = false;
 			try
 			{
+                DBAccessFactory.GetDBAccess().ExecNonQuery(" alter table t_customercolumn_contract drop constraint if exists " + QuoteName(colnames + "Dflt"));
                  string sql = " alter table t_customercolumn_contract drop column " + QuoteName(colnames);
                 DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
                 blnResult = true;

@@ -130,6 +130,7 @@ namespace humanresource.business.bo
 			bool result = false;
 			try
 			{
+                DBAccessFactory.GetDBAccess(null).ExecNonQuery(" alter table t_customercolumn drop constraint if exists " + QuoteName(colnames + "Dflt"));
                 string sql = " alter table t_customercolumn drop column " + QuoteName(colnames);
                 DBAccessFactory.GetDBAccess(null).ExecNonQuery(sql);
 				result = true;

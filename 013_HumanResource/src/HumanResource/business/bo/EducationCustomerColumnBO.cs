@@ -120,6 +120,7 @@ namespace humanresource.business.bo
 			bool  isSucceed =false;
 			try
 			{
+					DBAccessFactory.GetDBAccess(null).ExecNonQuery(" alter table t_customercolumn_education drop constraint if exists "+QuoteName(colnames+"Dflt"));
 					string sql=" alter table t_customercolumn_education drop column "+QuoteName(colnames) ;
                     DBAccessFactory.GetDBAccess(null).ExecNonQuery(sql);
 					isSucceed =true;

@@ -227,6 +227,7 @@ namespace humanresource.business.bo
             bool result=false;
             try
             {
+                DBAccessFactory.GetDBAccess().ExecNonQuery(" alter table " + TableName + " drop constraint if exists " + QuoteName(colnames + "Dflt"));
                 string _strSql = " alter table " + TableName + " drop column " + QuoteName(colnames);
                 DBAccessFactory.GetDBAccess().ExecNonQuery(_strSql);
                 result=true;

@@ -133,6 +133,7 @@ namespace humanresource.business.bo
 			bool isok=false;
 			try
 			{
+				DBAccessFactory.GetDBAccess().ExecNonQuery(" alter table t_customercolumn_workexperience drop constraint if exists "+QuoteName(colnames+"Dflt"));
 				string sql=" alter table t_customercolumn_workexperience drop column "+QuoteName(colnames);
 				DBAccessFactory.GetDBAccess().ExecNonQuery(sql);				
 				isok=true;
@@ -250,7 +251,7 @@ namespace humanresource.business.bo
 						{
 							tempstring="'"+rennenex.util.StringConvert.ToSqlString(dv[0][i].ToString())+"'";
 						}
-						temp=temp+dv.Table.Columns[i]+"="  + tempstring + ",";
+						temp=temp+QuoteName(dv.Table.Columns[i].ColumnName)+"="  + tempstring + ",";
 					}
 					temp=temp.Remove(temp.Length-1,1);
 					temp=temp+" where customercolumn_workexperienceid='"+rennenex.util.StringConvert.ToSqlString(dv[0]["customercolumn_workexperienceid"].ToString())+"'";
@@ -265,7 +266,7 @@ namespace humanresource.business.bo
 						{
 							sqlstr+= ",";
 						}
-						sqlstr+=dv.Table.Columns[j];
+						sqlstr+=QuoteName(dv.Table.Columns[j].ColumnName);
 					}
 					sqlstr+=") VALUES (";
 					for (j=0; j<dv.Table.Columns.Count; j++)
@@ -376,7 +377,7 @@ namespace humanresource.business.bo
 						{
 							sqlstr+= ",";
 						}
-						sqlstr+=cols[j];
+						sqlstr+=QuoteName(cols[j].ToString());
 					}
 					sqlstr+=") VALUES (";
 					if(dv[i]["customercolumn_workexperienceid"]==null || dv[i]["customercolumn_workexperienceid"].ToString().Length==0)
@@ -448,11 +449,11 @@ namespace humanresource.business.bo
 							}
 							if(dv[i][cols[j].ToString()].ToString().Trim().Length==0)
 							{
-								sqlstr+=cols[j]+"=null";
+								sqlstr+=QuoteName(cols[j].ToString())+"=null";
 							}
 							else
 							{
-								sqlstr+=cols[j]+"='"+rennenex.util.StringConvert.ToSqlString(dv[i][cols[j].ToString()].ToString().Trim())+"'";
+								sqlstr+=QuoteName(cols[j].ToString())+"='"+rennenex.util.StringConvert.ToSqlString(dv[i][cols[j].ToString()].ToString().Trim())+"'";
 							}
 						}
 						sqlstr+=" WHERE customercolumn_workexperienceid='"+rennenex.util.StringConvert.ToSqlString(dv[i]["customercolumn_workexperienceid"].ToString())+"'";
@@ -521,7 +522,7 @@ namespace humanresource.business.bo
 					string colnamehj=dvcolDefstruct[j]["defaultvalue"].ToString();
 					if(colnamehj.Length>0)
 					{
-						colnamehj="update t_customercolumn_workexperience set "+dvcolDefstruct[j]["dbcolumnname"].ToString()+"=("+colnamehj+")";
+						colnamehj="update t_customercolumn_workexperience set "+QuoteName(dvcolDefstruct[j]["dbcolumnname"].ToString())+"=("+colnamehj+")";
 						if(condition!=null && condition.Length>0)
 						{
 							colnamehj = colnamehj+" where "+condition;
