@@ -411,7 +411,8 @@ namespace humanresource.business.bo
 				for ( int i=0; i<dv.Count; i++)
 				{
 					this.IDValue = dv[i]["salarylevelid"].ToString();
-					this.Delete();
+					if ( !this.Delete() )
+						throw new Exception("删除记录失败");
 				}
 
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
