@@ -90,7 +90,7 @@ namespace humanresource.business
 					downloadthread=null;
 					downloadthread = new Thread(new ThreadStart(DownloadFileThread));
 					downloadthread.Start();
-					downloadthread.Join(3000);
+					downloadthread.Join();
 					return isDownload;
 				}
 				return false;
@@ -171,6 +171,14 @@ namespace humanresource.business
 				OnActionMessage(false,e.Message);
 				if(uploadthread.IsAlive)
 					uploadthread.Abort();
+			}
+			catch( IOException e)
+			{
+				OnActionMessage(false,e.Message);
+			}
+			catch( UnauthorizedAccessException e)
+			{
+				OnActionMessage(false,e.Message);
 			}
 		}
 	}
