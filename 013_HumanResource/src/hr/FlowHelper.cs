@@ -474,6 +474,7 @@ namespace hr
 								_reminderbi.REMINDERTYPE =  "流程审批提醒";
 								_reminderbi.REPEATTYPE =  "不重复";
 								_reminderbi.USERID = dataview1[k]["userid"].ToString();
+								_reminderbi.EMPLOYEEID = null;
 								
 								_reminderbi.Insert();
 							}
@@ -493,6 +494,7 @@ namespace hr
 								_reminderbi.REMINDERTYPE =  "流程审批提醒";
 								_reminderbi.REPEATTYPE =  "不重复";
 								_reminderbi.EMPLOYEEID = dataviewEmployeeposition[k]["employeeid"].ToString();
+								_reminderbi.USERID = null;
 								
 								_reminderbi.Insert();
 							}
