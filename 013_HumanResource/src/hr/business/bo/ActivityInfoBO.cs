@@ -405,7 +405,8 @@ namespace hr.business.bo
 				for(int n=0;n<dv.Count;n++)
 				{
 					IDValue = dv[n]["activityinfoid"].ToString();
-					Delete();
+					if(!Delete())
+						throw new Exception("删除记录失败");
 				}
 				
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
