@@ -397,7 +397,8 @@ namespace hr.business.bo
 				for (int i = 0; i < dv.Count; i ++)
 				{
 					IDValue = dv[i]["basesalaryfactorrefid"].ToString();
-					Delete();
+					if (!Delete() && IDValue.Length > 0)
+						throw new Exception("删除记录失败");
 				}
 				
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
