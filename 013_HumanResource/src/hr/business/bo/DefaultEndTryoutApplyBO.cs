@@ -644,7 +644,8 @@ namespace hr.business.bo
 				for (j = 0; j < dv.Count; j++) 
 				{
 					IDValue = dv[j]["endtryoutapplyid"].ToString();
-					Delete();
+					if (!Delete())
+						throw new Exception("删除记录失败");
 				}
 
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
