@@ -411,7 +411,8 @@ namespace hr.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					this.IDValue=dv[i]["positionfactorrefid"].ToString();
-					Delete();
+					if(!Delete())
+						throw new Exception("删除记录失败");
 				}
 
 				//提交事务
