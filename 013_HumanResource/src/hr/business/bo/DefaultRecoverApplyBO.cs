@@ -586,7 +586,8 @@ namespace hr.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{	
 					IDValue = dv[i]["recoverapplyid"].ToString();
-					Delete();
+					if (!Delete())
+						throw new Exception("删除记录失败");
 				}
 				
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
