@@ -325,7 +325,10 @@ namespace hr.business.bo
                 for (int i = 0; i < dv.Count; i++)
                 {
                     IDValue = dv[i]["recruitauditdetailid"].ToString();
-                    Delete();
+                    if (!Delete())
+                    {
+                        throw new Exception("删除记录失败");
+                    }
                 }
                 DBAccessFactory.GetDBAccess().EndTransaction(true);
                 isUpdate = true;
