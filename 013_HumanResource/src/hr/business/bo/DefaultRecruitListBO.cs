@@ -638,7 +638,8 @@ namespace hr.business.bo
 				for (int i=0;i<dv.Count;i++)
 				{
 					this.RECRUITLISTID=dv[i]["recruitlistid"].ToString();
-					Delete();				
+					if(!Delete() && this.RECRUITLISTID.Length>0)
+						throw new Exception("删除记录失败");
 				}
 
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
