@@ -347,7 +347,8 @@ namespace hr.business.bo{
 				dv.RowStateFilter = System.Data.DataViewRowState.Deleted;
 				for(int i=0;i<dv.Count;i++){
 					this.IDValue=dv[i]["recruitplanid"].ToString();
-					this.Delete();
+					if(!this.Delete())
+						throw new Exception("删除记录失败");
 				}
 				rennenex.db.DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 				bRes = true ;
