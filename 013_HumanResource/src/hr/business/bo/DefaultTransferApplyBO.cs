@@ -847,7 +847,8 @@ namespace hr.business.bo
 				for (int i = 0;i < dv.Count ; i++) 
 				{
 					IDValue=dv[i]["transferapplyid"].ToString();
-					Delete();
+					if (!Delete() && IDValue.Length>0)
+						throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				dv.Table.AcceptChanges();
