@@ -589,7 +589,8 @@ namespace hr.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
                     IDValue=dv[i]["tryoutapplyid"].ToString();
-					Delete();
+					if(!Delete() && IDValue.Length>0)
+						throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);
 				dv.Table.AcceptChanges();
