@@ -293,11 +293,18 @@ namespace hr.business.bo
 				}
 				else
 				{
-					_employeebi.BASESALARY=BASESALARY;			
-					_employeebi.BASESALARYFACTOR=BASESALARYFACTOR;
-					_employeebi.POSITIONPAY=POSITIONSALARY;
-					_employeebi.POSITIONPAYFACTOR=POSITIONFACTOR;
-					succ=true;
+					_employeebi.IDValue=EMPLOYEEID;
+					if(_employeebi.Retrieve())
+					{
+						_employeebi.BASESALARY=BASESALARY;			
+						_employeebi.BASESALARYFACTOR=BASESALARYFACTOR;
+						_employeebi.POSITIONPAY=POSITIONSALARY;
+						_employeebi.POSITIONPAYFACTOR=POSITIONFACTOR;
+						if(_employeebi.Update())
+						{
+							succ=true;
+						}
+					}
 				}
 			}
 			return succ;
