@@ -347,19 +347,19 @@ namespace renrelio.business.bo
 		#region 变量定义
         private static string CUTEHRNEWLOGINURL="";
         private static string CUTEHRADDLOGINURL="";
-		private static string LOGINMAINURL="";
-		private static string GETUSERSTATUSURL="";
-		private static string JOBPUBLISHURL="";
-		private static string JOBPUBLISHSUCCESSURL="";
-		private static string CHECKACCOUNTURL="";
-		private static string REGISTERURL="";
-		private static string GETRESUMECOUNTURL="";
-		private static string GETNEWRESUMELIST="";
-		private static string GETRESUMELIST="";
-		private static string WELCOMEFORM="";
-		private static string INTERVALPAGE="";
-		private static string HELPPAGE="";
-		private static string PICTUREFOLDER=null;
+		private string LOGINMAINURL="";
+		private string GETUSERSTATUSURL="";
+		private string JOBPUBLISHURL="";
+		private string JOBPUBLISHSUCCESSURL="";
+		private string CHECKACCOUNTURL="";
+		private string REGISTERURL="";
+		private string GETRESUMECOUNTURL="";
+		private string GETNEWRESUMELIST="";
+		private string GETRESUMELIST="";
+		private string WELCOMEFORM="";
+		private string INTERVALPAGE="";
+		private string HELPPAGE="";
+		private string PICTUREFOLDER=null;
 
 		private string _proxyname=null;
 		private string[] _resumeurls=null;
