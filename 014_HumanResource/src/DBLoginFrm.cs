@@ -805,17 +805,21 @@ namespace HumanResource
             try
             {
                 // The empty-path prompts only open the picker. If the user cancels, the method
-                // still goes on and creates the jobs and saves the settings with the empty path.
+                // stops without creating the jobs or saving the settings.
                 if (this.txtWeekPath.Text.Length == 0)
                 {
                     MessageBox.Show("周备份路径不能为空!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     btnWeekPath_Click(null, null);
+                    if (this.txtWeekPath.Text.Length == 0)
+                        return;
                 }
 
                 if (this.txtDayPath.Text.Length == 0)
                 {
                     MessageBox.Show("日备份路径不能为空!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     this.btnDayPath_Click(null, null);
+                    if (this.txtDayPath.Text.Length == 0)
+                        return;
                 }
 
                 DayOfWeek dw=DayOfWeek.Monday;
