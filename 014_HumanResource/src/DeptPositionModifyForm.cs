@@ -699,14 +699,15 @@ namespace HumanResource
 
                 deptpositionBI.DEPTID = deptID;
                 bool change = false;
-                // The business object still holds the grade from the last load or save, so a
-                // difference here means the grade was changed in this edit; only then are the
-                // salary steps rebuilt below.
-                if (deptpositionBI.DESCRIPTION != cmbPositionLevel.Text)
+                // A new row has no original grade, and a saved row keeps its original grade until
+                // the changes are accepted, so a difference here means the grade was changed in
+                // this edit; only then are the salary steps rebuilt below.
+                DataRow editedRow = dataDeptPosition[DgDeptDetails.CurrentRowIndex].Row;
+                if (!editedRow.HasVersion(DataRowVersion.Original) || editedRow["description", DataRowVersion.Original].ToString() != cmbPositionLevel.Text)
                 {
                     change = true;
-                    deptpositionBI.DESCRIPTION = cmbPositionLevel.Text.ToString();
                 }
+                deptpositionBI.DESCRIPTION = cmbPositionLevel.Text.ToString();
                 deptpositionBI.POSITIONNAME = cboPost.Text.ToString();
                 deptpositionBI.ESTABLISHMENT = txtEstablishment.Text.ToString();
                 
@@ -728,6 +729,7 @@ namespace HumanResource
                                 txtDocumentname.Text = _documentbi.DOCUMENTNAME;
                             }
                         }
+                        filePath = null;
                     }
 
                     //更新完基本信息后，判断职务级别是否修改，如果是，就删除与该职务有关的岗级，自动重新生成
