@@ -821,6 +821,10 @@ namespace HumanResource
 							// The final query also requires the unmapped and empty levels to be
 							// empty. A row whose path matches nothing is placed under the root
 							// department.
+							for(int j=level+1;j<=rennenex.business.bo.DepartmentBO.MAXLEVEL;j++)
+							{
+								query+=" and (parent"+j+"name ='' or parent"+j+"name is null)";
+							}
 							rowsname=parentView.Table.Select(query);
 							if(rowsname.Length==0)
 							{
