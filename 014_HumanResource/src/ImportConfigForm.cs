@@ -416,7 +416,7 @@ namespace HumanResource
 				else
 				{
 					System.Windows.Forms.DataGridTableStyle ts = new System.Windows.Forms.DataGridTableStyle();
-					ts.MappingName = "dbcolumns";
+					ts.MappingName = "importcolumns";
 					this.dgImportColumn.TableStyles.Add( ts);
 				}
 				dgImportColumn.TableStyles[0].AlternatingBackColor = Color.FromArgb(237, 242, 250); 
@@ -463,8 +463,8 @@ namespace HumanResource
 				{
 					// Turns the Chinese name picked in the grid into its English database column.
 					// A blank or unmatched choice has no key in htDBColumns, so the cell becomes
-					// null.
-					importFieldDV[i][1] = htDBColumns[importFieldDV[i][1]];
+					// null. A name already translated by an earlier attempt is kept.
+					importFieldDV[i][1] = htDBColumns.ContainsValue(importFieldDV[i][1]) ? importFieldDV[i][1] : htDBColumns[importFieldDV[i][1]];
 				}
 				if(importExportBI.UpdateFromExcel(this.importFieldDV))
 				{
@@ -515,7 +515,7 @@ namespace HumanResource
 				// 生成对应的数据库列名
 				for (int i=0;i<importFieldDV.Count;i++)
 				{
-					importFieldDV[i][1] = htDBColumns[importFieldDV[i][1]];
+					importFieldDV[i][1] = htDBColumns.ContainsValue(importFieldDV[i][1]) ? importFieldDV[i][1] : htDBColumns[importFieldDV[i][1]];
 					importFieldDV[i].EndEdit();
 				}
 				AddFixed();
