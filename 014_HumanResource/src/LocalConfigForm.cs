@@ -410,6 +410,8 @@ namespace HumanResource
 
 		private void dgDetails_DoubleClick(object sender, System.EventArgs e)
 		{
+			if (this.dgDetails.CurrentRowIndex < 0)
+				return;
 			AddCtiyCodeForm cityfrm = new AddCtiyCodeForm();
 			cityfrm.CountyNO = this.dgDetails[this.dgDetails.CurrentRowIndex,0].ToString();
 			cityfrm.ShowDialog();
