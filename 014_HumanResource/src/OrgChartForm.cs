@@ -345,15 +345,15 @@ namespace HumanResource
 			}
 		}
 		/// <summary>
-		/// Builds a comma-separated list of a department and all its descendants, each id followed
-		/// by a comma, e.g. "A,B,C,". It runs one query per department in the subtree. Quotes are
-		/// doubled before going into the filter string.
+		/// Builds a comma-separated list of a department and all its descendants, each id quoted and
+		/// followed by a comma, e.g. "'A','B','C',". It runs one query per department in the subtree.
+		/// Quotes are doubled before going into the filter strings.
 		/// </summary>
 		private string GetSubDeptID(string strDeptid,string strReturn)
 		{
 			if(strDeptid!=null && strDeptid.Length >0)
 			{
-				strReturn = strReturn + strDeptid +",";
+				strReturn = strReturn + "'" + strDeptid.Replace("'","''") + "',";
 				DataView aDataView = _deptbi.QueryByCondition("parentdeptid='"+strDeptid.Replace("'","''")+"'");
 				if(aDataView!=null && aDataView.Count>0)
 				{
@@ -396,7 +396,7 @@ namespace HumanResource
 						{
 							string strReturn = GetSubDeptID(_datasource[i]["deptid"].ToString(),string.Empty);
 							// Drops the trailing comma so the list fits inside "in (...)", e.g.
-							// "A,B,C," becomes "A,B,C".
+							// "'A','B','C'," becomes "'A','B','C'".
 							strReturn = strReturn.Substring(0,strReturn.Length-1);
 							int intCount = _employeebi.GetCountByCondition("deptid in ("+strReturn+")");
 							childNode.Text = childNode.Text + "：" + intCount + "人";
@@ -538,8 +538,8 @@ namespace HumanResource
 					if(chbShowCount.Checked)//统计人数
 					{
 						string strReturn = GetSubDeptID(_datasource[i]["deptid"].ToString(),string.Empty);
-						// Drops the trailing comma, as in BuildSubTree, e.g. "A,B,C," becomes
-						// "A,B,C".
+						// Drops the trailing comma, as in BuildSubTree, e.g. "'A','B','C',"
+						// becomes "'A','B','C'".
 						strReturn = strReturn.Substring(0,strReturn.Length-1);
 						int intCount = _employeebi.GetCountByCondition("deptid in ("+strReturn+")");
 						aBox.Text = aBox.Text + "：" + intCount + "人";
