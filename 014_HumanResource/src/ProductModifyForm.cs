@@ -52,6 +52,7 @@ namespace HumanResource
 		private rennenex.windows.ui.rennenexCategoryControl cboModel;
 		private bool iscancel = false;
 		private bool isselect = false;
+		private bool saveFailed = false;
 		private string productid ="";
 		private string productname ="";
 		private string productno ="";
@@ -787,7 +788,16 @@ namespace HumanResource
 				productBI.PRODUCTTYPE2 = cboModel.TypeName;
 				productBI.UNIT1 = txtUnit1.Text;
 				productBI.UNIT2 = txtUnit2.Text;
+				saveFailed = false;
 				productBI.Update();
+				if(saveFailed)
+				{
+					productBI.PRODUCTID = productdv[this.BindingContext[productdv].Position]["productid"].ToString();
+					isEdit = true;
+					UpdateButEnabled();
+					panel1.Enabled = false;
+					return;
+				}
 				// Writes back the id and category values produced by the save, then accepts the
 				// changes so a later Cancel's RejectChanges has nothing to roll back.
 				productdv[this.BindingContext[productdv].Position]["productid"] = productBI.PRODUCTID;
@@ -835,6 +845,7 @@ namespace HumanResource
 		}
 		private void productBI_FireBusinessError(object sender, rennenex.business.BusinessErrorEventArgs e)
 		{
+			saveFailed = true;
 			MessageBox.Show(e.ErrMsg, e.OperateInfo,MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 		}
 
