@@ -22,6 +22,7 @@ namespace HumanResource
 		/// </summary>
 		private System.ComponentModel.Container components = null;
 		private bool _bAudit = false;
+		private System.Collections.ArrayList savedIds = new System.Collections.ArrayList();
 		public ResReturnForm()
 		{
 			//
@@ -247,7 +248,12 @@ namespace HumanResource
 			humanresource.business.bi.DefaultBorrowDetailBI defaultBorrowDetailBI = (humanresource.business.bi.DefaultBorrowDetailBI)borrowDetailBI;
 			for (int i = 0; i < borrowDataView.Count; i++) 
 			{
-				defaultBorrowDetailBI.BORROWDETAILSID = borrowDataView[i]["borrowdetailsid"].ToString();
+				string id = borrowDataView[i]["borrowdetailsid"].ToString();
+				if (savedIds.Contains(id)) 
+				{
+					continue;
+				}
+				defaultBorrowDetailBI.BORROWDETAILSID = id;
 				defaultBorrowDetailBI.HASRETURN = "是";
 				defaultBorrowDetailBI.RETURNDATE = System.DateTime.Now.Date.ToString("yyyy-MM-dd");
 				// The loop stops at the first failed update. Rows already saved stay saved,
@@ -265,6 +271,7 @@ namespace HumanResource
 					// throws.
 					humanresource.business.ABusinessFactory.BusinessFactory.CreateResBI().ReturnRes(borrowDataView[i]["resid"].ToString(), (decimal)(borrowDataView[i]["amount"]));
 				}
+				savedIds.Add(id);
 			}
 			
 			if (bSign) 
