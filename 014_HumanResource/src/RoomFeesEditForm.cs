@@ -602,6 +602,13 @@ namespace HumanResource
 					dtpMonth.Value=DateTime.Parse(_roomfeesbi.ROOMFEESMONTH+"-01");
 					_roomid=_roomfeesbi.ROOMID;
 					roomid=_roomfeesbi.ROOMID;
+					DataView rdv=_roombi.QueryByCondition("roomid='"+EscapeSql(_roomid)+"'");
+					if(rdv!=null&&rdv.Count==1)
+					{
+						_WATERFEE=Convert.ToDecimal(rdv[0]["WATERFEESallowance"]);
+						_ELECPRICE=Convert.ToDecimal(rdv[0]["ELECPRICESallowance"]);
+						_bednumber=Convert.ToDecimal(rdv[0]["bednumber"]);
+					}
 					txtWaterFees.Text=_roomfeesbi.WATERFEES;
 					txtWaterEnd.Text=_roomfeesbi.WATERMETEREND;
 					txtWaterStart.Text=_roomfeesbi.WATERMETERSTART;
@@ -613,6 +620,11 @@ namespace HumanResource
 
 		private bool ValidateValues()
 		{
+			if(roomid==null)
+			{
+				System.Windows.Forms.MessageBox.Show(("请先选择房间"),"提示");
+				return false;
+			}
 			if(_id==null || _id.Length==0)
 			{
 				// The duplicate check only applies to new records. It matches room and the
