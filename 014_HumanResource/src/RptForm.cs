@@ -89,6 +89,14 @@ namespace HumanResource
 				{
 					components.Dispose();
 				}
+				if (crystalReportViewer1 != null)
+				{
+					crystalReportViewer1.ReportSource = null;
+				}
+				if (rDocument != null)
+				{
+					rDocument.Dispose();
+				}
 			}
 			base.Dispose( disposing );
 		}
