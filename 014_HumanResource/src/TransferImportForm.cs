@@ -462,6 +462,7 @@ namespace HumanResource
 		private void TransferImportForm_Load(object sender, System.EventArgs e)
 		{
 			_transfer1bi.FireBusinessError += new rennenex.business.BusinessErrorEventHandler(bi_FireBusinessError);
+			_transfer1detailbi.FireBusinessError += new rennenex.business.BusinessErrorEventHandler(bi_FireBusinessError);
 		}
 
 		private void bi_FireBusinessError(object sender, rennenex.business.BusinessErrorEventArgs e)
@@ -508,7 +509,7 @@ namespace HumanResource
 
 					// The employee-number column is always selected first, whether or not it is
 					// mapped. Mapped columns are bracketed so headers with spaces still parse.
-					string sql = "select " + cmbWorkno.Text;
+					string sql = "select [" + cmbWorkno.Text + "]";
 					for (i = 0; i < _importFieldDV.Count; i++)
 					{
 						// A blank mapping (the empty first dropdown row) leaves the column out of
@@ -545,7 +546,7 @@ namespace HumanResource
 				dvResult.Table.Columns.Add("transferdetailid");
 				dvResult.Table.Columns.Add("itemenname");
 				// 导入后排序
-				dvResult.Sort = cmbWorkno.Text;
+				dvResult.Sort = "[" + cmbWorkno.Text + "]";
 
 				// 取得对应的数据
 				EmployeeBI bi = BusinessFactory.EmployeeBI;
@@ -589,8 +590,8 @@ namespace HumanResource
 				if (b == true) 
 				{
 					dvResult.Table.Columns["transferid"].ColumnName = "transferid";
-					_transfer1detailbi.InsertRows(dvResult);
-					if (MessageBox.Show("导入成功,是否关闭?","导入数据",
+					if (_transfer1detailbi.InsertRows(dvResult) &&
+						MessageBox.Show("导入成功,是否关闭?","导入数据",
 						MessageBoxButtons.YesNo) == DialogResult.Yes)
 					{
 						// Setting DialogResult closes the modal dialog. Answering No keeps it open
@@ -632,8 +633,10 @@ namespace HumanResource
 					// Selecting the first sheet raises SelectedIndexChanged, which runs InitValues
 					// and rebinds cmbWorkno. Only after that does the next line have columns to
 					// pick from.
-					cmbTable.SelectedIndex = 0 ;
-					cmbWorkno.SelectedIndex = 0 ;
+					if (cmbTable.Items.Count > 0)
+						cmbTable.SelectedIndex = 0 ;
+					if (cmbWorkno.Items.Count > 0)
+						cmbWorkno.SelectedIndex = 0 ;
 				}
 			}
 		}
