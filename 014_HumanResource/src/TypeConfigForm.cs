@@ -656,7 +656,7 @@ namespace HumanResource
 		{
 			// In pick mode, clicking an entry stores its id and name for the caller through TypeID
 			// and TypeName and closes the dialog; otherwise the click only moves the selection.
-			if(isChoose )
+			if(isChoose && this.BindingContext[typeDv].Position >= 0)
 			{
 				this.Ttypeid = typeDv[this.BindingContext[typeDv].Position]["typeid"].ToString();
 				this.Ttypename = typeDv[this.BindingContext[typeDv].Position]["typename"].ToString();
