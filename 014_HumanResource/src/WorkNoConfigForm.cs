@@ -449,6 +449,7 @@ namespace HumanResource
 			catch(Exception e)
 			{
 				MessageBox.Show(e.Message,"错误",MessageBoxButtons.OK,MessageBoxIcon.Stop);
+				result = false;
 			}
 			return result;
 		}
@@ -593,9 +594,17 @@ namespace HumanResource
 		{
 			WorkNoAnalyzeForm wna = new WorkNoAnalyzeForm();
 			wna.Prefix = txtWorkFist.Text;
-			// int.Parse throws on an empty or non-numeric length, and the click handler does not
-			// catch it.
-			wna.Length = int.Parse(txtLength.Text);
+			// int.Parse throws on an empty or non-numeric length; the error is shown and the
+			// analysis form is not opened.
+			try
+			{
+				wna.Length = int.Parse(txtLength.Text);
+			}
+			catch(Exception err)
+			{
+				MessageBox.Show(err.Message,"错误",MessageBoxButtons.OK,MessageBoxIcon.Stop);
+				return;
+			}
 			wna.ShowDialog();
 		}
 	}
