@@ -693,7 +693,13 @@ namespace HumanResource
 				workprocedureBI.WORKPROCEDURENAME = txtWorkingName.Text;
 				workprocedureBI.WORKPROCEDURENO = txtWrokingID.Text;
 				workprocedureBI.DESCRIPTION = txtRemo.Text;
-				((rennenex.business.BusinessInterface)workprocedureBI).Update();
+				bool isok=((rennenex.business.BusinessInterface)workprocedureBI).Update();
+				if(!isok)
+				{
+					isEdit=true;
+					UpdateButEnabled();
+					return;
+				}
 
 				//更新datawview
 				workproceduredv[this.BindingContext[workproceduredv].Position]["workprocedureid"] = workprocedureBI.WORKPROCEDUREID;
