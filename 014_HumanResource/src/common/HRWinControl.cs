@@ -136,7 +136,7 @@ namespace HumanResource.common
 		{
 			set 
 			{
-				this.UserID = value;
+				this.UserID = null;
 			}
 		}
 
