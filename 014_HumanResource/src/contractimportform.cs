@@ -512,10 +512,12 @@ namespace HumanResource
 						cmbTable.Items.Add(dr[2].ToString().Trim());
 					}
 					// Setting the index fires cmbTable_SelectedIndexChanged, which rebinds
-					// cmbWorkno. Only then can cmbWorkno.SelectedIndex be set. Throws if the
+					// cmbWorkno. Only then can cmbWorkno.SelectedIndex be set. Skipped if the
 					// workbook lists no tables.
-					cmbTable.SelectedIndex=0;
-					cmbWorkno.SelectedIndex=0;
+					if(cmbTable.Items.Count>0)
+						cmbTable.SelectedIndex=0;
+					if(cmbWorkno.Items.Count>0)
+						cmbWorkno.SelectedIndex=0;
 				}
 			}
 		}
