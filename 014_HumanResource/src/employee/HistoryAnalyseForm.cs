@@ -600,7 +600,7 @@ namespace HumanResource.employee
 			dgEmployeeTransfered.RetrieveStructure();
 
 			//加上入职时间的筛选
-			DataView dvAdd=_employeebi.QueryByCondition("startdate>='"+dtpHistoryStart.Text+"' and startdate<='"+dtpEnddate.Text+"'");
+			DataView dvAdd=_employeebi.QueryByCondition("startdate>='"+dtpHistoryStart.Text+"' and startdate<='"+dtpEnddate.Text+"' and "+tvDept.QueryString);
 			dgEmployeeAdded.DataSource=dvAdd;
 			dgEmployeeAdded.RetrieveStructure();
 
