@@ -20,6 +20,7 @@ namespace HumanResource.lodging
         private humanresource.business.bi.WaterelecfeesBI _waterelecfeesbi = humanresource.business.ABusinessFactory.BusinessFactory.CreateWaterelecfeesBI();
         private humanresource.business.bi.RoomFeesBI _roomfeesbi = humanresource.business.ABusinessFactory.BusinessFactory.CreateRoomFeesBI();
         private humanresource.business.bi.EmployeeFeesBI _employeefeesbi = humanresource.business.ABusinessFactory.BusinessFactory.CreateEmployeeFeesBI();
+        private string _generatedMonth;
 		
         /// <summary>
         /// 必需的设计器变量。
@@ -192,6 +193,7 @@ namespace HumanResource.lodging
             }
             DataView tem = _waterelecfeesbi.GetAddWaterElecfees(SearchConditionDate);
             dgMain.DataSource = tem;
+            _generatedMonth = SearchConditionDate;
             // RetrieveStructure rebuilds the columns from the new source, so the hiding and
             // locking below have to run after it, on every generation.
             dgMain.RetrieveStructure();
@@ -205,7 +207,7 @@ namespace HumanResource.lodging
             DataView tempDataView = (DataView)dgMain.DataSource;
             if (tempDataView != null && tempDataView.Count > 0)
             {
-                string conditionDate = dtpMonth.Text.ToString();
+                string conditionDate = _generatedMonth;
                 string condition;
                 condition = "roomfeesmonth='" + conditionDate.ToString() + "'";
                 // Deleting first makes a save replace the month's room-fee rows instead of adding
@@ -216,7 +218,7 @@ namespace HumanResource.lodging
                 // position.
                 for (int i = 0; i < tempDataView.Count; i++)
                 {
-                   ((humanresource.business.bi.DefaultRoomFeesBI)_roomfeesbi).ROOMFEESMONTH = dtpMonth .Text.ToString ();
+                   ((humanresource.business.bi.DefaultRoomFeesBI)_roomfeesbi).ROOMFEESMONTH = conditionDate;
                    ((humanresource.business.bi.DefaultRoomFeesBI)_roomfeesbi).ELECPRICE = tempDataView.Table.Rows [i]["danElecPrice" ].ToString ();
                    ((humanresource.business.bi.DefaultRoomFeesBI)_roomfeesbi).ELECMETEREND = tempDataView.Table.Rows[i]["ELECMETEREND"].ToString();
                    ((humanresource.business.bi.DefaultRoomFeesBI)_roomfeesbi).ELECMETERSTART = tempDataView.Table.Rows[i]["ELECMETERSTART"].ToString();
