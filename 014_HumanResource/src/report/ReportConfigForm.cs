@@ -559,7 +559,7 @@ namespace HumanResource.report
         {
             // Group or new-row positions have no template id, so the parameter grid is cleared
             // instead of queried.
-            if(dgtemp.GetRow().RowType==Janus.Windows.GridEX.RowType.Record)
+            if(dgtemp.GetRow()!=null && dgtemp.GetRow().RowType==Janus.Windows.GridEX.RowType.Record)
             {
                 this.dgtempparams.DataSource=this._tempparamsbi.QueryByCondition("reporttemplateid="+this.dgtemp.GetValue("reporttemplateid"));
                 this.dgtempparams.RetrieveStructure();
@@ -594,7 +594,7 @@ namespace HumanResource.report
             if(rb)
             {
                 DataView dv=(DataView)this.dgmoduleparam.DataSource;
-                if(dv!=null && dv.Count>0)
+                if(dv!=null)
                 {
                     for(int i=0;i<dv.Count;i++)
                     {
@@ -604,8 +604,8 @@ namespace HumanResource.report
                         dv[i].EndEdit();
                     }
                     _reportparamsbi.UpdateRows(dv);
-                    // The success message is shown only when the module has at least one parameter
-                    // row; saving a module with no parameters updates it silently.
+                    // The success message is shown once the parameter rows, including deletions,
+                    // have been written.
                     MessageBox.Show("报表模块保存成功！");
                 }
             }
@@ -613,7 +613,7 @@ namespace HumanResource.report
 
         private void btnlinkfile_Click(object sender, System.EventArgs e)
         {
-            if(this.dgtemp.GetRow().RowType==Janus.Windows.GridEX.RowType.Record)
+            if(this.dgtemp.GetRow()!=null && this.dgtemp.GetRow().RowType==Janus.Windows.GridEX.RowType.Record)
             {
                 object reporttemplateid=dgtemp.GetValue("reporttemplateid");
                 if(reporttemplateid!=null && reporttemplateid.ToString().Length>0)
@@ -668,7 +668,7 @@ namespace HumanResource.report
         private void btnsavetemp_Click(object sender, System.EventArgs e)
         {
             DataView dv=(DataView)this.dgtemp.DataSource;
-            if(dv!=null && dv.Count>0)
+            if(dv!=null)
             {
                 for(int i=0;i<dv.Count;i++)
                 {
@@ -683,7 +683,7 @@ namespace HumanResource.report
                 if(_reporttempbi.UpdateRows(dv))
                 {
                     dgtemp.Row=iIndex;
-                    if(this.dgtemp.GetRow().RowType==Janus.Windows.GridEX.RowType.Record && tempdv!=null)
+                    if(this.dgtemp.GetRow()!=null && this.dgtemp.GetRow().RowType==Janus.Windows.GridEX.RowType.Record && tempdv!=null)
                     {
                         for(int i=0;i<tempdv.Count;i++)
                         {
