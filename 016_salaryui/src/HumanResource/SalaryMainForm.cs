@@ -268,6 +268,8 @@ namespace HumanResource
 			this.nGrpOper.Expanded = true;
 			this.nGrpOper.ItemLinks.AddRange(new DevExpress.XtraNavBar.NavBarItemLink[] {
 																							 new DevExpress.XtraNavBar.NavBarItemLink(this.nbiRegister),
+																							 new DevExpress.XtraNavBar.NavBarItemLink(this.nbiUpdate),
+																							 new DevExpress.XtraNavBar.NavBarItemLink(this.nbiHelp),
 																							 new DevExpress.XtraNavBar.NavBarItemLink(this.nbiExit)});
 			this.nGrpOper.Name = "nGrpOper";
 			this.nGrpOper.SmallImageIndex = 3;
@@ -680,11 +682,14 @@ namespace HumanResource
 			
 			try
 			{
-				// The initialization link calls DeleteTestData with no module check. That method
-				// does its own confirmation.
+				// The initialization link calls DeleteTestData only with database operation rights.
+				// That method does its own confirmation.
 				if((e.uRL).ToString().IndexOf("系统初始化")>=0)
 				{
-					DeleteTestData();
+					if(CanAccessModule("系统操作管理","数据库操作"))
+					{
+						DeleteTestData();
+					}
 					e.cancel = true;
 				}
 				else if((e.uRL).ToString().IndexOf("数据库操作")>=0)
