@@ -87,10 +87,6 @@ namespace salaryui.account
                     strCondition = strCondition + " and " + this.treeDept.QueryString;
                 }   
             }
-            else
-            {
-                strCondition = null;
-            }
 
             this.dgMain.DataSource = this._employeeaccountbi.QueryByCondition(strCondition);
             // Columns are rebuilt on every reload, so the grid layout follows whatever columns the
