@@ -932,8 +932,8 @@ namespace salaryui.account
                         DataSet ds = new DataSet();
                         // The account table and the item table are written together. Import
                         // expects both tables in one file under the same table names.
-                        ds.Tables.Add(dvaccount.Table);
-                        ds.Tables.Add(dv.Table);
+                        ds.Tables.Add(dvaccount.Table.Copy());
+                        ds.Tables.Add(dv.Table.Copy());
                         ds.WriteXml(dir);
                         MessageBox.Show("导出成功！", "提示");
                     }
