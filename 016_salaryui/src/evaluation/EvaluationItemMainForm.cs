@@ -534,18 +534,27 @@ namespace salaryui.evaluation
 			{
 				// Children are matched by the parent's display text, not its id, so two items with
 				// the same name in one account both receive the same children.
-				if(dv[i]["parentitemname"].ToString()==tn.Text)
+				if(dv[i]["parentitemname"].ToString()==tn.Text && !IsOnPath(tn,dv[i]["evaluationitemid"]))
 				{
 					TreeNode subtn=new TreeNode(dv[i]["itemname"].ToString());
 					subtn.Tag=dv[i]["evaluationitemid"];
 					subtn.ImageIndex=0;
 					subtn.SelectedImageIndex=1;
 					tn.Nodes.Add(subtn);
-					// Recursion stops only when no row names this node as parent; an item that
-					// names itself, directly or through a cycle, recurses without end.
+					// Recursion stops when no row names this node as parent; a row already on
+					// the path to this node is skipped, so an item is never nested under itself.
 					LoadSubItem(subtn,dv);
 				}
 			}
+		}
+
+		private bool IsOnPath(TreeNode tn,object id)
+		{
+			for(TreeNode n=tn;n!=null;n=n.Parent)
+			{
+				if(n.Tag!=null && n.Tag.ToString()==id.ToString()) return true;
+			}
+			return false;
 		}
 
 		private void InitDataGrid()
@@ -582,7 +591,7 @@ namespace salaryui.evaluation
 				EvaluationAccountEditForm form=new EvaluationAccountEditForm();
 				if(!isnew)
 				{
-					if(tvAccount.SelectedNode.Tag != null && tvAccount.SelectedNode.Tag.ToString().Length>0)
+					if(tvAccount.SelectedNode!=null && tvAccount.SelectedNode.Tag != null && tvAccount.SelectedNode.Tag.ToString().Length>0)
 					{
 						form.ID = tvAccount.SelectedNode.Tag.ToString();
 					}
@@ -608,7 +617,7 @@ namespace salaryui.evaluation
 		{
 			if(MessageBox.Show("您确定要删除选中考核帐套？","提示",MessageBoxButtons.YesNo,MessageBoxIcon.Warning)==DialogResult.Yes)
 			{
-				if(tvAccount.SelectedNode.Tag != null && tvAccount.SelectedNode.Tag.ToString().Length>0)
+				if(tvAccount.SelectedNode!=null && tvAccount.SelectedNode.Tag != null && tvAccount.SelectedNode.Tag.ToString().Length>0)
 				{
 					_evaluationaccountbi.IDValue=tvAccount.SelectedNode.Tag.ToString();
 					if(_evaluationaccountbi.Delete())
@@ -651,7 +660,7 @@ namespace salaryui.evaluation
 			}
 			else
 			{
-				if(tvAccount.SelectedNode.Tag != null)
+				if(tvAccount.SelectedNode!=null && tvAccount.SelectedNode.Tag != null)
 				{
 					form.AccountID=tvAccount.SelectedNode.Tag.ToString();
 					if(rbEvaluationStandard.Checked)
@@ -767,7 +776,7 @@ namespace salaryui.evaluation
 
 		private void Export()
 		{
-			if(tvAccount.SelectedNode.Tag != null && tvAccount.SelectedNode.Tag.ToString().Length>0)
+			if(tvAccount.SelectedNode!=null && tvAccount.SelectedNode.Tag != null && tvAccount.SelectedNode.Tag.ToString().Length>0)
 			{
 				DataView dv_account=_evaluationaccountbi.QueryByCondition("evaluationaccountid='"+tvAccount.SelectedNode.Tag.ToString().Replace("'","''")+"'");
 				DataView dv_item=_evaluationitembi.QueryByCondition("evaluationaccountid='"+tvAccount.SelectedNode.Tag.ToString().Replace("'","''")+"'");
