@@ -1252,8 +1252,8 @@ namespace salaryui.insurance
 
 		private void dgMain_DoubleClick(object sender, System.EventArgs e)
 		{
-			// A double-click passes the same privilege check as the toolbar tag stored on tbbEdit.
-			if(!CanAccessFunction(tbbEdit.Tag.ToString())) return;
+			// A double-click passes the same privilege check as the toolbar tag stored on toolStripButton2.
+			if(!CanAccessFunction(toolStripButton2.Tag.ToString())) return;
 			EditDetails();		
 		}
 
