@@ -574,6 +574,7 @@ namespace salaryui.performance
 
 		private void tvItem_DoubleClick(object sender, System.EventArgs e)
 		{
+			if(tvItem.SelectedNode.Tag.ToString().Length>0 && !CanAccessFunction("编辑项目"))return;
 			EditCurrentPEItem();
 		}
 
