@@ -507,8 +507,8 @@ namespace salaryui.performance
 		{
 			if (tvPERule.SelectedNode.Tag!=null && tvPERule.SelectedNode.Tag.ToString().Length>0)
 			{
-				// This is true only when no node sits below the top level of tvItem.
-				if (tvItem.GetNodeCount(true)==tvItem.Nodes.Count)
+				// This is true only when no item node sits below the category nodes of tvItem.
+				if (tvItem.GetNodeCount(true)==tvItem.Nodes.Count*(1+Comm.Types.Length))
 				{
 					MessageBox.Show("考核规则中的考核项目为空！","审核失败");
 					return;
@@ -598,8 +598,6 @@ namespace salaryui.performance
 
 				for (int i=0;i<Comm.Types.Length;i++)
 				{
-					//设置筛选条件
-					itemtable.RowFilter = "itemclass='"+Comm.Types[i]+"'";
 					//增加显示类别名称
 					TreeNode node = new TreeNode(Comm.Types[i]);
 					node.Tag = "";
@@ -607,6 +605,8 @@ namespace salaryui.performance
 
 					if (itemtable!=null)
 					{
+						//设置筛选条件
+						itemtable.RowFilter = "itemclass='"+Comm.Types[i]+"'";
 						for (int j=0;j<itemtable.Count;j++)
 						{
 							TreeNode childnode = new TreeNode(itemtable[j]["itemname"].ToString());
