@@ -286,7 +286,7 @@ namespace salaryui.standard
             // row's accountid as a key; every other edit is cancelled, so which columns each
             // account may change is decided by whoever builds the DataView.
             if (dgMain.GetRow().RowType == Janus.Windows.GridEX.RowType.Record
-                  &&  !dv.Table.Columns[e.Column.Key].ExtendedProperties.ContainsKey(dv[dgMain.Row]["accountid"].ToString() ))
+                  &&  !dv.Table.Columns[e.Column.Key].ExtendedProperties.ContainsKey(((DataRowView)dgMain.GetRow().DataRow)["accountid"].ToString() ))
             {
                 e.Cancel = true;
                 return;
