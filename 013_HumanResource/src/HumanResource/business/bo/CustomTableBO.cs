@@ -555,7 +555,7 @@ namespace humanresource.business.bo
 				int n=0;
 				while(n<dv.Count)//同时删除人员
 				{
-					DeleteByIDs(new string[]{dv[n][KeyName].ToString()});
+					if(!DeleteByIDs(new string[]{dv[n][KeyName].ToString()})) throw new Exception("删除自定义属性失败");
 					n++;
 				}
 

@@ -861,7 +861,7 @@ namespace humanresource.business.bo
 				for(int j=0;j<dv.Count;j++)
 				{
 					this.IDValue=dv[j]["trainingid"].ToString();
-					this.Delete();
+					if(!this.Delete()) throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				dv.Table.AcceptChanges();

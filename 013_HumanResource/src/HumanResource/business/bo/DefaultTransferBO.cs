@@ -742,7 +742,7 @@ namespace humanresource.business.bo
 				for (int i=0;i < dv.Count;i++)
 				{
 					IDValue = dv[i]["transferid"].ToString();
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				}
 				//提交事务
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);

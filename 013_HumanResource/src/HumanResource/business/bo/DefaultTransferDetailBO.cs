@@ -408,7 +408,7 @@ namespace humanresource.business.bo
 				for (int j=0; j<dv.Count;j++)
 				{
 					IDValue=dv[j]["transferdetailid"].ToString();
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				//(4)一定要提交状态

@@ -132,7 +132,7 @@ namespace humanresource.business.bo
 				dv.RowStateFilter = DataViewRowState.Deleted;
 				for (int i = 0; i< dv.Count; i++) {
 					IDValue = dv[i]["rewardid"].ToString();
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 					_customercolumnBI.DeleteByIDs(new string[]{dv[i]["rewardid"].ToString()});
 				}
 	

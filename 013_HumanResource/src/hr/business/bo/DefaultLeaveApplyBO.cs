@@ -476,7 +476,7 @@ namespace hr.business.bo
 				for(i=0;i<dv.Count;i++)
 				{
 					this.IDValue=dv[i]["leaveapplyid"].ToString();
-					this.Delete();
+					if(!this.Delete()) throw new Exception("删除记录失败");
 				}
 
 				DBAccessFactory.GetDBAccess().EndTransaction(true);

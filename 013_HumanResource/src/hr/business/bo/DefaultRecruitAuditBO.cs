@@ -628,7 +628,7 @@ namespace hr.business.bo
 				for (int j=0;j<dv.Count;j++)
 				{
 					IDValue=dv[j][RecruitAuditEnColumn.RECRUITAUDITID].ToString();
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				bResult=true;
