@@ -15,8 +15,12 @@ namespace HRBusiness.Tests
 			string dept = HR.Dept();
 			EmployeeBI emp = HR.Employee(dept, "离职员工");
 			string id = emp.EMPLOYEEID;
+			EmployeeBI namesake = HR.Employee(dept, "离职员工");
+			string user = HR.Unique("u");
+			Assert.True(namesake.SetBirthdayAlert(user, false), HR.Said());
 
 			Assert.True(emp.Dismiss(false, "2024-05-01", "辞职", "个人原因"), HR.Said());
+			Assert.True(namesake.IsBirthdayAlert(user));
 			EmployeeBI read = HR.F.EmployeeBI;
 			read.IDValue = id;
 			Assert.True(read.Retrieve());

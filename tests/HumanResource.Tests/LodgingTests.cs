@@ -146,6 +146,7 @@ namespace HumanResource.Tests
 			rows[0]["elecmeterend"] = Convert.ToDecimal(rows[0]["elecmeterstart"]) + 100;
 			rows[0]["danElecPrice"] = 0.5;
 			rows.RowFilter = "";
+			Screens.Field<DateTimePicker>(fees, "dtpMonth").Value = DateTime.Parse(month + "-01").AddMonths(1);
 			Screens.Handler(fees, "button1_Click");
 			Assert.Equal(30m, Convert.ToDecimal(Screens.Scalar("select waterfees from t_roomfees where roomid='" + roomid + "' and roomfeesmonth='" + month + "'")));
 
