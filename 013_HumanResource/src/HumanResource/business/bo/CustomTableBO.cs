@@ -492,6 +492,7 @@ namespace humanresource.business.bo
 						al.Add(colnamedv[j]["ColumnName"].ToString());
 					}
 				}
+				DBAccessFactory.GetDBAccess().BeginTransaction();
 				dv.RowStateFilter = DataViewRowState.ModifiedCurrent;
 				for( i=0;i<dv.Count;i++)
 				{
@@ -554,7 +555,7 @@ namespace humanresource.business.bo
 				int n=0;
 				while(n<dv.Count)//同时删除人员
 				{
-					DeleteByIDs(new string[]{dv[n][KeyName].ToString()});
+					if(!DeleteByIDs(new string[]{dv[n][KeyName].ToString()})) throw new Exception("删除自定义属性失败");
 					n++;
 				}
 

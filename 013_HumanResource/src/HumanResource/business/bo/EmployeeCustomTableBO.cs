@@ -227,6 +227,7 @@ namespace humanresource.business.bo
             bool result=false;
             try
             {
+                DBAccessFactory.GetDBAccess().ExecNonQuery(" alter table " + TableName + " drop constraint if exists " + QuoteName(colnames + "Dflt"));
                 string _strSql = " alter table " + TableName + " drop column " + QuoteName(colnames);
                 DBAccessFactory.GetDBAccess().ExecNonQuery(_strSql);
                 result=true;
@@ -330,7 +331,7 @@ namespace humanresource.business.bo
                     return false;
                 }
 
-                if(dv[0]["empid"].ToString().Length == 0)
+                if(dv[0]["employeeid"].ToString().Length == 0)
                 {
                     ProcessException("更新值失败 ", "员工编号不能为空!");
                     return false;
@@ -533,6 +534,7 @@ namespace humanresource.business.bo
                         _columnlist.Add(_columndesc[i]["ColumnName"].ToString());
                     }
                 }
+                DBAccessFactory.GetDBAccess().BeginTransaction();
                 dv.RowStateFilter=DataViewRowState.ModifiedCurrent;
                 for(_i=0;_i<dv.Count;_i++)
                 {
@@ -600,7 +602,8 @@ namespace humanresource.business.bo
                 {
                     string[] ids=new string[1];
                     ids[0]=dv[i][KeyName].ToString();
-                    DeleteByIDs(ids);
+                    if(!DeleteByIDs(ids))
+                        throw new Exception("删除自定义属性失败");
                 }
 
                 DBAccessFactory.GetDBAccess().EndTransaction(true);
