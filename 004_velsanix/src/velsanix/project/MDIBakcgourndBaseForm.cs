@@ -183,8 +183,8 @@ namespace velsanix.project
 
                             case _TypeList.Logo:
                                 {
-                                    int num3;
-                                    int num4;
+                                    int left;
+                                    int top;
                                     graphics.Clear(this.BackColor);
                                     // Without a second picture the logo sits on the plain back
                                     // colour.
@@ -195,7 +195,7 @@ namespace velsanix.project
                                     switch (this._Align)
                                     {
                                         case _AlignList.Left:
-                                            num3 = 0;
+                                            left = 0;
                                             break;
 
                                         case _AlignList.Right:
@@ -203,41 +203,41 @@ namespace velsanix.project
                                             // canvas edge, e.g. 800 - 200 = 600; a picture wider
                                             // than the canvas gives a negative offset and is
                                             // clipped on the left.
-                                            num3 = image.Width - this._Image.Width;
+                                            left = image.Width - this._Image.Width;
                                             break;
 
                                         case _AlignList.Center:
                                             // Centred offset is half the leftover width, e.g. (800
                                             // - 200) / 2 = 300.
-                                            num3 = (image.Width - this._Image.Width) / 2;
+                                            left = (image.Width - this._Image.Width) / 2;
                                             break;
 
                                         default:
-                                            num3 = 0;
+                                            left = 0;
                                             break;
                                     }
                                     switch (this._Valign)
                                     {
                                         case _ValignList.Top:
-                                            num4 = 0;
+                                            top = 0;
                                             break;
 
                                         case _ValignList.Bottom:
-                                            num4 = image.Height - this._Image.Height;
+                                            top = image.Height - this._Image.Height;
                                             break;
 
                                         case _ValignList.Middle:
                                             // Middle offset is half the leftover height, e.g. (600
                                             // - 100) / 2 = 250.
-                                            num4 = (image.Height - this._Image.Height) / 2;
+                                            top = (image.Height - this._Image.Height) / 2;
                                             break;
 
                                         default:
-                                            num4 = 0;
+                                            top = 0;
                                             break;
                                     }
                                     // The logo is drawn at its own size, never scaled.
-                                    graphics.DrawImage(this._Image, num3, num4, this._Image.Width, this._Image.Height);
+                                    graphics.DrawImage(this._Image, left, top, this._Image.Width, this._Image.Height);
                                     this.panel1.BackgroundImage = image;
                                     graphics.Dispose();
                                     return;
