@@ -209,7 +209,7 @@ namespace HumanResource.lodging
             {
                 string conditionDate = _generatedMonth;
                 string condition;
-                condition = "roomfeesmonth='" + conditionDate.ToString() + "'";
+                condition = "roomfeesmonth='" + conditionDate + "'";
                 // Deleting first makes a save replace the month's room-fee rows instead of adding
                 // to them, so saving the same month twice leaves a single set.
                 _roomfeesbi.DeleteByCondition(condition);
@@ -218,19 +218,19 @@ namespace HumanResource.lodging
                 // position.
                 for (int i = 0; i < tempDataView.Count; i++)
                 {
-                   ((humanresource.business.bi.DefaultRoomFeesBI)_roomfeesbi).ROOMFEESMONTH = conditionDate;
-                   ((humanresource.business.bi.DefaultRoomFeesBI)_roomfeesbi).ELECPRICE = tempDataView.Table.Rows [i]["danElecPrice" ].ToString ();
-                   ((humanresource.business.bi.DefaultRoomFeesBI)_roomfeesbi).ELECMETEREND = tempDataView.Table.Rows[i]["ELECMETEREND"].ToString();
-                   ((humanresource.business.bi.DefaultRoomFeesBI)_roomfeesbi).ELECMETERSTART = tempDataView.Table.Rows[i]["ELECMETERSTART"].ToString();
-                   ((humanresource.business.bi.DefaultRoomFeesBI)_roomfeesbi).ELECFEES = tempDataView.Table.Rows[i]["ELECPRICE"].ToString();
-                   ((humanresource.business.bi.DefaultRoomFeesBI)_roomfeesbi).ROOMID = tempDataView.Table.Rows[i]["roomid"].ToString();
-                   ((humanresource.business.bi.DefaultRoomFeesBI)_roomfeesbi).WATERPRICE = tempDataView.Table.Rows[i]["danWaterPricee"].ToString();
-                   ((humanresource.business.bi.DefaultRoomFeesBI)_roomfeesbi).WATERMETEREND = tempDataView.Table.Rows[i]["WATERMETEREND"].ToString();
-                   ((humanresource.business.bi.DefaultRoomFeesBI)_roomfeesbi).WATERMETERSTART = tempDataView.Table.Rows[i]["WATERMETERSTART"].ToString();
-                   ((humanresource.business.bi.DefaultRoomFeesBI)_roomfeesbi).WATERFEES = tempDataView.Table.Rows[i]["WaterPricee"].ToString();
-                   ((humanresource.business.bi.DefaultRoomFeesBI)_roomfeesbi).MANAGEFEES = tempDataView.Table.Rows[i]["MANAGEFEES"].ToString();
-                   ((humanresource.business.bi.DefaultRoomFeesBI)_roomfeesbi).WATERFEESALLOWANCE = tempDataView.Table.Rows[i]["WATERFEESALLOWANCE"].ToString();
-                   ((humanresource.business.bi.DefaultRoomFeesBI)_roomfeesbi).ELECPRICESALLOWANCE = tempDataView.Table.Rows[i]["ELECPRICESALLOWANCE"].ToString();
+                   _roomfeesbi.ROOMFEESMONTH = conditionDate;
+                   _roomfeesbi.ELECPRICE = tempDataView.Table.Rows [i]["danElecPrice" ].ToString ();
+                   _roomfeesbi.ELECMETEREND = tempDataView.Table.Rows[i]["ELECMETEREND"].ToString();
+                   _roomfeesbi.ELECMETERSTART = tempDataView.Table.Rows[i]["ELECMETERSTART"].ToString();
+                   _roomfeesbi.ELECFEES = tempDataView.Table.Rows[i]["ELECPRICE"].ToString();
+                   _roomfeesbi.ROOMID = tempDataView.Table.Rows[i]["roomid"].ToString();
+                   _roomfeesbi.WATERPRICE = tempDataView.Table.Rows[i]["danWaterPricee"].ToString();
+                   _roomfeesbi.WATERMETEREND = tempDataView.Table.Rows[i]["WATERMETEREND"].ToString();
+                   _roomfeesbi.WATERMETERSTART = tempDataView.Table.Rows[i]["WATERMETERSTART"].ToString();
+                   _roomfeesbi.WATERFEES = tempDataView.Table.Rows[i]["WaterPricee"].ToString();
+                   _roomfeesbi.MANAGEFEES = tempDataView.Table.Rows[i]["MANAGEFEES"].ToString();
+                   _roomfeesbi.WATERFEESALLOWANCE = tempDataView.Table.Rows[i]["WATERFEESALLOWANCE"].ToString();
+                   _roomfeesbi.ELECPRICESALLOWANCE = tempDataView.Table.Rows[i]["ELECPRICESALLOWANCE"].ToString();
 
                     _roomfeesbi.Insert();
 
