@@ -10,7 +10,6 @@ namespace humanresource.business
     public class MusicOperation
     {
         static string FileName = "MusicPath.text";
-        static string curdirectory = Directory.GetCurrentDirectory();
         static StreamWriter myStreamWriter = null;
 
         public MusicOperation()
