@@ -412,7 +412,7 @@ namespace HumanResource
                 
             }
 
-            dvResult = _statitembi.QueryHoriResult(cbFunction.Text, cmbNumber.SelectedValue.ToString(), _tablename, itemNames, itemFields, strDeptID);
+            dvResult = _statitembi.QueryHoriResult(cbFunction.Text, Convert.ToString(cmbNumber.SelectedValue), _tablename, itemNames, itemFields, strDeptID);
             
             // RetrieveStructure rebuilds the grid columns from the new view. Columns are then
             // indexed in the same order as the DataTable columns in the loop below.
@@ -636,7 +636,7 @@ namespace HumanResource
 
             }
 
-            dvResult = _statitembi.QueryHoriResult(cbFunction.Text, cmbNumber.SelectedValue.ToString(), _tablename, itemNames, itemFields, strDeptID);
+            dvResult = _statitembi.QueryHoriResult(cbFunction.Text, Convert.ToString(cmbNumber.SelectedValue), _tablename, itemNames, itemFields, strDeptID);
             if (dvResult!=null && dvResult.Count > 0)
             {
                 DataView dv = (DataView)dgMain.DataSource;

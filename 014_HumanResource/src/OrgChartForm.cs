@@ -638,9 +638,12 @@ namespace HumanResource
 
 		private void btnApply_Click(object sender, System.EventArgs e)
 		{
-			// Evaluation stops at the first false. Width is saved only if a chart exists, and
-			// height only if the width was saved. The chart redraws only when both succeed.
-			if( _rootNode != null && _systemparambi.UpdateValue("orgWidth",txtWidth.Text) && _systemparambi.UpdateValue("orgHigth",txtHigth.Text))
+			// Evaluation stops at the first false. A size that is neither empty nor a number is
+			// not saved. Width is saved only if a chart exists, and height only if the width was
+			// saved. The chart redraws only when both succeed.
+			float size;
+			if( _rootNode != null && (txtWidth.TextLength == 0 || float.TryParse(txtWidth.Text, out size)) && (txtHigth.TextLength == 0 || float.TryParse(txtHigth.Text, out size))
+				&& _systemparambi.UpdateValue("orgWidth",txtWidth.Text) && _systemparambi.UpdateValue("orgHigth",txtHigth.Text))
 			{
 				fcMain.ClearAll();
 				OrgChartForm_Load(null,null);

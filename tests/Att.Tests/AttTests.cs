@@ -138,6 +138,8 @@ namespace Att.Tests
 			DataTable fingers = new att.business.dataset.DSAttFingerPrint().t_attfingerprint;
 			fingers.Rows.Add(null, "5", "101", 3, "TEMPLATE-101-3", null);
 			Assert.True(control.UploadFingerStr(fingers.DefaultView));
+			fingers.Rows.Add(null, "5", "101", 4, "", null);
+			Assert.False(control.UploadFingerStr(fingers.DefaultView));
 			DataView tmpl = control.DownloadFingerStr("101", "5");
 			Assert.Single(tmpl);
 			Assert.Equal(3, tmpl[0]["fingerindex"]);
@@ -156,6 +158,10 @@ namespace Att.Tests
 			{
 				Assert.False(machine.Vefify(machine.SERIALPORT, machine.DESCRIPTION));
 				Assert.Null(new DBBOFactory().GetMachineControl(machine.IDValue));
+				// a machine id that is not stored gets no control, not the one used before
+				DBBOFactory used = new DBBOFactory();
+				used.GetMachineControl("", SDKType.ZK10, "TCP/IP", "127.0.0.1", "", 1);
+				Assert.Null(used.GetMachineControl("-1"));
 			}
 			finally
 			{

@@ -82,6 +82,15 @@ namespace FrameworkUI.Tests
 				Assert.Equal(DialogResult.OK, dlg.DialogResult);
 				Assert.Equal(new string[] { second }, dlg.SelectIDs);
 				Assert.Equal("临时工", bi.TYPENAME);
+
+				// 选择 with no record listed leaves the dialog open
+				dlg.Dispose();
+				dlg = new rennenexSelectDialog();
+				dlg.BusinessInterface = bi;
+				dlg.Condition = "kindid='" + kind + "x'";
+				dlg.Show();
+				Field<Button>(dlg, "btnSelect").PerformClick();
+				Assert.NotEqual(DialogResult.OK, dlg.DialogResult);
 			}
 			finally
 			{

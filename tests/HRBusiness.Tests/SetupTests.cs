@@ -84,6 +84,11 @@ namespace HRBusiness.Tests
 			{
 				custom.DeleteColumn(column);
 			}
+			// a name with a space is a name of its own in the training table too
+			CustomerColumnBI training = HR.Watch(HR.F.CreateTrainingCustomerColumnBI());
+			column = HR.Unique("培训 ");
+			Assert.True(training.ADDColumn(column, null), HR.Said());
+			Assert.True(training.DeleteColumn(column), HR.Said());
 		}
 
 		[Fact]

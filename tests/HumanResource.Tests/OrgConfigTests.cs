@@ -52,6 +52,9 @@ namespace HumanResource.Tests
 			// laid out to the right of the root, one below the other
 			Assert.True(first.BoundingRect.Left > rootBox.BoundingRect.Right);
 			Assert.False(first.BoundingRect.IntersectsWith(second.BoundingRect));
+			// 应用 with a width that is no number saves nothing, so the chart still draws
+			Screens.Field<TextBox>(form, "txtWidth").Text = "abc";
+			Screens.Handler(form, "btnApply_Click");
 
 			// 打印: the preview's print button prints to the default printer (CUPS-PDF writes ~/PDF)
 			string pdf = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");

@@ -90,6 +90,30 @@ namespace HumanResource.Tests
 			Assert.Equal(2, count);
 		}
 
+		/// <summary>记录数 of a statistic that has no numeric item needs no measure.</summary>
+		[Fact]
+		public void EmployeeStatisticsCountWithoutNumericItems()
+		{
+			string name = Screens.Unique("统计");
+			Exec("insert into s_statitem (statitemid, statname, statitemname, tablename, fieldname, isnumber, isgroup) values ('" + name + "', '" + name + "', '部门', 'v_employee', 'deptname', '否', '是')");
+			try
+			{
+				EmployeeAnalyseForm form = new EmployeeAnalyseForm();
+				form.StaticsticsName = name;
+				form.Show();
+				Check(Screens.Field<TreeView>(form, "treeDept").Nodes, deptid);
+				Screens.Field<ComboBox>(form, "cbFunction").SelectedIndex = 0;
+				Screens.Handler(form, "btnQuery_Click");
+				DataView result = (DataView)Screens.Field<Janus.Windows.GridEX.GridEX>(form, "dgMain").DataSource;
+				form.Close();
+				Assert.Equal(1, Convert.ToInt32(result[0]["记录数"]));
+			}
+			finally
+			{
+				Exec("delete from s_statitem where statname='" + name + "'");
+			}
+		}
+
 		/// <summary>分析 rolls a transfer after the period back: the employee shows the position he had then.</summary>
 		[Fact]
 		public void HistoryAnalysisUndoesLaterTransfers()

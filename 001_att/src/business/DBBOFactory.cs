@@ -235,6 +235,8 @@ namespace att.business
                 else if (_machinecontrol != null)
                     _machinecontrol.IPAddress = "";
             }
+            else
+                _machinecontrol = null;
 
             return _machinecontrol;
         }

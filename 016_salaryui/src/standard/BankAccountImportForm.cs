@@ -523,6 +523,7 @@ namespace salaryui.standard
 				}
 				
 				bool bRet = false;
+				DBAccessFactory.GetDBAccess().BeginTransaction();
 				for(int i=0; i<excelDv.Count ;i++)
 				{
 					//删除同一员工的账号记录
@@ -531,6 +532,7 @@ namespace salaryui.standard
 				
 				
 				bRet = this._bankaccountBI.InsertRows( excelDv );
+				DBAccessFactory.GetDBAccess().EndTransaction(bRet);
 				if( bRet )
 				{	           	
 					this.bImported = true ;

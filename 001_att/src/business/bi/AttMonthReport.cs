@@ -333,8 +333,8 @@ namespace att.business.bi
 	{
 		public  readonly static string[] Columns = new string[]{
 			"attmonthreportid",
-			"",
-			"",
+			"employeeid",
+			"workmonth",
 			"startdate",
 			"enddate",
 			"att00",

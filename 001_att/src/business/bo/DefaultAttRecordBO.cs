@@ -471,7 +471,7 @@ namespace att.business.bo
 				for(int i=0;i<dv.Count;i++)
 				{
 					IDValue=dv[i][StringDecoder.Decode("YQB0AHQAcgBlAGMAbwByAGQAaQBkAA==")].ToString();
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				}
 
 				DBAccessFactory.GetDBAccess(null).EndTransaction(true);

@@ -41,11 +41,18 @@ namespace att.business.function
                 return false;
             if (dv != null)
             {
+                bool result = true;
                 _CZKEM.EnableDevice(MachineNumber, false);
-                for (int i = 0; i < dv.Count; i++)
-                    _CZKEM.SetUserTmpExStr(MachineNumber, dv[i]["enrollno"].ToString(), (int)dv[i]["fingerindex"], 1, dv[i]["TMPTMP"].ToString());
-                _CZKEM.EnableDevice(MachineNumber, true);
-                return true;
+                try
+                {
+                    for (int i = 0; i < dv.Count; i++)
+                        result &= _CZKEM.SetUserTmpExStr(MachineNumber, dv[i]["enrollno"].ToString(), (int)dv[i]["fingerindex"], 1, dv[i]["TMPTMP"].ToString());
+                }
+                finally
+                {
+                    _CZKEM.EnableDevice(MachineNumber, true);
+                }
+                return result;
             }
             return false;
         }

@@ -279,11 +279,18 @@ namespace att.business.function
 		{
 			if (dv == null || !EnsureConnected())
 				return false;
+			bool result = true;
 			_CZKEM.EnableDevice(machinenumber, false);
-			for (int i = 0; i < dv.Count; i++)
-				_CZKEM.SSR_SetUserTmpStr(machinenumber, dv[i]["enrollno"].ToString(), Convert.ToInt32(dv[i]["fingerindex"]), dv[i]["TMPTMP"].ToString());
-			_CZKEM.EnableDevice(machinenumber, true);
-			return true;
+			try
+			{
+				for (int i = 0; i < dv.Count; i++)
+					result &= _CZKEM.SSR_SetUserTmpStr(machinenumber, dv[i]["enrollno"].ToString(), Convert.ToInt32(dv[i]["fingerindex"]), dv[i]["TMPTMP"].ToString());
+			}
+			finally
+			{
+				_CZKEM.EnableDevice(machinenumber, true);
+			}
+			return result;
 		}
 
 		public virtual bool SetFingerStr(string enrollno, int fingerindex, string fingerstr)

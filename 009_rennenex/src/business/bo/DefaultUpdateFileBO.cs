@@ -382,7 +382,7 @@ namespace rennenex.business.bo
 				for (int i=0;i<dv.Count;i++)
 				{
 					IDValue=dv[i][CToE.c2e("DTSR")].ToString();
-					Delete();
+					if(!Delete()) throw new Exception("删除记录失败");
 				}
 				DBAccessFactory.GetDBAccess().EndTransaction(true);
 				dv.Table.AcceptChanges();

@@ -17,9 +17,11 @@ namespace rennenex.util.security
             ICryptoTransform transform = provider.CreateDecryptor();
             CryptoStream stream2 = new CryptoStream(stream, transform, CryptoStreamMode.Read);
             StreamWriter writer = new StreamWriter(sOutputFilename);
-            writer.Write(new StreamReader(stream2).ReadToEnd());
+            StreamReader reader = new StreamReader(stream2);
+            writer.Write(reader.ReadToEnd());
             writer.Flush();
             writer.Close();
+            reader.Close();
         }
 
         public static string Decode(string userLicense)

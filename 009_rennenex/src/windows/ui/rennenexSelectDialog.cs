@@ -132,7 +132,7 @@ namespace rennenex.windows.ui
 			// 
 			btnSelect.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
 				| System.Windows.Forms.AnchorStyles.Right;
-			btnSelect.DialogResult = System.Windows.Forms.DialogResult.OK;
+			btnSelect.DialogResult = System.Windows.Forms.DialogResult.None;
 			btnSelect.Location = new System.Drawing.Point(408, 8);
 			btnSelect.Name = j.ah("");
 			btnSelect.Size = new System.Drawing.Size(38, 24);
@@ -280,7 +280,7 @@ namespace rennenex.windows.ui
 					{
                         if (dc.DataType.Name.IndexOf(j.ah("")) > -1)
 						{
-							queryString += dc.ColumnName + j.ah("") + searchtext.Replace("'", "''") + j.ah("JQAnACAAbwByACAA");
+							queryString += dc.ColumnName + j.ah("") + System.Text.RegularExpressions.Regex.Replace(searchtext, @"[\[\]*%]", "[$0]").Replace("'", "''") + j.ah("JQAnACAAbwByACAA");
 						}
 					}
 					if(queryString.Length > 0)

@@ -330,7 +330,7 @@ namespace salary.business.bo{
 					for(int j=0;j<dv.Count;j++)
 					{
 						this.IDValue=dv[j][a.i("")].ToString();
-						this.Delete();
+						if(!this.Delete()) throw new Exception("删除记录失败");
 					}
 					//全程序撤销结束
 					DBAccessFactory.GetDBAccess().EndTransaction(true);

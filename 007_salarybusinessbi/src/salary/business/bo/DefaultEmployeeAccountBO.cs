@@ -7,8 +7,8 @@ string id=newid;newid=null;return id;}set{newid=value;}}public virtual @System.D
 dataView=@rennenex.@db.DBAccessFactory.GetDBAccess(null).QueryDataView(sql,a.i(""));
 if(IsShowChineseColumnName){dataView.Table.Columns[a.i("")].Caption=a.i("");dataView.Table.Columns[a.i("")].Caption=a.i("WFTlXRZ/91M=");dataView.Table.Columns[a.i("YQBjAGMAbwB1AG4AdABpAGQA")].Caption=a.i("EF5XWRZ/91M=");}}catch(@System.Exception ex)
 {ProcessException(a.i(""),ex.Message);}return dataView;}public virtual bool Retrieve()
-{ bool result=false;try{string sql=a.i("UwBFAEwARQBDAFQAIABlAG0AcABsAG8AeQBlAGUAYQBjAGMAbwB1AG4AdABpAGQALABlAG0AcABsAG8AeQBlAGUAaQBkACwAYQBjAGMAbwB1AG4AdABpAGQAIABGAFIATwBNACAAdABfAGUAbQBwAGwAbwB5AGUAZQBhAGMAYwBvAHUAbgB0ACAAVwBIAEUAUgBFACAAZQBtAHAAbABvAHkAZQBlAGEAYwBjAG8AdQBuAHQAaQBkAD0A")+EMPLOYEEACCOUNTID;
-object[] record=@rennenex.@db.DBAccessFactory.GetDBAccess(null).QueryOneRecord(sql);
+{ bool result=false;try{string sql=a.i("UwBFAEwARQBDAFQAIABlAG0AcABsAG8AeQBlAGUAYQBjAGMAbwB1AG4AdABpAGQALABlAG0AcABsAG8AeQBlAGUAaQBkACwAYQBjAGMAbwB1AG4AdABpAGQAIABGAFIATwBNACAAdABfAGUAbQBwAGwAbwB5AGUAZQBhAGMAYwBvAHUAbgB0ACAAVwBIAEUAUgBFACAAZQBtAHAAbABvAHkAZQBlAGEAYwBjAG8AdQBuAHQAaQBkAD0A")+"@employeeaccountid";
+object[] record=@rennenex.@db.DBAccessFactory.GetDBAccess(null).QueryOneRecord(sql,new @System.Data.IDataParameter[]{Param("employeeaccountid",EMPLOYEEACCOUNTID)});
 if(record!=null){EMPLOYEEACCOUNTID=record[0].ToString();EMPLOYEEID=record[1].ToString();ACCOUNTID=record[2].ToString();result=true;}}catch(@System.Exception ex)
 {ProcessException(a.i(""),ex.Message);}return result;}public virtual int GetCountByCondition(string strWhere)
 {try{string sql=a.i("UwBFAEwARQBDAFQAIABDAE8AVQBOAFQAKAAqACkAIABGAFIATwBNACAAdABfAGUAbQBwAGwAbwB5AGUAZQBhAGMAYwBvAHUAbgB0AA==");
@@ -16,8 +16,8 @@ if(strWhere!=null&&strWhere.Length!=0){sql=sql+a.i("IABXAEgARQBSAEUAIAA=")+strWh
 object[] record=@rennenex.@db.DBAccessFactory.GetDBAccess(null).QueryOneRecord(sql);
 if(record!=null){return @System.Convert.ToInt32(record[0].ToString());}}catch(@System.Exception ex)
 {ProcessException(a.i(""),ex.Message);}return-1;}public virtual bool Delete()
-{ bool result=false;if(EMPLOYEEACCOUNTID!=null&&EMPLOYEEACCOUNTID.Length!=0){try{string sql=a.i("RABFAEwARQBUAEUAIABGAFIATwBNACAAdABfAGUAbQBwAGwAbwB5AGUAZQBhAGMAYwBvAHUAbgB0ACAAVwBIAEUAUgBFACAAZQBtAHAAbABvAHkAZQBlAGEAYwBjAG8AdQBuAHQAaQBkAD0A")+EMPLOYEEACCOUNTID;
-@rennenex.@db.DBAccessFactory.GetDBAccess(null).ExecNonQuery(sql);
+{ bool result=false;if(EMPLOYEEACCOUNTID!=null&&EMPLOYEEACCOUNTID.Length!=0){try{string sql=a.i("RABFAEwARQBUAEUAIABGAFIATwBNACAAdABfAGUAbQBwAGwAbwB5AGUAZQBhAGMAYwBvAHUAbgB0ACAAVwBIAEUAUgBFACAAZQBtAHAAbABvAHkAZQBlAGEAYwBjAG8AdQBuAHQAaQBkAD0A")+"@employeeaccountid";
+@rennenex.@db.DBAccessFactory.GetDBAccess(null).ExecNonQuery(sql,new @System.Data.IDataParameter[]{Param("employeeaccountid",EMPLOYEEACCOUNTID)});
 result=true;}catch(@System.Exception ex)
 {ProcessException(a.i(""),ex.Message);}}return result;}public virtual bool DeleteByCondition(string strWhere)
 { bool result=false;try{string sql=a.i("RABFAEwARQBUAEUAIABGAFIATwBNACAAdABfAGUAbQBwAGwAbwB5AGUAZQBhAGMAYwBvAHUAbgB0AA==");
@@ -26,11 +26,11 @@ if(strWhere!=null&&strWhere.Length!=0){sql=sql+a.i("IABXAEgARQBSAEUAIAA=")+strWh
 result=true;}catch(@System.Exception ex)
 {ProcessException(a.i(""),ex.Message);}return result;}public virtual bool Update()
 { bool result=false;if(EMPLOYEEACCOUNTID!=null&&EMPLOYEEACCOUNTID.Trim().Length!=0){string sql=a.i("VQBQAEQAQQBUAEUAIAB0AF8AZQBtAHAAbABvAHkAZQBlAGEAYwBjAG8AdQBuAHQAIABTAEUAVAAgAA==");
-if(EMPLOYEEACCOUNTID!=null&&EMPLOYEEACCOUNTID.Trim().Length!=0){sql=sql+a.i("")+EMPLOYEEACCOUNTID;}
+if(EMPLOYEEACCOUNTID!=null&&EMPLOYEEACCOUNTID.Trim().Length!=0){sql=sql+a.i("")+"@employeeaccountid";}
 if(EMPLOYEEID!=null){sql+=a.i("LAA=");sql=sql+a.i("")+@rennenex.@util.StringConvert.ToSqlString(EMPLOYEEID)+a.i("JwA=");}
-if(ACCOUNTID!=null&&ACCOUNTID.Trim().Length!=0){sql+=a.i("LAA=");sql=sql+a.i("YQBjAGMAbwB1AG4AdABpAGQAPQA=")+ACCOUNTID;}
-sql=sql+a.i("IABXAEgARQBSAEUAIABlAG0AcABsAG8AeQBlAGUAYQBjAGMAbwB1AG4AdABpAGQAPQA=")+EMPLOYEEACCOUNTID;
-try{@rennenex.@db.DBAccessFactory.GetDBAccess(null).ExecNonQuery(sql);
+if(ACCOUNTID!=null&&ACCOUNTID.Trim().Length!=0){sql+=a.i("LAA=");sql=sql+a.i("YQBjAGMAbwB1AG4AdABpAGQAPQA=")+"@accountid";}
+sql=sql+a.i("IABXAEgARQBSAEUAIABlAG0AcABsAG8AeQBlAGUAYQBjAGMAbwB1AG4AdABpAGQAPQA=")+"@employeeaccountid";
+try{@rennenex.@db.DBAccessFactory.GetDBAccess(null).ExecNonQuery(sql,new @System.Data.IDataParameter[]{Param("employeeaccountid",EMPLOYEEACCOUNTID),Param("accountid",ACCOUNTID)});
 result=true;}catch(@System.Exception ex)
 {ProcessException(a.i("9GawZbCLVV8xWSWN"),ex.Message);}}else{result=Insert();}return result;}public virtual bool UpdateRows(@System.Data.DataView dv)
 { bool result=false;try{@System.Collections.ArrayList columns=new @System.Collections.ArrayList();int columnIndex;for(columnIndex=0;columnIndex<@salary.business.@bi.EmployeeAccountEnColumn.Columns.Length;columnIndex++){if(dv.Table.Columns[@salary.business.@bi.EmployeeAccountEnColumn.Columns[columnIndex]]!=null){columns.Add(@salary.business.@bi.EmployeeAccountEnColumn.Columns[columnIndex]);}}
@@ -48,11 +48,11 @@ dv.RowStateFilter=@System.Data.DataViewRowState.Deleted;for(deletedRow=0;deleted
 {IDValue=dv[deletedRow][a.i("")].ToString();Delete();}
 @rennenex.@db.DBAccessFactory.GetDBAccess(null).EndTransaction(true);result=true;}catch(@System.Exception ex)
 {@rennenex.@db.DBAccessFactory.GetDBAccess(null).EndTransaction(false);ProcessException(a.i(""),ex.Message);}return result;}public virtual bool Insert()
-{ bool result=false;EMPLOYEEACCOUNTID=NewID;string sql=a.i("SQBOAFMARQBSAFQAIABJAE4AVABPACAAdABfAGUAbQBwAGwAbwB5AGUAZQBhAGMAYwBvAHUAbgB0ACgA");string values=a.i("KQAgAFYAQQBMAFUARQBTACAAKAA=");if(EMPLOYEEACCOUNTID!=null&&EMPLOYEEACCOUNTID.Trim().Length!=0){sql+=a.i("");values+=EMPLOYEEACCOUNTID;}
+{ bool result=false;EMPLOYEEACCOUNTID=NewID;string sql=a.i("SQBOAFMARQBSAFQAIABJAE4AVABPACAAdABfAGUAbQBwAGwAbwB5AGUAZQBhAGMAYwBvAHUAbgB0ACgA");string values=a.i("KQAgAFYAQQBMAFUARQBTACAAKAA=");if(EMPLOYEEACCOUNTID!=null&&EMPLOYEEACCOUNTID.Trim().Length!=0){sql+=a.i("");values+="@employeeaccountid";}
 if(EMPLOYEEID!=null){sql+=a.i("LAA=");values+=a.i("LAA=");sql+=a.i("");values=values+a.i("JwA=")+@rennenex.@util.StringConvert.ToSqlString(EMPLOYEEID)+a.i("JwA=");}
-if(ACCOUNTID!=null&&ACCOUNTID.Trim().Length!=0){sql+=a.i("LAA=");values+=a.i("LAA=");sql+=a.i("YQBjAGMAbwB1AG4AdABpAGQA");values+=ACCOUNTID;}
+if(ACCOUNTID!=null&&ACCOUNTID.Trim().Length!=0){sql+=a.i("LAA=");values+=a.i("LAA=");sql+=a.i("YQBjAGMAbwB1AG4AdABpAGQA");values+="@accountid";}
 sql=sql+values+a.i("KQA=");
-try{@rennenex.@db.DBAccessFactory.GetDBAccess(null).ExecNonQuery(sql);
+try{@rennenex.@db.DBAccessFactory.GetDBAccess(null).ExecNonQuery(sql,new @System.Data.IDataParameter[]{Param("employeeaccountid",EMPLOYEEACCOUNTID),Param("accountid",ACCOUNTID)});
 result=true;}catch(@System.Exception ex)
 {ProcessException(a.i("0mNlUbCLVV8xWSWN"),ex.Message);}return result;}public virtual bool InsertRows(@System.Data.DataView dv)
 { bool result=false;try{@System.Collections.ArrayList columns=new @System.Collections.ArrayList();for(int columnIndex=0;columnIndex<@salary.business.@bi.EmployeeAccountEnColumn.Columns.Length;columnIndex++){if(dv.Table.Columns[@salary.business.@bi.EmployeeAccountEnColumn.Columns[columnIndex]]!=null){columns.Add(@salary.business.@bi.EmployeeAccountEnColumn.Columns[columnIndex]);}}
@@ -65,4 +65,6 @@ sql+=a.i("KQAgAFYAQQBMAFUARQBTACAAKAA=");if(dv[rowIndex][a.i("")]==null||dv[rowI
 sql+=a.i("KQA=");@rennenex.@db.DBAccessFactory.GetDBAccess(null).ExecNonQuery(sql);}
 }
 @rennenex.@db.DBAccessFactory.GetDBAccess(null).EndTransaction(true);result=true;}catch(@System.Exception ex)
-{@rennenex.@db.DBAccessFactory.GetDBAccess(null).EndTransaction(false);ProcessException(a.i(""),ex.Message);}return result;}}}
+{@rennenex.@db.DBAccessFactory.GetDBAccess(null).EndTransaction(false);ProcessException(a.i(""),ex.Message);}return result;}
+private @System.Data.IDataParameter Param(string name,string value)
+{@System.Data.IDataParameter param=@rennenex.@db.DBAccessFactory.GetDBAccess(null).CreateParameter(0);param.ParameterName="@"+name;param.Value=value;return param;}}}

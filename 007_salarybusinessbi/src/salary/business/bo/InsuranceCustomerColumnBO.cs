@@ -88,7 +88,7 @@ namespace salary.business.bo
 			{
 				string sql = "ALTER TABLE " + m_table + " ADD " + QuoteName(colnames) + " " + DataType(rennenexdatatype) + " NULL";
 				if (defaultvalue != null && defaultvalue.Length > 0)
-					sql += " DEFAULT " + defaultvalue;
+					sql += " DEFAULT '" + StringConvert.ToSqlString(defaultvalue) + "'";
 				DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 				return true;
 			}

@@ -169,11 +169,11 @@ namespace humanresource.business.bo
 				string sql=string.Empty;
 				if(defaultvalue!=null&&defaultvalue.Length>0)
 				{
-					sql = @" alter table "+this.TableName+@" add "+colnames+@" "+datatype+@" null CONSTRAINT "+colnames+@"Dflt DEFAULT "+defaultvalue+@" WITH VALUES";
+					sql = @" alter table "+this.TableName+@" add "+QuoteName(colnames)+@" "+datatype+@" null CONSTRAINT "+QuoteName(colnames+"Dflt")+@" DEFAULT '"+StringConvert.ToSqlString(defaultvalue)+@"' WITH VALUES";
 				}
 				else
 				{
-					sql = @"  alter table "+this.TableName+@" add "+colnames+@" "+datatype+@" null ";
+					sql = @"  alter table "+this.TableName+@" add "+QuoteName(colnames)+@" "+datatype+@" null ";
 				}
 				DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 				result = true;
@@ -211,7 +211,7 @@ namespace humanresource.business.bo
 			bool result = false;
 			try
 			{
-				string sql=" alter table "+this.TableName+" drop column "+colnames;
+				string sql=" alter table "+this.TableName+" drop column "+QuoteName(colnames);
 				DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 				result = true;
 			}
@@ -245,7 +245,7 @@ namespace humanresource.business.bo
 					datatype = "varchar(5000)";
 				}
 				string sql=string.Empty;
-				sql = @"  alter table "+this.TableName+@" alter column "+columnname+@" "+datatype;
+				sql = @"  alter table "+this.TableName+@" alter column "+QuoteName(columnname)+@" "+datatype;
 				DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 				result = true;
 			}
@@ -617,5 +617,9 @@ namespace humanresource.business.bo
 			return result;
 		}
 		#endregion
+		private static string QuoteName(string name)
+		{
+			return "[" + name.Replace("]", "]]") + "]";
+		}
 	}
 }

@@ -95,7 +95,7 @@ namespace humanresource.business.bo
 
                 if (defaultvalue != null && defaultvalue.Length > 0)
                 {
-                    sql = " alter table t_customercolumn add " + QuoteName(colnames) + " " + dt + " null CONSTRAINT " + QuoteName(colnames + "Dflt") + " DEFAULT " + defaultvalue + " WITH VALUES";
+                    sql = " alter table t_customercolumn add " + QuoteName(colnames) + " " + dt + " null CONSTRAINT " + QuoteName(colnames + "Dflt") + " DEFAULT '" + StringConvert.ToSqlString(defaultvalue) + "' WITH VALUES";
                 }
                 else
                 {

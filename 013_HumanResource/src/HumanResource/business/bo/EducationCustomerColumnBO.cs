@@ -77,7 +77,7 @@ namespace humanresource.business.bo
 				string sql=string.Empty;
 				if(defaultvalue !=null && defaultvalue.Length >0)
 				{
-					sql=" alter table t_customercolumn_education add "+QuoteName(colnames)+" "+type+" null CONSTRAINT "+QuoteName(colnames+"Dflt")+" DEFAULT "+defaultvalue+" WITH VALUES"; 
+					sql=" alter table t_customercolumn_education add "+QuoteName(colnames)+" "+type+" null CONSTRAINT "+QuoteName(colnames+"Dflt")+" DEFAULT '"+StringConvert.ToSqlString(defaultvalue)+"' WITH VALUES"; 
 				};
 				if(defaultvalue ==null || defaultvalue.Length < 1)
 				{

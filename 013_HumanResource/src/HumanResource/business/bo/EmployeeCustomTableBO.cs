@@ -181,7 +181,7 @@ namespace humanresource.business.bo
                 string _strSql=string.Empty;
                 if(defaultvalue!=null&&defaultvalue.Length>0)
                 {
-                    _strSql=" alter table "+TableName+" add "+QuoteName(colnames)+" "+_datatype+" null CONSTRAINT "+QuoteName(colnames+"Dflt")+" DEFAULT "+defaultvalue+" WITH VALUES";
+                    _strSql=" alter table "+TableName+" add "+QuoteName(colnames)+" "+_datatype+" null CONSTRAINT "+QuoteName(colnames+"Dflt")+" DEFAULT '"+StringConvert.ToSqlString(defaultvalue)+"' WITH VALUES";
                 }
                 else
                 {

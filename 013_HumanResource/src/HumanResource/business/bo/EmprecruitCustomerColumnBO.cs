@@ -85,7 +85,7 @@ namespace humanresource.business.bo
 				string sqlstr=string.Empty; 
 					if(defaultvalue!=null&&defaultvalue.Length>0)
 					{
-						sqlstr= " alter table t_customercolumn_emprecruit add "+QuoteIdentifier(colnames)+ " "+datatype+" null CONSTRAINT "+QuoteIdentifier(colnames+"Dflt")+" DEFAULT "+defaultvalue+" WITH VALUES";
+						sqlstr= " alter table t_customercolumn_emprecruit add "+QuoteIdentifier(colnames)+ " "+datatype+" null CONSTRAINT "+QuoteIdentifier(colnames+"Dflt")+" DEFAULT '"+StringConvert.ToSqlString(defaultvalue)+"' WITH VALUES";
 					}
 					else
 					{

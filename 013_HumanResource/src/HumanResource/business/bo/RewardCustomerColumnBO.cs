@@ -87,13 +87,13 @@ namespace humanresource.business.bo
 				string sql=string.Empty;
 				if (defaultvalue!=null && defaultvalue.Length>0)
 				{
-					sql=" alter table t_customercolumn_reward add "+colnames+" "
-						+datatypestr+" null CONSTRAINT "+colnames+"Dflt DEFAULT " 
-						+ defaultvalue + " WITH VALUES";
+					sql=" alter table t_customercolumn_reward add "+QuoteName(colnames)+" "
+						+datatypestr+" null CONSTRAINT "+QuoteName(colnames+"Dflt")+" DEFAULT '" 
+						+ StringConvert.ToSqlString(defaultvalue) + "' WITH VALUES";
 				}
 				else
 				{
-					sql="  alter table t_customercolumn_reward add "+colnames+" "+datatypestr+" null ";
+					sql="  alter table t_customercolumn_reward add "+QuoteName(colnames)+" "+datatypestr+" null ";
 				}
 
 				DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
@@ -138,7 +138,7 @@ namespace humanresource.business.bo
 			bool returnvalue=false;
 			try
 			{
-				string sql = " alter table t_customercolumn_reward drop column "+colnames;
+				string sql = " alter table t_customercolumn_reward drop column "+QuoteName(colnames);
 				DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 				returnvalue=true;
 			}
@@ -177,7 +177,7 @@ namespace humanresource.business.bo
 
 				string sql=string.Empty;
 				sql="  alter table t_customercolumn_reward "
-					+" alter column "+columnname+" "+datatypestr;
+					+" alter column "+QuoteName(columnname)+" "+datatypestr;
 
 				DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 
@@ -600,5 +600,9 @@ namespace humanresource.business.bo
 			return returnvalue;
 		}
 		#endregion
+		private static string QuoteName(string name)
+		{
+			return "[" + name.Replace("]", "]]") + "]";
+		}
 	}
 }

@@ -87,13 +87,13 @@ namespace humanresource.business.bo
 				string sql=string.Empty;
 				if (defaultvalue!=null && defaultvalue.Length>0)
 				{
-					sql=" alter table t_customercolumn_training add "+colnames+" "
-						+datatypestr+" null CONSTRAINT "+colnames+"Dflt DEFAULT " 
-						+ defaultvalue + " WITH VALUES";
+					sql=" alter table t_customercolumn_training add "+QuoteName(colnames)+" "
+						+datatypestr+" null CONSTRAINT "+QuoteName(colnames+"Dflt")+" DEFAULT '" 
+						+ StringConvert.ToSqlString(defaultvalue) + "' WITH VALUES";
 				}
 				else
 				{
-					sql="  alter table t_customercolumn_training add "+colnames+" "+datatypestr+" null ";
+					sql="  alter table t_customercolumn_training add "+QuoteName(colnames)+" "+datatypestr+" null ";
 				}
 
 				DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
@@ -138,7 +138,7 @@ namespace humanresource.business.bo
 			bool returnvalue=false;
 			try
 			{
-				string sql = " alter table t_customercolumn_training drop column "+colnames;
+				string sql = " alter table t_customercolumn_training drop column "+QuoteName(colnames);
 				DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 				returnvalue=true;
 			}
@@ -177,7 +177,7 @@ namespace humanresource.business.bo
 
 				string sql=string.Empty;
 				sql="  alter table t_customercolumn_training "
-					+" alter column "+columnname+" "+datatypestr;
+					+" alter column "+QuoteName(columnname)+" "+datatypestr;
 
 				DBAccessFactory.GetDBAccess().ExecNonQuery(sql);
 
@@ -602,6 +602,10 @@ namespace humanresource.business.bo
 		#endregion
 
 
+		private static string QuoteName(string name)
+		{
+			return "[" + name.Replace("]", "]]") + "]";
+		}
 	}
 
 
